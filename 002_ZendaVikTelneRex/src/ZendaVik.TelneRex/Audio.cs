@@ -1,0 +1,10 @@
+namespace ZendaVik.TelneRex
+{
+    public class Audio : MediaFile
+    {
+        public Audio()
+        {
+        }
+       
+    }
+}

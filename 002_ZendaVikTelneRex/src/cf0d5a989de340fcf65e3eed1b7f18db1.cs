@@ -1,0 +1,9 @@
+// ReSharper disable once CheckNamespace
+
+namespace A
+{
+    class FileExtensions
+    {
+        public const string Xml = ".XML";
+    }
+}

@@ -1,0 +1,28 @@
+using System.Diagnostics;
+using System.ComponentModel;
+using System.Xml.Serialization;
+
+namespace ZendaVik.Html5Creator
+{
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.42")]
+    [System.SerializableAttribute()]
+    [DebuggerStepThrough()]
+    [DesignerCategoryAttribute("code")]
+    [XmlTypeAttribute(AnonymousType = true)]
+    public class Option : GeneralNode
+    {
+
+        [XmlAttribute("disabled")]
+        public string Disabled { get; set; }
+
+
+        [XmlAttribute("label")]
+        public string Label { get; set; }
+
+
+        [XmlAttribute("selected")]
+        public string Selected { get; set; }
+    }
+
+
+}

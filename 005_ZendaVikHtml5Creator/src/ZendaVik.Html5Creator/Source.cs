@@ -1,0 +1,28 @@
+using System.Diagnostics;
+using System.ComponentModel;
+using System.Xml.Serialization;
+
+namespace ZendaVik.Html5Creator
+{
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.42")]
+    [System.SerializableAttribute()]
+    [DebuggerStepThrough()]
+    [DesignerCategoryAttribute("code")]
+    [XmlTypeAttribute(AnonymousType = true)]
+    public class Source : GeneralNode
+    {
+
+        [XmlAttribute("media")]
+        public string Media { get; set; }
+
+
+        [XmlAttribute("src")]
+        public string Src { get; set; }
+
+
+        [XmlAttribute("type")]
+        public string Type { get; set; }
+    }
+
+
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Activation
+{
+    class AssemblyInfoAttribute : Attribute
+    {
+        public AssemblyInfoAttribute(string str) { }
+    }
+}

@@ -1,0 +1,6 @@
+namespace ZendaVik.PowerFlashPoint.PowerFlashPointInterface
+{
+    public class PowerFlashPointInterface
+    {
+    }
+}

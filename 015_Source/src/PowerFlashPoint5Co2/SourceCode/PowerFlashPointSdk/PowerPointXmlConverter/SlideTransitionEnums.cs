@@ -1,0 +1,10 @@
+using System.Windows; 
+namespace ZendaVik.PowerFlashPointSdk.PowerPointToXmlConverter
+{
+    public enum enumTriggerType
+    {
+        OnClick = 1,
+        WithPrevious = 2,
+        AfterPrevious = 3
+    }
+}

@@ -1,0 +1,9 @@
+namespace ZendaVik.PowerFlashPointSdk.PowerPointToXmlConverter
+{
+    public class PowerPointToXMLConverterGlobalObjects
+    {
+        public static string publishedFolder = "";
+        public static string parsedData = "";
+        public static int currentSlide = 0;
+    }
+}

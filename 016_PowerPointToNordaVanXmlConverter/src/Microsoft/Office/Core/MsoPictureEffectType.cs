@@ -1,0 +1,39 @@
+using System.Runtime.InteropServices;
+
+#pragma warning disable 1591
+
+namespace Microsoft.Office.Core
+{
+    [TypeIdentifier("2df8d04c-5bfa-101b-bde5-00aa0044de52", "Microsoft.Office.Core.MsoPictureEffectType")]
+    public enum MsoPictureEffectType
+    {
+        msoEffectNone,
+        msoEffectBackgroundRemoval,
+        msoEffectBlur,
+        msoEffectBrightnessContrast,
+        msoEffectCement,
+        msoEffectCrisscrossEtching,
+        msoEffectChalkSketch,
+        msoEffectColorTemperature,
+        msoEffectCutout,
+        msoEffectFilmGrain,
+        msoEffectGlass,
+        msoEffectGlowDiffused,
+        msoEffectGlowEdges,
+        msoEffectLightScreen,
+        msoEffectLineDrawing,
+        msoEffectMarker,
+        msoEffectMosiaicBubbles,
+        msoEffectPaintBrush,
+        msoEffectPaintStrokes,
+        msoEffectPastelsSmooth,
+        msoEffectPencilGrayscale,
+        msoEffectPencilSketch,
+        msoEffectPhotocopy,
+        msoEffectPlasticWrap,
+        msoEffectSaturation,
+        msoEffectSharpenSoften,
+        msoEffectTexturizer,
+        msoEffectWatercolorSponge
+    }
+}

@@ -1,0 +1,16 @@
+using System.Runtime.InteropServices;
+
+#pragma warning disable 1591
+
+namespace Microsoft.Office.Core
+{
+  [TypeIdentifier("2df8d04c-5bfa-101b-bde5-00aa0044de52", "Microsoft.Office.Core.MsoTriState")]
+  public enum MsoTriState
+  {
+    msoTrue = -1,
+    msoFalse = 0,
+    msoCTrue = 1,
+    msoTriStateToggle = -3,
+    msoTriStateMixed = -2,
+  }
+}

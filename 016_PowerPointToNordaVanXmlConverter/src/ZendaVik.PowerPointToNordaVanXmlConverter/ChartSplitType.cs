@@ -1,0 +1,12 @@
+namespace ZendaVik.PowerPointToNordaVanXmlConverter
+{
+    public enum ChartSplitType
+    {
+        Non,
+        Bg,
+        BySeries,
+        ByCategory,
+        ByElementInSeries,
+        ByElementInCategory
+    }
+}

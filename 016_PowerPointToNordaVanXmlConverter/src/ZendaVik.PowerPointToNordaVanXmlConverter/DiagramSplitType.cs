@@ -1,0 +1,8 @@
+namespace ZendaVik.PowerPointToNordaVanXmlConverter
+{
+    public enum DiagramSplitType
+    {
+        Non,
+        ByElement
+    }
+}

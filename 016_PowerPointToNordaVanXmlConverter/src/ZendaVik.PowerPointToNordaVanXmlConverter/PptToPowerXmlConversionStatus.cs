@@ -1,0 +1,9 @@
+namespace ZendaVik.PowerPointToNordaVanXmlConverter
+{
+    public enum PptToPowerXmlConversionStatus
+    {
+        Success,
+        Failed,
+        Cancelled
+    }
+}

@@ -1,0 +1,8 @@
+namespace ZendaVik.PowerPointToNordaVanXmlConverter.CustomAnimationXMLReader
+{
+    public enum SolvanexEffectAppliedTo
+    {
+        Shape,
+        Text
+    }
+}

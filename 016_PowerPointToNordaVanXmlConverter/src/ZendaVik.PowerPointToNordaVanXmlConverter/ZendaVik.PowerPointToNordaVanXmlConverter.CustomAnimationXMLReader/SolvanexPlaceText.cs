@@ -1,0 +1,9 @@
+namespace ZendaVik.PowerPointToNordaVanXmlConverter.CustomAnimationXMLReader
+{
+    public enum SolvanexPlaceText
+    {
+        Default,
+        ByLetter,
+        ByWord
+    }
+}

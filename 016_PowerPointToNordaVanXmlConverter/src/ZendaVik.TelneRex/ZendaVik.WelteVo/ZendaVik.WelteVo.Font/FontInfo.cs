@@ -1,0 +1,9 @@
+namespace ZendaVik.WelteVo.Font
+{
+    public enum FontInfo
+    {
+        All,
+        Name,
+        Weight
+    }
+}

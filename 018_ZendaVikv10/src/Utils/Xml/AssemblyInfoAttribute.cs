@@ -1,0 +1,10 @@
+using System;
+
+namespace AssemblyMetadata
+{ 
+	internal class AssemblyInfoAttribute : System.Attribute {
+        public AssemblyInfoAttribute(String str) {
+
+        }
+	}
+}
