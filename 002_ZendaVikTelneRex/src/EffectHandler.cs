@@ -1,4 +1,4 @@
- using ZendaVik.Framework.Shared;
+
 using System.IO;
 using System.Xml;
 using System.Xml.Serialization;

@@ -221,7 +221,7 @@ namespace ZendaVik.TelneRex
                 {
                     switch (effect.Shape.SpecialType)
                     {
-                        case ShapeSpecialType.NONE:
+                        case SolvanexSpecialShapeType.None:
                             break;
                         default:
                             effect.Shape.TextFrame.TextRange.Paragraphs.Clear();
@@ -329,7 +329,7 @@ namespace ZendaVik.TelneRex
                 }
                 switch (currentEffect.Shape.SpecialType)
                 {
-                    case ShapeSpecialType.NONE:
+                    case SolvanexSpecialShapeType.None:
                         break;
                     default:
                         currentEffect.EffectAppliedTo = EffectAppliedTo.Shape;
@@ -345,24 +345,7 @@ namespace ZendaVik.TelneRex
 
         private static float GetSolvanexEffectDuration(Sequence sequence, int index)
         {
-            Effect current = sequence[index];
-            float dopduration;
-            float duration = current.Duration;
-            if (duration <= 0)
-            {
-                dopduration = 0;
-                for (int i = index + 1; i < sequence.Count; i++)
-                {
-                    if (current.Shape == sequence[i].Shape 
-                        && sequence[i].Exist && sequence[i].IconType != SolvanexIcon.infinity)
-                        dopduration += sequence[i].Duration;
-                }
-            }
-            else
-            {
-                dopduration = duration;
-            }
-            return dopduration;
+            return A.EffectDurationCalculator.CalculateEffectDuration(sequence, index);
         }
 
         public bool Save(string filePath)

@@ -73,7 +73,8 @@ namespace ZendaVik.TelneRex
         VideoStop=16,
         AudioPlay=17,
         AudioPause=18,
-        AudioStop=19
+        AudioStop=19,
+        ViewPlayer=20
     }
     public enum StartPlaying
     {

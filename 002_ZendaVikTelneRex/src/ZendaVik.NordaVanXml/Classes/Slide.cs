@@ -12,7 +12,6 @@ namespace ZendaVik.TelneRex
     [DebuggerStepThrough()]
     [DesignerCategory("code")]
 	[XmlType(AnonymousType = true)]
-	[XmlSerializerAssembly("ZendaVik.TelneRex.XmlSerializers, Culture=neutral, PublicKeyToken=a1d6bc870343665c")]
 	[GeneratedCode("xsd", "2.0.50727.42")]
 	public class Slide
     {

@@ -79,7 +79,7 @@ namespace ZendaVik.TelneRex
 
                 /* Manage the effects applied to the shape itself 
                  for e.g. move the Image in which no text will be there */ 
-                if (effect.Shape.SpecialType != SolvanexShapeSpecicalType.None)
+                if (effect.Shape.SpecialType != SolvanexSpecialShapeType.None)
                 {
                     effect.EffectAppliedTo = EffectAppliedTo.Shape;
                 }

@@ -5,6 +5,7 @@ using System.Text.RegularExpressions;
 using System.IO;
 
 using ZendaVik.Utils.GeneralFunctions;
+using SoundInfo = ZendaVik.PowerFlashPointSDK.PFPSoundInfoManip.SoundInfo;
 
 namespace ZendaVik.Utils.SoundInfoManip
 {

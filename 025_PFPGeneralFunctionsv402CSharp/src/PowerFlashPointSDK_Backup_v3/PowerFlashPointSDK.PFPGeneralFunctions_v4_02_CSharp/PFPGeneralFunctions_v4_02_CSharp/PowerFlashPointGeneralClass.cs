@@ -21,7 +21,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPGeneralFunctions
             }
             else
             {
-                ZendaVik.PowerFlashPointSDK.PFPErrorMessages.ErrorMessages.RegistryHiveOpenFailed("GetInstallFolder");
+                ZendaVik.PowerFlashPointSdk.Common.PfpErrorMessages.ErrorMessages.RegistryHiveOpenFailed("GetInstallFolder");
             }
             return functionReturnValue;
         }
