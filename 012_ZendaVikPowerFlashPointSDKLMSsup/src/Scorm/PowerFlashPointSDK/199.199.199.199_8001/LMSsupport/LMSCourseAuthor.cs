@@ -95,9 +95,9 @@ namespace ZendaVik.PowerFlashPointSDK.LMSsupport
         public void SetDestinationPath(String destinationPath)
         {
             this.destinationPath = destinationPath;
-            if (!this.destinationPath.EndsWith("\\"))
+            if (!this.destinationPath.EndsWith(Path.DirectorySeparatorChar.ToString()))
             {
-                this.destinationPath += "\\";
+                this.destinationPath += Path.DirectorySeparatorChar;
             }
         }
 
