@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using ZendaVik.Utils.Xml;
-using ZendaVik.Utils.General;
 using ZendaVik.PowerQuizPoint;
 using ZendaVik.FlashLib.FlashConverter;
 

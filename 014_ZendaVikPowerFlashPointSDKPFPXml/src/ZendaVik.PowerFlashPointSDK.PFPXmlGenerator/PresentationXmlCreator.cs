@@ -5,9 +5,11 @@ using System.Collections;
 using System.Drawing;
 using ZendaVik.PowerFlashPointSDK.PFPSoundInfoManip;
 using ZendaVik.PowerFlashPointSDK.PFPSoundInfoManip2007;
-using ZendaVik.Utils.FlashConverter;
+using ZendaVik.FlashLib.FlashConverter;
 using ZendaVik.Utils.XML;
 using ZendaVik.PowerFlashPointSDK.LMSsupport;
+using ZendaVik.PowerQuizPoint.PQPCommon;
+using ZendaVik.PowerFlashPointSdk.Common.PfpXmlGenerator;
 namespace ZendaVik.PowerFlashPointSDK.PFPXmlGenerator
 {	
 	public class PresentationXmlCreator
@@ -32,16 +34,16 @@ namespace ZendaVik.PowerFlashPointSDK.PFPXmlGenerator
         private bool singleSWFPerSlide = false;
         public bool demoVersion;
         public int jpegQuality;
-        private CourseType.Type  LMSCourseType = CourseType.Type.NONE;
+        private CourseType.Type  LMSCourseType = CourseType.Type.None;
         private string strInstallFolderPath;
         public bool bConvertWithQuizSupport = false;
 
         public void SetLMSInfo( CourseType.Type LMSCourseType , string strInstallFolderPath , string strMaxTimeAllowed)
         {
             this.LMSCourseType = LMSCourseType;
-            if( LMSCourseType == CourseType.Type.SCORM_2004_4 ||
-                LMSCourseType == CourseType.Type.SCORM_2004_3 ||
-                LMSCourseType == CourseType.Type.WEB_BASED_CBT)
+            if( LMSCourseType == CourseType.Type.Scorm2004_4 ||
+                LMSCourseType == CourseType.Type.Scorm2004_3 ||
+                LMSCourseType == CourseType.Type.Scorm2004_2)
             {
                 strLMSMaxTimeAllowed = strMaxTimeAllowed;
             }
@@ -67,13 +69,13 @@ namespace ZendaVik.PowerFlashPointSDK.PFPXmlGenerator
 
         private void AddPreloader(ref FlashXMLDocWriter flashXMLWriter, PreloaderInfo prloaderInfo, string id, int depth)
         {
-            if (LMSCourseType != CourseType.Type.NONE)
+            if (LMSCourseType != CourseType.Type.None)
             {
                 string scormSwfFile = strInstallFolderPath;
                 if (!scormSwfFile.EndsWith("\\"))
                     scormSwfFile += "\\";
 
-                if (LMSCourseType == CourseType.Type.SCORM_1_2 || LMSCourseType == CourseType.Type.AICC)
+                if (LMSCourseType == CourseType.Type.Scorm1_2 || LMSCourseType == CourseType.Type.Aicc_API)
                     scormSwfFile += "Templates\\Scorm_1.2.swf";
                 else
                     scormSwfFile += "Templates\\Scorm_2004.swf";
@@ -293,7 +295,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPXmlGenerator
                 flashXMLWriter.AddScriptNode("var vistedframeStatusArray:Array = new Array(); var iMarkPerQ = 10; var iTotalScore = 0; var iTotalQs = 0;", true);
             }
 
-            if (LMSCourseType != CourseType.Type.NONE)
+            if (LMSCourseType != CourseType.Type.None)
             {
                 string strSlideCount = "if( _global.pfp_iSlideCount == undefined) _global.pfp_iSlideCount = " + noOfSlides.ToString() + ";";
                 flashXMLWriter.AddScriptNode(strSlideCount, true);
@@ -313,7 +315,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPXmlGenerator
                         SlideInfo slideInfo = new SlideInfo();
                         slideInfo = (SlideInfo)slideInfoList.GetByIndex(i - 1);
 
-                        if (slideInfo.pqpSlideType == PowerQuizPoint.Common.PqpSlideType.QUESTION_SLD)
+                        if (slideInfo.pqpSlideType == PQPSlideType.QuestionSlide)
                         {
                             iTotalQuestions++;
                         }
@@ -485,22 +487,22 @@ namespace ZendaVik.PowerFlashPointSDK.PFPXmlGenerator
                 {
                     //increasing the iTotalScore, iTotalQs variables by cheking with global visted variables,& visted already no need to increase.
                     //this is for if user traveled back &fwd, there totalScores/TotalQs need to be constant.
-                    if (slideInfo.pqpSlideType == PowerQuizPoint.Common.PqpSlideType.CORRECT_SLD)
+                    if (slideInfo.pqpSlideType == PQPSlideType.CorrectSlide)
                     {
                         flashXMLWriter.AddScriptNode("if( vistedframeStatusArray[_currentframe] != true ){ vistedframeStatusArray[_currentframe] = true; iTotalScore += iMarkPerQ;}", true);
                     }
-                    else if (slideInfo.pqpSlideType == PowerQuizPoint.Common.PqpSlideType.QUESTION_SLD)
+                    else if (slideInfo.pqpSlideType == PQPSlideType.QuestionSlide)
                     {
                         flashXMLWriter.AddScriptNode("if( vistedframeStatusArray[_currentframe] != true ){ vistedframeStatusArray[_currentframe] = true; iTotalQs += 1;}", true);
                     }
-                    else if (slideInfo.pqpSlideType == PowerQuizPoint.Common.PqpSlideType.SCORECARD_SLD)
+                    else if (slideInfo.pqpSlideType == PQPSlideType.ScoreSlide)
                     {
                         String strTempPath = Path.GetTempPath();
                         String strPFPTempPath = "";
                         String strFileToConvert = "";
 
                         strPFPTempPath = strTempPath + "PowerFlashPoint\\";
-                        strFileToConvert = strPFPTempPath + "Output\\" + PowerQuizPoint.Common.BasePQPManager.PQP_SCORE_MOVIE_FILENAME;
+                        strFileToConvert = strPFPTempPath + "Output\\" + PQPConstants.PQPScoreMovieName;
                         if (File.Exists(strFileToConvert))
                         {
                             String strScoreSlideScript = "onClipEvent(load){ var  iTotalScore = _parent.iTotalScore; var iScorePreQ =_parent.iMarkPerQ; var iTotalQs = _parent.iTotalQs; }";
@@ -515,24 +517,24 @@ namespace ZendaVik.PowerFlashPointSDK.PFPXmlGenerator
                     String strScript = "";
                     strScript = "_global.g_pfpOnEnterSlideQuiz(" + i.ToString();
 
-                    if (slideInfo.pqpSlideType == PowerQuizPoint.Common.PqpSlideType.CORRECT_SLD)
+                    if (slideInfo.pqpSlideType == PQPSlideType.CorrectSlide)
                     {
                         strScript += ",\"C\");";
                     }
-                    else if (slideInfo.pqpSlideType == PowerQuizPoint.Common.PqpSlideType.QUESTION_SLD)
+                    else if (slideInfo.pqpSlideType == PQPSlideType.QuestionSlide)
                     {
                         strScript += ",\"Q\");";
                     }
-                    else if (slideInfo.pqpSlideType == PowerQuizPoint.Common.PqpSlideType.WRONG_SLD)
+                    else if (slideInfo.pqpSlideType == PQPSlideType.WrongSlide)
                     {
                         strScript += ",\"W\");";
                     }
-                    else if (slideInfo.pqpSlideType == PowerQuizPoint.Common.PqpSlideType.BEGIN_SLD)
+                    else if (slideInfo.pqpSlideType == PQPSlideType.BeginSlide)
                     {
                         strScript += ",\"B\");";
                         flashXMLWriter.AddScriptNode("vistedframeStatusArray = new Array();iTotalScore = 0;iTotalQs = 0;", true);
                     }
-                    else if (slideInfo.pqpSlideType == PowerQuizPoint.Common.PqpSlideType.SCORECARD_SLD)
+                    else if (slideInfo.pqpSlideType == PQPSlideType.ScoreSlide)
                     {
                         strScript += ",\"S\");";
                     }
@@ -589,7 +591,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPXmlGenerator
                 flashXMLWriter.AddScriptNode("var vistedframeStatusArray:Array = new Array(); var iMarkPerQ = 10; var iTotalScore = 0; var iTotalQs = 0;", true);
             }
 
-            if (LMSCourseType != CourseType.Type.NONE)
+            if (LMSCourseType != CourseType.Type.None)
             {
                 string strSlideCount = "if( _global.pfp_iSlideCount == undefined) _global.pfp_iSlideCount = " + noOfSlides.ToString() + ";";
                 flashXMLWriter.AddScriptNode(strSlideCount, true);
@@ -609,7 +611,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPXmlGenerator
                         SlideInfo slideInfo = new SlideInfo();
                         slideInfo = (SlideInfo)slideInfoList.GetByIndex(i - 1);
 
-                        if (slideInfo.pqpSlideType == PowerQuizPoint.Common.PqpSlideType.QUESTION_SLD)
+                        if (slideInfo.pqpSlideType == PQPSlideType.QuestionSlide)
                         {
                             iTotalQuestions++;
                         }
@@ -780,22 +782,22 @@ namespace ZendaVik.PowerFlashPointSDK.PFPXmlGenerator
                 {
                     //increasing the iTotalScore, iTotalQs variables by cheking with global visted variables,& visted already no need to increase.
                     //this is for if user traveled back &fwd, there totalScores/TotalQs need to be constant.
-                    if (slideInfo.pqpSlideType == PowerQuizPoint.Common.PqpSlideType.CORRECT_SLD)
+                    if (slideInfo.pqpSlideType == PQPSlideType.CorrectSlide)
                     {
                         flashXMLWriter.AddScriptNode("if( vistedframeStatusArray[_currentframe] != true ){ vistedframeStatusArray[_currentframe] = true; iTotalScore += iMarkPerQ;}", true);
                     }
-                    else if (slideInfo.pqpSlideType == PowerQuizPoint.Common.PqpSlideType.QUESTION_SLD)
+                    else if (slideInfo.pqpSlideType == PQPSlideType.QuestionSlide)
                     {
                         flashXMLWriter.AddScriptNode("if( vistedframeStatusArray[_currentframe] != true ){ vistedframeStatusArray[_currentframe] = true; iTotalQs += 1;}", true);
                     }
-                    else if (slideInfo.pqpSlideType == PowerQuizPoint.Common.PqpSlideType.SCORECARD_SLD)
+                    else if (slideInfo.pqpSlideType == PQPSlideType.ScoreSlide)
                     {
                         String strTempPath = Path.GetTempPath();
                         String strPFPTempPath = "";
                         String strFileToConvert = "";
 
                         strPFPTempPath = strTempPath + "PowerFlashPoint\\";
-                        strFileToConvert = strPFPTempPath + "Output\\" + PowerQuizPoint.Common.BasePQPManager.PQP_SCORE_MOVIE_FILENAME;
+                        strFileToConvert = strPFPTempPath + "Output\\" + PQPConstants.PQPScoreMovieName;
                         if (File.Exists(strFileToConvert))
                         {
                             strQuizMovScript = "onClipEvent(load){ var  iTotalScore = _parent.iTotalScore; var iScorePreQ =_parent.iMarkPerQ; var iTotalQs = _parent.iTotalQs; }";
@@ -810,24 +812,24 @@ namespace ZendaVik.PowerFlashPointSDK.PFPXmlGenerator
                     String strScript = "";
                     strScript = "_global.g_pfpOnEnterSlideQuiz(" + i.ToString();
 
-                    if (slideInfo.pqpSlideType == PowerQuizPoint.Common.PqpSlideType.CORRECT_SLD)
+                    if (slideInfo.pqpSlideType == PQPSlideType.CorrectSlide)
                     {
                         strScript += ",\"C\");";
                     }
-                    else if (slideInfo.pqpSlideType == PowerQuizPoint.Common.PqpSlideType.QUESTION_SLD)
+                    else if (slideInfo.pqpSlideType == PQPSlideType.QuestionSlide)
                     {
                         strScript += ",\"Q\");";
                     }
-                    else if (slideInfo.pqpSlideType == PowerQuizPoint.Common.PqpSlideType.WRONG_SLD)
+                    else if (slideInfo.pqpSlideType == PQPSlideType.WrongSlide)
                     {
                         strScript += ",\"W\");";
                     }
-                    else if (slideInfo.pqpSlideType == PowerQuizPoint.Common.PqpSlideType.BEGIN_SLD)
+                    else if (slideInfo.pqpSlideType == PQPSlideType.BeginSlide)
                     {
                         strScript += ",\"B\");";
                         flashXMLWriter.AddScriptNode("vistedframeStatusArray = new Array();iTotalScore = 0;iTotalQs = 0;", true);
                     }
-                    else if (slideInfo.pqpSlideType == PowerQuizPoint.Common.PqpSlideType.SCORECARD_SLD)
+                    else if (slideInfo.pqpSlideType == PQPSlideType.ScoreSlide)
                     {
                         strScript += ",\"S\");";
                     }
@@ -871,7 +873,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPXmlGenerator
 			shapeNodeInfo.SetRectangleShapeInfo("shp99" , rect , fillStyleInfo);
 			flashXMLWriter.AddRectangleShapeNode(shapeNodeInfo);
 
-			if( LMSCourseType != CourseType.Type.NONE)
+			if( LMSCourseType != CourseType.Type.None)
 			{
 				string strSlideCount = "if( _global.pfp_iSlideCount == undefined) _global.pfp_iSlideCount = " + noOfSlides.ToString() + ";";
 				flashXMLWriter.AddScriptNode( strSlideCount , true );
@@ -928,7 +930,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPXmlGenerator
 				else
 					scriptStr = "if( _global.playerVer >= 8 ) {";
 				scriptStr += "Slide"+i+".loadMovie(\"Slides\\\\Slide"+i+".swf\", Slide"+i+" );_parent.play();stop();presLoaded=true;}";
-				if(LMSCourseType != CourseType.Type.NONE)
+				if(LMSCourseType != CourseType.Type.None)
 				{
 					scriptStr += "_global.g_pfpOnEnterSlide(" + i.ToString() + ");";
 				}
@@ -963,7 +965,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPXmlGenerator
             shapeNodeInfo.SetRectangleShapeInfo("shp99", rect, fillStyleInfo);
             flashXMLWriter.AddRectangleShapeNode(shapeNodeInfo);
 
-            if (LMSCourseType != CourseType.Type.NONE)
+            if (LMSCourseType != CourseType.Type.None)
             {
                 string strSlideCount = "if( _global.pfp_iSlideCount == undefined) _global.pfp_iSlideCount = " + noOfSlides.ToString() + ";";
                 flashXMLWriter.AddScriptNode(strSlideCount, true);
@@ -1020,7 +1022,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPXmlGenerator
                 else
                     scriptStr = "if( _global.playerVer >= 8 ) {";
                 scriptStr += "Slide" + i + ".loadMovie(\"Slides\\\\Slide" + i + ".swf\", Slide" + i + " );_parent.play();stop();presLoaded=true;}";
-                if (LMSCourseType != CourseType.Type.NONE)
+                if (LMSCourseType != CourseType.Type.None)
                 {
                     scriptStr += "_global.g_pfpOnEnterSlide(" + i.ToString() + ");";
                 }
@@ -1155,7 +1157,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPXmlGenerator
 					text2NodeInfo.contentText = "Powered by ZendaVik";
 				text2NodeInfo.fontID = fontID;
 				text2NodeInfo.id = text2ID;
-				text2NodeInfo.textAlignment = enumTextAlignment.MIDDLE;
+				text2NodeInfo.textAlignment = enumTextAlignment.staCenter;
 				text2NodeInfo.textColor = Color.FromArgb(255,0,0);
 				text2NodeInfo.left = 0;
 				text2NodeInfo.top = 0;

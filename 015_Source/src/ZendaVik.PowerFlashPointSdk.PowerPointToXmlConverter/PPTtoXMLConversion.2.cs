@@ -5,14 +5,15 @@ using System.Text.RegularExpressions;
 using ATL_PPTAutomation;
 using ATL_PPTXAutomation;
 using ATL_VideoProcessor;
-using CSWFScoutSupporter.Utilities;
 using ZendaVik.PowerFlashPointSDK.PFPGeneralFunctions;
 using ZendaVik.PowerFlashPointSDK.PFPXmlGenerator;
 using ZendaVik.Utils.ErrorTracker;
-using ZendaVik.Utils.FlashConverter;
+using ZendaVik.FlashLib.FlashConverter;
 using ZendaVik.Utils.GeneralFunctions;
 using ZendaVik.Utils.XML;
 using IMAGELIBLib;
+using MsoFillType = Microsoft.Office.Core.MsoFillType;
+using PpPlaceholderType = Microsoft.Office.Interop.PowerPoint.PpPlaceholderType;
 using Microsoft.Win32;
 using System.Globalization;
 //adding the usings for PPT2007 convertor

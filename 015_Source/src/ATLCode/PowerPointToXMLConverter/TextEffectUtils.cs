@@ -36,6 +36,6 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
         public int             delayBetweenLetters = 0;
         public float           delay = 0; // this is the delay before this animation starts on the slide
 
-        public ShapeInfo theShapeInfo = null;
+        public ShapeInfo theShapeInfo;
     }
 }

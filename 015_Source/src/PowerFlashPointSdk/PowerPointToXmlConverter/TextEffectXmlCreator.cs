@@ -4,7 +4,7 @@ using System.Globalization;
 using ZendaVik.FlashLib.FlashConverter;
 using ZendaVik.Utils.Xml;
 
-namespace ZendaVik.PowerFlashPointSdk.PowerPointToXmlConverter
+namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
 {
     class TextEffectXmlCreator
     {

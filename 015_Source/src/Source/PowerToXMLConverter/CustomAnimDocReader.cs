@@ -1,4 +1,5 @@
 using System;
+using MotionPathTemplateXMLCreator = ZendaVik.PowerFlashPointSdk.PowerPointToXmlConverter.MotionPathCreator.MotionPathTemplateXmlCreator;
 using ZendaVik.Utils.XML;
 using ZendaVik.Utils.GeneralFunctions;
 using System.Xml;

@@ -3,14 +3,14 @@ using System.Drawing;
 using System.Globalization;
 using ZendaVik.Utils.XML;
 using ZendaVik.Utils.GeneralFunctions;
-using ZendaVik.Utils.FlashConverter;
+using ZendaVik.FlashLib.FlashConverter;
 using ZendaVik.Utils.ErrorTracker;
 
 using ZendaVik.PowerFlashPointSDK.PFPGeneralFunctions;
 using ZendaVik.PowerFlashPointSDK.PFPXmlGenerator;
 using ZendaVik.PowerFlashPointSDK.PFPSoundInfoManip;
 using ZendaVik.PowerFlashPointSDK.PFPSoundInfoManip2007;
-using ZendaVik.Utils.SWFScoutSupporter;
+using ZendaVik.FlashLib.SwfScoutSupporter;
 
 namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
 {
@@ -131,7 +131,7 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
 				theText2NodeInfo.contentText = strTextToBeProcessed;
 				theText2NodeInfo.fontID = strFontID;
 				theText2NodeInfo.id = strSpriteContentNodeID;
-				theText2NodeInfo.textAlignment = enumTextAlignment.TEXT_ALIGN_LEFT;
+				theText2NodeInfo.textAlignment = enumTextAlignment.staLeft;
 				Color theTextColor;
 				theTextColor = Color.FromArgb(theShapeMgmt.get_GroupFontColorHavingSameFormatInTheLine(iLineIndex));
 				theText2NodeInfo.textColor = Color.FromArgb(255, theTextColor.B, theTextColor.G, theTextColor.R);

@@ -1,4 +1,4 @@
-namespace ZendaVik.PowerFlashPointSdk.PowerPointToXmlConverter
+namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
 {
     public class PowerPointToXMLConverterGlobalObjects
     {

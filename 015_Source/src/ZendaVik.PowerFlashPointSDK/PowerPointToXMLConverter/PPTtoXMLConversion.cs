@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using ZendaVik.Utils.XML;
-using ZendaVik.Utils.FlashConverter;
+using ZendaVik.FlashLib.FlashConverter;
 using ZendaVik.PowerFlashPointSDK.PFPGeneralFunctions;
 using ZendaVik.Utils.GeneralFunctions;
 using System.Diagnostics;
@@ -252,18 +252,18 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
 
 		private void CallElementProcessingEvent(string message)
 		{
-			if (a != null)
+			if (OnElementProcessing != null)
 			{
-				a.Invoke(message);
+				OnElementProcessing.Invoke(message);
 				System.Windows.Forms.Application.DoEvents();
 			}
 		}
 
 		private void CallShapeProcessingEvent(int index)
 		{
-			if (b != null)
+			if (OnShapeProcessing != null)
 			{
-				b.Invoke(index);
+				OnShapeProcessing.Invoke(index);
 			}
 		}
 

@@ -1,7 +1,7 @@
 using System;
 using ATL_PPTAutomation;
 using Microsoft.Office.Core;
-using ZendaVik.Utils.FlashConverter;
+using ZendaVik.FlashLib.FlashConverter;
 using ZendaVik.PowerFlashPointSDK.PFPXmlGenerator;
 using System.Xml;
 using ZendaVik.Utils.XML;
@@ -408,7 +408,7 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
                             theTxtInfo.contentText = theString;
                             theTxtInfo.fontID = fontID;
                             theTxtInfo.id = tempTextsprtID;
-                            theTxtInfo.textAlignment = enumTextAlignment.StaticText_Left;
+                            theTxtInfo.textAlignment = enumTextAlignment.staLeft;
                             Color theBrush = Color.FromArgb(theShapeMgmt.get_GroupFontColorHavingSameFormatInTheLine(i));
                             if (bIsTheStrHyperLink == true)
                                 theBrush = Color.FromArgb(0x99, 0x99, 0x00);
@@ -480,9 +480,9 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
                                 string txtAndUnderline = "sprtTxtWithUnderlineID";
                                 theFlashXMLDoc.AddSpriteNode(txtAndUnderline);
                                 if (bIsTheStrHyperLink == true)
-                                    theFlashXMLDoc.AddPlaceObjectNode((blankShpID), "0", "Shape");
-                                theFlashXMLDoc.AddPlaceObjectNode((theTxtInfo.id), "1", "Text");
-                                theFlashXMLDoc.AddPlaceObjectNode((theShpNodeInfo.id), "2", "Shape");
+                                    theFlashXMLDoc.AddPlaceObjectNode((blankShpID), "0", "Shape", false);
+                                theFlashXMLDoc.AddPlaceObjectNode((theTxtInfo.id), "1", "Text", false);
+                                theFlashXMLDoc.AddPlaceObjectNode((theShpNodeInfo.id), "2", "Shape", false);
                                 theFlashXMLDoc.AddTranslateNode(0, grpHeight, false);
                                 theFlashXMLDoc.AddPlaceObjectNode(txtAndUnderline, "1", "Sprite", true);
 
@@ -578,7 +578,7 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
                     for (int j = 1; j <= blocksCountInCurrentPara && stopConversion == false; j++)
                     {
                         blockNode = paragraphManip.GetBlockNodeInfo(j);
-                        theFlashXMLWriter_in.AddPlaceObjectNode(blockNode.id, j.ToString(CultureInfo.InvariantCulture), "Sprite");
+                        theFlashXMLWriter_in.AddPlaceObjectNode(blockNode.id, j.ToString(CultureInfo.InvariantCulture), "Sprite", false);
                         int iTempLeft = int.Parse(blockNode.left) - iDiffLTx;
                         int iTempHeight = int.Parse(blockNode.top) - iDiffLTy;
                         theFlashXMLWriter_in.AddTranslateNode(iTempLeft, iTempHeight, false);

@@ -1,4 +1,6 @@
-namespace ZendaVik.PowerFlashPointSdk.PowerPointToXmlConverter
+using Microsoft.Office.Core;
+using Microsoft.Office.Interop.PowerPoint;
+namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
 {
     public struct ShapeInfo
     {

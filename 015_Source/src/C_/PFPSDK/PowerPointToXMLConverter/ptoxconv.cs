@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 using System.IO;
-using ZendaVik.Utils.FlashConverter;
+using ZendaVik.FlashLib.FlashConverter;
 using ZendaVik.Utils.XML;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -20,7 +20,7 @@ using ZendaVik.Utils.GeneralFunctions;
 using System.Text.RegularExpressions;
 using ZendaVik.PowerFlashPointSDK.PFPXmlGenerator;
 
-using ZendaVik.Utils.SWFScoutSupporter;
+using ZendaVik.FlashLib.SwfScoutSupporter;
 
 namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
 {
@@ -365,7 +365,7 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
                                     theText2NodeInfo.contentText = strGroupItemTextContents;
                                     theText2NodeInfo.fontID = strFontID;
                                     theText2NodeInfo.id = strTextID;
-                                    theText2NodeInfo.textAlignment = enumTextAlignment.center;
+                                    theText2NodeInfo.textAlignment = enumTextAlignment.staCenter;
                                     Color thtColor = Color.FromArgb(theShapeObj.get_GroupFontColorHavingSameFormatInTheLine(iGroupItem));
                                     if (bVarMultiColorHyperLinkApplied)
                                         thtColor = Color.FromArgb(153, 153, 0);

@@ -6,7 +6,7 @@ using System.Text.RegularExpressions;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
-using ZendaVik.Utils.FlashConverter ;
+using ZendaVik.FlashLib.FlashConverter ;
 
 using ZendaVik.Utils.XML;
 using ATL_PPTAutomation;
@@ -15,6 +15,7 @@ using System.Runtime.CompilerServices ;
 using ZendaVik.Utils.ErrorTracker ;
 
 using System.Globalization ;
+using enmorienation = ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter.TextFrameOritation;
 
 
 
@@ -357,7 +358,7 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
 									text2NodeInfo.contentText = sCharacterText;
 									text2NodeInfo.fontID = textIDWithoutC ;
 									text2NodeInfo.id = textID  ;
-									text2NodeInfo.textAlignment = enumTextAlignment.none;
+									text2NodeInfo.textAlignment = enumTextAlignment.staLeft;
 
 									System.Drawing.Color cCrlr = System.Drawing.Color.FromArgb( AtlShape.CharacterFontColor );
 									

@@ -6,11 +6,11 @@ using System.Collections;
 using System.Globalization;
 using ATL_PPTAutomation;
 using ZendaVik.Utils.ErrorTracker;
-using ZendaVik.Utils.FlashConverter;
+using ZendaVik.FlashLib.FlashConverter;
 using ZendaVik.Utils.XML;
 
 using ZendaVik.PowerFlashPointSDK.PFPXmlGenerator;
-using ZendaVik.Utils.SWFScoutSupporter;
+using ZendaVik.FlashLib.SwfScoutSupporter;
 using ZendaVik.Utils.GeneralFunctions;
 
 using Microsoft.Win32;
@@ -295,7 +295,7 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
                                 TextProps.contentText = text;
                                 TextProps.fontID = sFontId;
                                 TextProps.id = idT;
-                                TextProps.textAlignment = enumTextAlignment.left;
+                                TextProps.textAlignment = enumTextAlignment.staLeft;
 
                                 Color theColor = Color.FromArgb(theShapeMgmt.CharacterFontColor);
 

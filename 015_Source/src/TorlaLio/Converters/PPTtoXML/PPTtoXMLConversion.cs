@@ -16,7 +16,7 @@ using ZendaVik.Utils.GeneralFunctions;
 using ZendaVik.FlashLib.FlashConverter;
 using ZendaVik.PowerFlashPointSdk.Common;
 
-namespace ZendaVik.PowerFlashPointSdk.PowerPointToXmlConverter
+namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
 {	
     public partial class PPTtoXMLConversion : PowerPointToXMLConverterGlobalObjects
     {
@@ -144,19 +144,6 @@ namespace ZendaVik.PowerFlashPointSdk.PowerPointToXmlConverter
             withPreviousSeqArray = newSeqArray;
         }
 
-        private static string EscapeActionScriptString(string value)
-        {
-            if (string.IsNullOrEmpty(value))
-                return value;
-            return value.Replace("\\", "\\\\")
-                        .Replace("\"", "\\\"")
-                        .Replace("'", "\\'")
-                        .Replace("\r", "\\r")
-                        .Replace("\n", "\\n")
-                        .Replace("\u2028", "\\u2028")
-                        .Replace("\u2029", "\\u2029");
-        }
-
         private bool isMovingTypeEffect(int EffectType, String EffectGroup)
         {
             bool bRet = false;
@@ -260,7 +247,7 @@ namespace ZendaVik.PowerFlashPointSdk.PowerPointToXmlConverter
                 theFlashXMLWriter_in.AddSpriteNode(strID, multiAnimSpriteExportName);
 
                 bool bCurrentShapeHasVideoFile = false;
-                string strText = IsAnyOneOfParagraphInThisShapeHasCustomAnimation(shapeInfo.shapeID.ToString(CultureInfo.InvariantCulture));
+                bool strText = IsAnyOneOfParagraphInThisShapeHasCustomAnimation(shapeInfo.shapeID.ToString(CultureInfo.InvariantCulture));
 
                 theFlashXMLWriter_in.AddPlaceObjectNode(templatePlaceObjIDString, templatePlaceObjIDString,
                     shapeInfo.shapeDepth.ToString(CultureInfo.InvariantCulture),
@@ -282,13 +269,13 @@ namespace ZendaVik.PowerFlashPointSdk.PowerPointToXmlConverter
                                "var movieHeight=" + MovieHeight + ";" +
                                "var exportSoundName=\"\"; var nSpeed= " + currSpeed.ToString(CultureInfo.InvariantCulture) + "; var afterCustomAnimation= " + afterCustomAnimation + ";_global.bStopAnimation = false;_global.bAnimStoped = false; var shapeHeight=" + shapeInfo.shapeDimension.height.ToString(CultureInfo.InvariantCulture) + "; var shapeWidth= " + shapeInfo.shapeDimension.width.ToString(CultureInfo.InvariantCulture) +
                                ";var shapeLeft = " + shapeInfo.shapeDimension.left.ToString(CultureInfo.InvariantCulture) + ";var shapeTop = " + shapeInfo.shapeDimension.top.ToString(CultureInfo.InvariantCulture) + ";var shapeColor=" + frontColor + "; var shapeXMLID = \"" + shapeInfo.shapeXMLID + "_Video\"; var RepeatCount = " + customAnimDocReader.GetRepeatCount() + ";}";
-                theFlashXMLWriter_in.AddSpriteScriptNode(spriteScript);
-                theFlashXMLWriter_in.AddTranslateNode(regPoint_X, regPoint_Y);
+                theFlashXMLWriter_in.AddSpriteScriptNode(spriteScript, false);
+                theFlashXMLWriter_in.AddTranslateNode(regPoint_X, regPoint_Y, false);
 
                 spriteScript = templatePlaceObjIDString + ".effect.temp.attachMovie(\"" + customAnimExportName + "\",\"temp1\",2);" +
                                templatePlaceObjIDString + ".effect.temp.temp1._x=" + -regPoint_X + ";" +
                                templatePlaceObjIDString + ".effect.temp.temp1._y=" + -regPoint_Y + ";";
-                theFlashXMLWriter_in.AddScriptNode(spriteScript);
+                theFlashXMLWriter_in.AddScriptNode(spriteScript, false);
 
                 customAnimExportName = multiAnimSpriteExportName;
             }
@@ -355,7 +342,7 @@ namespace ZendaVik.PowerFlashPointSdk.PowerPointToXmlConverter
 
                 theFlashXMLWriter_in.AddPlaceObjectNode(templatePlaceObjIDString, templatePlaceObjIDString,
                    shapeInfo.shapeDepth.ToString(CultureInfo.InvariantCulture),
-                   "Sprite"
+                   "Sprite", false
                    );
 
                 float nSpeed = customAnimDocReader.GetSpeed(); // CUSTOM ANIMATION SPEED
@@ -379,7 +366,7 @@ namespace ZendaVik.PowerFlashPointSdk.PowerPointToXmlConverter
                                "var movieHeight=" + MovieHeight + ";" +
                                "var exportSoundName=\"" + strExportSoundName + "\"; var nSpeed= " + nSpeed.ToString(CultureInfo.InvariantCulture) + "; var afterCustomAnimation= " + afterCustomAnimation + ";_global.bStopAnimation = false;_global.bAnimStoped = false; var shapeHeight=" + shapeInfo.shapeDimension.height.ToString(CultureInfo.InvariantCulture) + "; var shapeWidth= " + shapeInfo.shapeDimension.width.ToString(CultureInfo.InvariantCulture) +
                                ";var shapeLeft = " + shapeInfo.shapeDimension.left.ToString(CultureInfo.InvariantCulture) + ";var shapeTop = " + shapeInfo.shapeDimension.top.ToString(CultureInfo.InvariantCulture) + "; }";
-                theFlashXMLWriter_in.AddSpriteScriptNode(spriteScript);
+                theFlashXMLWriter_in.AddSpriteScriptNode(spriteScript, false);
 
 
 
@@ -390,12 +377,12 @@ namespace ZendaVik.PowerFlashPointSdk.PowerPointToXmlConverter
                 int regPoint_X = shpWidth / 2 - 9;
                 int regPoint_Y = shpHeight / 2 - 9;
 
-                theFlashXMLWriter_in.AddTranslateNode(regPoint_X, regPoint_Y);
+                theFlashXMLWriter_in.AddTranslateNode(regPoint_X, regPoint_Y, false);
 
                 spriteScript = templatePlaceObjIDString + ".effect.temp.attachMovie(\"" + customAnimExportName + "\",\"temp1\",2);" +
                                templatePlaceObjIDString + ".effect.temp.temp1._x=" + -regPoint_X + ";" +
                                templatePlaceObjIDString + ".effect.temp.temp1._y=" + -regPoint_Y + ";";
-                theFlashXMLWriter_in.AddScriptNode(spriteScript);
+                theFlashXMLWriter_in.AddScriptNode(spriteScript, false);
 
                 customAnimExportName = multiAnimSpriteExportName;
             }

@@ -1,4 +1,4 @@
-using ZendaVik.PowerQuizPoint.Common;
+using PqpSlideType = ZendaVik.PowerQuizPoint.PQPCommon.PQPSlideType;
 
 namespace ZendaVik.PowerFlashPointSdk.Common.PfpXmlGenerator
 {

@@ -7,18 +7,19 @@ using Microsoft.Win32;
 using System.Drawing;
 using System.Windows.Forms;
 using PFPPowerPointToXMLConverter=ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter;
-using PFPFlashConverter = ZendaVik.Utils.FlashConverter;
+using PFPFlashConverter = ZendaVik.FlashLib.FlashConverter;
 using ATL_PPTAutomation;
 using System.Reflection;
 using System.Resources;
 
-using XmlCreatorLibrary=ZendaVik.PowerFlashPointSDK.PFPXmlGenerator;
+using XmlCreatorLibrary=ZendaVik.PowerFlashPointSdk.Common.PfpXmlGenerator;
+using PFPXmlGenerator=ZendaVik.PowerFlashPointSDK.PFPXmlGenerator;
 using Microsoft.Office.Interop.PowerPoint;
 using System.Runtime.InteropServices;
 using GeneralFunctions=ZendaVik.Utils.GeneralFunctions;
 
 using PFPSoundInfoManip = ZendaVik.PowerFlashPointSDK.PFPSoundInfoManip;
-using PFPScoutLibSupport = ZendaVik.Utils.SWFScoutSupporter;
+using PFPScoutLibSupport = ZendaVik.FlashLib.SwfScoutSupporter;
 
 
 using PFPSoundInfoManip2007 = ZendaVik.PowerFlashPointSDK.PFPSoundInfoManip2007;
@@ -745,7 +746,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
                         UpdateSlideStatus("Processing images", m_iCurrentShapeIndex);
                         ChangeJpegQualityofSlideBgImage();
 
-                        PFPScoutLibSupport.SWFScoutLibSupporter swfScoutLibSupport = new ZendaVik.Utils.SWFScoutSupporter.SWFScoutLibSupporter();
+                        PFPScoutLibSupport.SWFScoutLibSupporter swfScoutLibSupport = new PFPScoutLibSupport.SWFScoutLibSupporter();
 
                         UpdateSlideStatus("Creating slide movie clip", m_iCurrentShapeIndex);
 
@@ -814,7 +815,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
 
                     UpdatePresentationStatus("Preparing to create presentation movie clip");
 
-                    XmlCreatorLibrary.PresentationXmlCreator pres = new XmlCreatorLibrary.PresentationXmlCreator();
+                    PFPXmlGenerator.PresentationXmlCreator pres = new PFPXmlGenerator.PresentationXmlCreator();
                     pres.bConvertWithQuizSupport = bConvertWithQuizSupport;
 
                     pres.SetLMSInfo(m_settings.m_LMSCourseType, installFolder, "00");
@@ -1031,8 +1032,8 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
         private string CreateFinalPlayerXML(bool forEXE, string presType)
         {
             string playerTemplateFileName = "";
-            XmlCreatorLibrary.PlayerFlashXMLCreator playerXml = new ZendaVik.PowerFlashPointSDK.PFPXmlGenerator.PlayerFlashXMLCreator();
-            XmlCreatorLibrary.PlayerInfo playerInfo = new ZendaVik.PowerFlashPointSDK.PFPXmlGenerator.PlayerInfo();
+            XmlCreatorLibrary.PlayerFlashXMLCreator playerXml = new XmlCreatorLibrary.PlayerFlashXMLCreator();
+            XmlCreatorLibrary.PlayerInfo playerInfo = new XmlCreatorLibrary.PlayerInfo();
 
             playerTemplateFileName = tempFolderPath + "Temp\\PlayerXML.xml";
 
@@ -1055,7 +1056,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
 
         private XmlCreatorLibrary.PlayerInfo GetPlayerInfo(bool forEXE, bool includeThumbs)
         {
-            ZendaVik.PowerFlashPointSDK.PFPXmlGenerator.PlayerInfo playerInfo = new ZendaVik.PowerFlashPointSDK.PFPXmlGenerator.PlayerInfo();
+            XmlCreatorLibrary.PlayerInfo playerInfo = new XmlCreatorLibrary.PlayerInfo();
             playerInfo.bgColor = Color.FromArgb(55, 92, 149);
             playerInfo.inculdeThumbStrip = includeThumbs;
 
@@ -1101,7 +1102,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
 
         private XmlCreatorLibrary.PlayerInfo GetWithoutPlayerInfo(bool forEXE, bool bShowNavigationButton)
         {
-            XmlCreatorLibrary.PlayerInfo playerInfo = new ZendaVik.PowerFlashPointSDK.PFPXmlGenerator.PlayerInfo();
+            XmlCreatorLibrary.PlayerInfo playerInfo = new XmlCreatorLibrary.PlayerInfo();
 
             string r = "0", g, b, a = "0";
             g = b = a = r;
@@ -1240,7 +1241,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
                             slideInfoAdded = true;
                         }
                         
-                        XmlCreatorLibrary.SlideInfo orgInfo = new ZendaVik.PowerFlashPointSDK.PFPXmlGenerator.SlideInfo();
+                        XmlCreatorLibrary.SlideInfo orgInfo = new XmlCreatorLibrary.SlideInfo();
                         orgInfo.slideIndex = i;
                         orgInfo.designIndex = theSlideMgmt.DesignIndex;
                         orgInfo.designName = theSlideMgmt.DesignName;
@@ -1297,7 +1298,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
         {
             string sSlideXMLFilePath="", masterSwfFilePath="";
             string backgroundImageFile;
-            XmlCreatorLibrary.MasterSlideXmlCreator masterXmlCreator = new ZendaVik.PowerFlashPointSDK.PFPXmlGenerator.MasterSlideXmlCreator();
+            XmlCreatorLibrary.MasterSlideXmlCreator masterXmlCreator = new XmlCreatorLibrary.MasterSlideXmlCreator();
 
             XmlCreatorLibrary.SlideInfo orgInfo = (XmlCreatorLibrary.SlideInfo)slideInfoList.GetByIndex(index);
             string tempMasterName;

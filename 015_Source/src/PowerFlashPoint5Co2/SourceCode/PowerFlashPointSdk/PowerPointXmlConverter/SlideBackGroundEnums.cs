@@ -1,4 +1,4 @@
-namespace ZendaVik.PowerFlashPointSdk.PowerPointToXmlConverter
+namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
 {
     public enum enumSlideBackgroundType : int
     {

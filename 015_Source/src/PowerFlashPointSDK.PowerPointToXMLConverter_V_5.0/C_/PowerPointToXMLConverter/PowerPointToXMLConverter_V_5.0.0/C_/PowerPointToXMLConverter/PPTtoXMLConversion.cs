@@ -4,7 +4,7 @@ using System.Globalization;
 using System.Runtime.InteropServices;
 
 using ZendaVik.Utils.XML;
-using ZendaVik.Utils.FlashConverter;
+using ZendaVik.FlashLib.FlashConverter;
 using ZendaVik.Utils.GeneralFunctions;
 using ZendaVik.Utils.ErrorTracker;
 
@@ -12,8 +12,11 @@ using ZendaVik.PowerFlashPointSDK.PFPSoundInfoManip;
 using ZendaVik.PowerFlashPointSDK.PFPSoundInfoManip2007;
 using ZendaVik.PowerFlashPointSDK.PFPXmlGenerator;
 using ZendaVik.PowerFlashPointSDK.PFPGeneralFunctions;
-using ZendaVik.Utils.SWFScoutSupporter;
+using ZendaVik.FlashLib.SwfScoutSupporter;
 using IMAGELIBLib;
+using MsoShapeType = Microsoft.Office.Core.MsoShapeType;
+using PpPlaceholderType = Microsoft.Office.Interop.PowerPoint.PpPlaceholderType;
+using MsoTextOrientation = ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter.TextFrameOritation;
 
 namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
 {
