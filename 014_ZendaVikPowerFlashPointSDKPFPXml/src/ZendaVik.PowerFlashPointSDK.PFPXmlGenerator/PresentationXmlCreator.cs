@@ -193,9 +193,9 @@ namespace ZendaVik.PowerFlashPointSDK.PFPXmlGenerator
 
                         // add transition movie
                         string transistionMovieName = effectName + ".swf";
-                        if (!File.Exists(transitionFilePath + "\\" + transistionMovieName))
+                        if (!File.Exists(Path.Combine(transitionFilePath, transistionMovieName)))
                             transistionMovieName = "Cover left.swf";
-                        flashXMLWriter.AddExtSpriteNode(startspriteID, transitionFilePath + "\\" + transistionMovieName);
+                        flashXMLWriter.AddExtSpriteNode(startspriteID, Path.Combine(transitionFilePath, transistionMovieName));
                         flashXMLWriter.AddPlaceObjectNode(startspriteID.ToString(), "Trans" + i.ToString() + "", depth.ToString(), "Sprite", true);
 
                         flashXMLWriter.AddSpriteScriptNode("onClipEvent(load){var nSpeed= " + speed + ";var maskWidth =" + right + ";var maskHeight =" + bottom + "; var exportSoundName=\"" + soundObName + "\";}", true);
@@ -212,7 +212,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPXmlGenerator
                     flashXMLWriter.AddRemoveObjectNode(depth - 1, true);
                 }
 
-                flashXMLWriter.AddExtSpriteNode(startDepth, slidePath + "\\Slide" + i + ".swf", "Slide" + i);
+                flashXMLWriter.AddExtSpriteNode(startDepth, Path.Combine(slidePath, "Slide" + i + ".swf"), "Slide" + i);
                 flashXMLWriter.AddPlaceObjectNode("BlnkSprite99", "Slide" + i + "", depth.ToString(), "Sprite", true);
                 if (addTransitionMovie)
                 {
@@ -325,7 +325,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPXmlGenerator
             }
 
 
-            string strFirstSlideImage = transitionFilePath + "\\blankTrans.swf";
+            string strFirstSlideImage = Path.Combine(transitionFilePath, "blankTrans.swf");
             flashXMLWriter.AddExtSpriteNode("BlnkSprite99", strFirstSlideImage);
 
             if (System.IO.File.Exists(fontSWFFile))
@@ -395,9 +395,9 @@ namespace ZendaVik.PowerFlashPointSDK.PFPXmlGenerator
 
                         // add transition movie
                         string transistionMovieName = effectName + ".swf";
-                        if (!System.IO.File.Exists(transitionFilePath + "\\" + transistionMovieName))
+                        if (!System.IO.File.Exists(Path.Combine(transitionFilePath, transistionMovieName)))
                             transistionMovieName = "Fade Smoothly.swf";
-                        flashXMLWriter.AddExtSpriteNode(startspriteID, transitionFilePath + "\\" + transistionMovieName);
+                        flashXMLWriter.AddExtSpriteNode(startspriteID, Path.Combine(transitionFilePath, transistionMovieName));
                         flashXMLWriter.AddPlaceObjectNode(startspriteID.ToString(), "Slide" + i.ToString() + "", depth.ToString(), "Sprite", true);
 
                         flashXMLWriter.AddSpriteScriptNode("onClipEvent(load){var nSpeed= " + speed + ";var maskWidth =" + right + ";var maskHeight =" + bottom + "; var exportSoundName=\"" + soundObName + "\";var slideNotes=\"" + slideNotesXmlManip.GetSlideNotesByNodeIndex(i) + "\";}", true);
@@ -418,12 +418,12 @@ namespace ZendaVik.PowerFlashPointSDK.PFPXmlGenerator
                     flashXMLWriter.AddRemoveObjectNode(depth - 1, true);
                 }
 
-                flashXMLWriter.AddExtSpriteNode(startDepth, slidePath + "\\" + "Slide" + i + ".swf");
+                flashXMLWriter.AddExtSpriteNode(startDepth, Path.Combine(slidePath, "Slide" + i + ".swf"));
                 if (-1 == lstAlreadyAddedMasters.IndexOfKey(slideInfo.fileNameForMasterSlide)
                     && slideInfo.languageIndependentFileNameForMaster != null
                     && slideInfo.languageIndependentFileNameForMaster != "")
                 {
-                    string masterSldFile = slidePath + "\\" + slideInfo.languageIndependentFileNameForMaster + ".swf";
+                    string masterSldFile = Path.Combine(slidePath, slideInfo.languageIndependentFileNameForMaster + ".swf");
                     flashXMLWriter.AddExtSpriteNode(slideInfo.languageIndependentFileNameForMaster, masterSldFile);
                     lstAlreadyAddedMasters.Add(slideInfo.fileNameForMasterSlide, slideInfo.fileNameForMasterSlide);
                 }
@@ -501,8 +501,8 @@ namespace ZendaVik.PowerFlashPointSDK.PFPXmlGenerator
                         String strPFPTempPath = "";
                         String strFileToConvert = "";
 
-                        strPFPTempPath = strTempPath + "PowerFlashPoint\\";
-                        strFileToConvert = strPFPTempPath + "Output\\" + PQPConstants.PQPScoreMovieName;
+                        strPFPTempPath = Path.Combine(strTempPath, "PowerFlashPoint") + Path.DirectorySeparatorChar;
+                        strFileToConvert = Path.Combine(strPFPTempPath, "Output", PQPConstants.PQPScoreMovieName);
                         if (File.Exists(strFileToConvert))
                         {
                             String strScoreSlideScript = "onClipEvent(load){ var  iTotalScore = _parent.iTotalScore; var iScorePreQ =_parent.iMarkPerQ; var iTotalQs = _parent.iTotalQs; }";
@@ -621,7 +621,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPXmlGenerator
             }
 
 
-            string strFirstSlideImage = transitionFilePath + "\\blankTrans.swf";
+            string strFirstSlideImage = Path.Combine(transitionFilePath, "blankTrans.swf");
             flashXMLWriter.AddExtSpriteNode("BlnkSprite99", strFirstSlideImage);
 
             if (System.IO.File.Exists(fontSWFFile))
@@ -691,9 +691,9 @@ namespace ZendaVik.PowerFlashPointSDK.PFPXmlGenerator
 
                         // add transition movie
                         string transistionMovieName = effectName + ".swf";
-                        if (!System.IO.File.Exists(transitionFilePath + "\\" + transistionMovieName))
+                        if (!System.IO.File.Exists(Path.Combine(transitionFilePath, transistionMovieName)))
                             transistionMovieName = "Fade Smoothly.swf";
-                        flashXMLWriter.AddExtSpriteNode(startspriteID, transitionFilePath + "\\" + transistionMovieName);
+                        flashXMLWriter.AddExtSpriteNode(startspriteID, Path.Combine(transitionFilePath, transistionMovieName));
                         flashXMLWriter.AddPlaceObjectNode(startspriteID.ToString(), "Slide" + i.ToString() + "", depth.ToString(), "Sprite", true);
 
                         flashXMLWriter.AddSpriteScriptNode("onClipEvent(load){var nSpeed= " + speed + ";var maskWidth =" + right + ";var maskHeight =" + bottom + "; var exportSoundName=\"" + soundObName + "\";var slideNotes=\"" + slideNotesXmlManip.GetSlideNotesByNodeIndex(i) + "\";}", true);
@@ -714,12 +714,12 @@ namespace ZendaVik.PowerFlashPointSDK.PFPXmlGenerator
                     flashXMLWriter.AddRemoveObjectNode(depth - 1, true);
                 }
 
-                flashXMLWriter.AddExtSpriteNode(startDepth, slidePath + "\\" + "Slide" + i + ".swf");
+                flashXMLWriter.AddExtSpriteNode(startDepth, Path.Combine(slidePath, "Slide" + i + ".swf"));
                 if (-1 == lstAlreadyAddedMasters.IndexOfKey(slideInfo.fileNameForMasterSlide)
                     && slideInfo.languageIndependentFileNameForMaster != null
                     && slideInfo.languageIndependentFileNameForMaster != "")
                 {
-                    string masterSldFile = slidePath + "\\" + slideInfo.languageIndependentFileNameForMaster + ".swf";
+                    string masterSldFile = Path.Combine(slidePath, slideInfo.languageIndependentFileNameForMaster + ".swf");
                     flashXMLWriter.AddExtSpriteNode(slideInfo.languageIndependentFileNameForMaster, masterSldFile);
                     lstAlreadyAddedMasters.Add(slideInfo.fileNameForMasterSlide, slideInfo.fileNameForMasterSlide);
                 }
@@ -796,8 +796,8 @@ namespace ZendaVik.PowerFlashPointSDK.PFPXmlGenerator
                         String strPFPTempPath = "";
                         String strFileToConvert = "";
 
-                        strPFPTempPath = strTempPath + "PowerFlashPoint\\";
-                        strFileToConvert = strPFPTempPath + "Output\\" + PQPConstants.PQPScoreMovieName;
+                        strPFPTempPath = Path.Combine(strTempPath, "PowerFlashPoint") + Path.DirectorySeparatorChar;
+                        strFileToConvert = Path.Combine(strPFPTempPath, "Output", PQPConstants.PQPScoreMovieName);
                         if (File.Exists(strFileToConvert))
                         {
                             strQuizMovScript = "onClipEvent(load){ var  iTotalScore = _parent.iTotalScore; var iScorePreQ =_parent.iMarkPerQ; var iTotalQs = _parent.iTotalQs; }";
@@ -1067,7 +1067,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPXmlGenerator
 			
 			for( iIndex = 1 ; iIndex <= noOfSlides ; iIndex++)
 			{
-				strSldFileToConvert = sSlidePath_in + "\\Slide" + iIndex + ".swf";
+				strSldFileToConvert = Path.Combine(sSlidePath_in, "Slide" + iIndex + ".swf");
 				if( File.Exists(strSldFileToConvert) )
 				{
 					FileInfo fileInfo = new FileInfo(strSldFileToConvert);

@@ -61,7 +61,7 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
             m_iCurrentSlide = iSlideIndex_in;
             m_iCurrentSlideNumber = slideNumber;
 
-            theSlideObject.SlideTransEffectNameFilePath = pfpTargetFolder + "SupportFiles\\transitionidtoeffectnames.txt";
+            theSlideObject.SlideTransEffectNameFilePath = Path.Combine(pfpTargetFolder, "SupportFiles", "transitionidtoeffectnames.txt");
             if (theSlideObject.SlideTransitionName != null && theSlideObject.SlideTransitionName != "") //If no transition applied, then the name will be empty
                 m_bTransitionApplied = true;
             else
@@ -81,8 +81,8 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
 
 
             #region get slide's background image
-            sSlideBackgroundImageFileNameWitPath = m_sPFPTempFolder + "Temp\\";
-            sSlideBackgroundImageFileNameWitPath = sSlideBackgroundImageFileNameWitPath + "Slides\\";
+            sSlideBackgroundImageFileNameWitPath = Path.Combine(m_sPFPTempFolder, "Temp") + Path.DirectorySeparatorChar;
+            sSlideBackgroundImageFileNameWitPath = Path.Combine(sSlideBackgroundImageFileNameWitPath, "Slides") + Path.DirectorySeparatorChar;
             sSlideBackgroundImageFileNameWitPath += iSlideIndex_in.ToString(CultureInfo.InvariantCulture) + "SlideBackgroundImag.jpg";
 
             m_theSlideBackgroundInfo.m_enmBackgroundType = enumSlideBackgroundType.Picture;
@@ -111,7 +111,7 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
             }
             else
             {
-                m_sPublishedFilesPath = m_sPFPTempFolder + "Temp\\Publish" + m_sMediaPath;
+                m_sPublishedFilesPath = Path.Combine(m_sPFPTempFolder, "Temp", "Publish", m_sMediaPath);
             }
 
             #endregion
@@ -143,8 +143,8 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
             theShapeObject.PublishPath = m_sPublishedFilesPath;
             theShapeObject1.PublishPath = m_sPublishedFilesPath;
             theShapeObject1.CurrentSlide = (short)iSlideIndex_in;
-            theShapeObject1.CustomAnimationEffectsDatabasePath = pfpTargetFolder + "SupportFiles\\PPT_CustomAnimations.ini";
-            theShapeObject.CustomAnimationEffectsDatabasePath = pfpTargetFolder + "SupportFiles\\PPT_CustomAnimations.ini";
+            theShapeObject1.CustomAnimationEffectsDatabasePath = Path.Combine(pfpTargetFolder, "SupportFiles", "PPT_CustomAnimations.ini");
+            theShapeObject.CustomAnimationEffectsDatabasePath = Path.Combine(pfpTargetFolder, "SupportFiles", "PPT_CustomAnimations.ini");
 
             try
             {
@@ -628,7 +628,7 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
                                 theShapeInfo.flashMoviePath = theShapeObject1.FlashMoviePath;
                                 if (1 == theShapeObject1.EmbeddedFlashMovie)
                                 {
-                                    string sSWFMovNameWithPath = m_sPFPTempFolder + @"PPTtoXML\Sld" + iSlideIndex_in + theShapeInfo.shapeID + ".swf";
+                                    string sSWFMovNameWithPath = Path.Combine(m_sPFPTempFolder, "PPTtoXML", "Sld" + iSlideIndex_in + theShapeInfo.shapeID + ".swf");
                                     if (SaveEmbeddedMovieAsSWFFile(sSWFMovNameWithPath, ref theShapeObject1))
                                     {
                                         theShapeInfo.flashMoviePath = sSWFMovNameWithPath;

@@ -62,7 +62,7 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
                 {
                     SoundInfo aSoundInfo = m_soundInfoManip.GetSoundInfo(k);
                     if (aSoundInfo.slideIndex == m_iCurrentSlide)
-                        sounds.Add(new string[] { aSoundInfo.soundObjectNameForACScript, m_sPFPTempFolder + "Temp\\Publish\\Original_files\\" + aSoundInfo.soundFilename });
+                        sounds.Add(new string[] { aSoundInfo.soundObjectNameForACScript, Path.Combine(m_sPFPTempFolder, "Temp", "Publish", "Original_files", aSoundInfo.soundFilename) });
                 }
             }
             else

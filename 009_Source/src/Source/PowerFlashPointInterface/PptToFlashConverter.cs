@@ -124,7 +124,7 @@ namespace ZendaVik.PowerFlashPoint.PowerFlashPointInterface
         {
             try
             {
-                var presApplication = (Microsoft.Office.Interop.PowerPoint.Application)Marshal.GetActiveObject("PowerPoint.Application");
+                var presApplication = RunningPowerPoint.Get();
                 string path;
                 if (Convert.ToDouble(presApplication.Version) < 12d)
                 {
@@ -153,7 +153,7 @@ namespace ZendaVik.PowerFlashPoint.PowerFlashPointInterface
         private int GetHiddenSlidesCount()
         {
             int slideDeletedCount = 0;
-            var presApplication = (Microsoft.Office.Interop.PowerPoint.Application)Marshal.GetActiveObject("PowerPoint.Application");
+            var presApplication = RunningPowerPoint.Get();
             var slides = presApplication.ActivePresentation.Slides;
 
             _slideTotalCount = slides.Count;
@@ -200,7 +200,7 @@ namespace ZendaVik.PowerFlashPoint.PowerFlashPointInterface
 
             if (OutputType == OutPutType.Lms)
             {
-                _presConverter.Settings.LMSCourseType = CourseType.FromString(PfpSettings.LmsSupport.CourseType);
+                _presConverter.Settings.LMSCourseType = (PowerFlashPointSDK.PFPConverter.LMSCourseType)CourseType.FromString(PfpSettings.LmsSupport.CourseType);
             }
 
 

@@ -198,7 +198,7 @@ namespace ZendaVik.PowerFlashPointSdk.Common.PfpXmlGenerator
             y += 4;
             for (int i = 1; i <= slideCount; i++)
             {
-                string path = tempSlideFaderDir + "\\Slide" + i + ".jpg";
+                string path = Path.Combine(tempSlideFaderDir, "Slide" + i + ".jpg");
                 fillNodeInfo.SeImageFillInfo(path, 1);
 
                 rect = Rectangle.FromLTRB(1, 1, buttonStripInfo.ButtonWidth - 2, buttonStripInfo.ButtonHeight - 2);

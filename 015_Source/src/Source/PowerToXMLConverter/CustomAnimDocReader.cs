@@ -336,7 +336,7 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
                 mpt.SetMotionPathInfo(shapeInitialTop,shapeInitialLeft,shapeHeight, shapeWidth,
 								masterSlideHeight, masterSlideWidth,speed,effectName,motionPathData , frameRate);
                 mpt.SetTargetFolder(pFpTargetFolder);
-                pFpTempFolder += "Temp\\MotionPathTemplates\\";
+                pFpTempFolder = Path.Combine(pFpTempFolder, "Temp", "MotionPathTemplates") + Path.DirectorySeparatorChar;
                 Directory.CreateDirectory(pFpTempFolder);
                 outXmlFileName = pFpTempFolder + outXmlFileName;
                 mpt.CreateMotionPathTemplateXML(outXmlFileName);
@@ -581,13 +581,13 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
                         strTemp += this.GetDirection();
                     }
                     strTemp = strTemp + ".swf";
-                    strRetVal = installFolderPath + "Templates\\Shape\\" + this.GetEffectMainGroup() + "\\"
-                        + strTemp;
+                    strRetVal = Path.Combine(installFolderPath, "Templates", "Shape", this.GetEffectMainGroup(),
+                        strTemp);
                 }
                 else
                 {
-                    strRetVal = installFolderPath + "Templates\\Shape\\" + this.GetEffectMainGroup() + "\\" +
-                       this.GetEffectName() + ".swf";
+                    strRetVal = Path.Combine(installFolderPath, "Templates", "Shape", this.GetEffectMainGroup(),
+                       this.GetEffectName() + ".swf");
                 }
             }
             catch { }
@@ -597,7 +597,7 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
         {
             string strRetVal = "";
             GeneralFunctions.AppendSlashIfNecessary(ref installFolderPath);
-            strRetVal = installFolderPath + "Templates\\" + this.GetEffectAppliedTo() + "\\Entrance\\" + "Appear.swf";
+            strRetVal = Path.Combine(installFolderPath, "Templates", this.GetEffectAppliedTo(), "Entrance", "Appear.swf");
             return strRetVal;
         }
         

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Drawing;
 using System.Globalization;
 using ZendaVik.Utils.XML;
@@ -170,8 +171,8 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
 			string strInFileName;
 			string strOutFileName;
 
-			strInFileName = m_sPFPTempFolder + "PPTtoXML\\" + strSpriteContentNodeID + ".xml";
-			strOutFileName = m_sPFPTempFolder + "PPTtoXML\\" + strSpriteContentNodeID + ".swf";
+			strInFileName = Path.Combine(m_sPFPTempFolder, "PPTtoXML", strSpriteContentNodeID + ".xml");
+			strOutFileName = Path.Combine(m_sPFPTempFolder, "PPTtoXML", strSpriteContentNodeID + ".swf");
 			theFlashXMLDocWriter.SaveDocument(strInFileName);
 			XMLToFlashConverter theXMLToFlashConverter;
 			theXMLToFlashConverter = new XMLToFlashConverter();

@@ -100,7 +100,7 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
 			{
 				if (m_bTransitionApplied && includeSlideTransition)
 				{
-					string sSlideTransitionMovie = pfpTargetFolder + "Templates\\TransWait.swf";
+					string sSlideTransitionMovie = Path.Combine(pfpTargetFolder, "Templates", "TransWait.swf");
 					theFlashXMLWriter.AddExtSpriteNode("TransWaitID", sSlideTransitionMovie);
 				}
 			}
@@ -329,7 +329,7 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
 		public int GifToSwf(string sGifPath, ref ShapeInfo theShapeInfo_in)
 		{
 			int iRet = 100;
-			string sGifSwfPath = m_sPublishedFilesPath + "\\" + theShapeInfo_in.shapeID + ".swf";
+			string sGifSwfPath = Path.Combine(m_sPublishedFilesPath, theShapeInfo_in.shapeID + ".swf");
 			if (File.Exists(sGifPath))
 			{
 				float shapeHeight = float.Parse(theShapeInfo_in.Height, CultureInfo.InvariantCulture);
@@ -359,7 +359,7 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
 			{
 				if (m_iPowerPointVersion >= 12)
 				{
-					m_sPresNameInTheTempPublish = m_sPFPTempFolder + "Temp\\Publish\\Modified.pptx";
+					m_sPresNameInTheTempPublish = Path.Combine(m_sPFPTempFolder, "Temp", "Publish", "Modified.pptx");
 					thePPTXShapeObject = new ATL_PPTXAutomation.ShapeMgmtClass();
 					thePPTXShapeObject.StartAutomation();
 					thePPTXShapeObject.AttachPresentation(m_sPresNameInTheTempPublish);
@@ -395,9 +395,9 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
 				{
 					ATL_VideoProcessor.ConversionClass theVideoConverter = new ATL_VideoProcessor.ConversionClass();
 					theVideoConverter.SourcePath = "\"" + sFilePath_in + "\"";
-					m_sNarratedSwfVideoPath = "\"" + m_sPFPTempFolder + "Temp\\" + Path.GetFileName(sFilePath_in) + ".swf\"";
+					m_sNarratedSwfVideoPath = "\"" + Path.Combine(m_sPFPTempFolder, "Temp", Path.GetFileName(sFilePath_in) + ".swf\"");
 					theVideoConverter.TargetPath = m_sNarratedSwfVideoPath;
-					string sVideoConverterEnginePath = pfpTargetFolder + "SupportFiles\\ffmpeg.exe";
+					string sVideoConverterEnginePath = Path.Combine(pfpTargetFolder, "SupportFiles", "ffmpeg.exe");
 					theVideoConverter.ConverterEnginePath = sVideoConverterEnginePath;
 					theVideoConverter.VideoQuality = 0;
 					try

@@ -1,6 +1,8 @@
 using System;
+using System.IO;
 using ATL_PPTAutomation;
 using Microsoft.Office.Core;
+using MsoTextOrientation = Microsoft.Office.Core.MsoTextOrientation;
 using ZendaVik.FlashLib.FlashConverter;
 using ZendaVik.PowerFlashPointSDK.PFPXmlGenerator;
 using System.Xml;
@@ -511,8 +513,8 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
                             {
                                 theFlashXMLDoc.AddPlaceObjectNode((theTxtInfo.id), "1", "Text", true);
                             }
-                            string tempSWFFileName1 = m_sPFPTempFolder + @"PPTtoXML\" + tempTextsprtID + ".xml";
-                            string tempSWFFileName2 = m_sPFPTempFolder + @"PPTtoXML\" + tempTextsprtID + ".swf";
+                            string tempSWFFileName1 = Path.Combine(m_sPFPTempFolder, "PPTtoXML", tempTextsprtID + ".xml");
+                            string tempSWFFileName2 = Path.Combine(m_sPFPTempFolder, "PPTtoXML", tempTextsprtID + ".swf");
                             if (-1 == theShapeMgmt.get_GroupFontSubScriptStatusHavingSameFormatInTheLine(i))
                             {
                                 int iMediFontSize = MAX_SHP_COUNT_FOR_GRP_OP;

@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Reflection;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
+using Common = ZendaVik.Utils.ProductActivator.Common;
 
 namespace PfpSdkActivator
 {
@@ -80,7 +81,7 @@ namespace PfpSdkActivator
                 string szEmail = textBoxEmail.Text.Trim();
                 string szlicenseKey = textBoxlicenseKey.Text.Trim();
 
-                var pfpConverter = new ZendaVik.PowerFlashPointSdk.PFPConverter();
+                var pfpConverter = new ZendaVik.PowerFlashPointSDK.PFPConverter.PFPConverter();
                 pfpConverter.ActivateLicense(szName, szEmail, szlicenseKey);
                 
                 //Set the dialogResult to Ok for the successful activation

@@ -49,12 +49,12 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
             FillStyleNodeInfo fill1 = new FillStyleNodeInfo();
             string strShapeID = "ThumbShpID";
             string strSpriteID = "ThumbSpriteID"; ;
-            string strXMLFilePath = this.m_sPFPTempFolder + "Temp\\FirstSlideThumb.xml";
-            string strSWFFilePath = this.m_sPFPTempFolder + "Output\\FirstSlideThumb.swf";
+            string strXMLFilePath = Path.Combine(this.m_sPFPTempFolder, "Temp", "FirstSlideThumb.xml");
+            string strSWFFilePath = Path.Combine(this.m_sPFPTempFolder, "Output", "FirstSlideThumb.swf");
             string strScriptNode = @"FirstSlideThumb._visible=false; if(_global.bThumbCreationFromSlideServe == true ) {FirstSlideThumb._visible=true;}";
             fill1.style = "2";
             fill1.imageFillMode = 1;
-            fill1.imageFileName = this.m_sPFPTempFolder + "Temp\\Thumbnails\\Slide1.jpg";
+            fill1.imageFileName = Path.Combine(this.m_sPFPTempFolder, "Temp", "Thumbnails", "Slide1.jpg");
 
             theShapeNodeInfo.rectangle = new Rectangle(0, 0, System.Int32.Parse(this.m_sMovieWidth), System.Int32.Parse(this.m_sMovieHeight));
             theShapeNodeInfo.id = strShapeID;
@@ -484,8 +484,8 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
                                     else
                                         theFlashXMLDocWriterFoeBlockText.AddPlaceObjectNode(theText2NodeInfo.id, "1", "Text", true);
 
-                                    string strBlockTextXMLPath = this.m_sPFPTempFolder + "PPTtoXML\\" + strTextID + ".xml";
-                                    string strBlockTextSWFPath = this.m_sPFPTempFolder + "PPTtoXML\\" + strTextID + ".swf";
+                                    string strBlockTextXMLPath = Path.Combine(this.m_sPFPTempFolder, "PPTtoXML", strTextID + ".xml");
+                                    string strBlockTextSWFPath = Path.Combine(this.m_sPFPTempFolder, "PPTtoXML", strTextID + ".swf");
                                     if (theShapeObj.get_GroupFontSubScriptStatusHavingSameFormatInTheLine(iGroupItem) == -1)
                                     {
                                         int subscriptHeight = MAX_SHP_COUNT_FOR_GRP_OP;

@@ -545,8 +545,8 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
 									{
 										Directory.CreateDirectory( tempFolderForText );
 									}
-									string tempTextFile = m_sPFPTempFolder + "PPTtoXML\\" + textID + ".xml";
-									string tempTextSwfFile = m_sPFPTempFolder + "PPTtoXML\\" + textID + ".swf";
+									string tempTextFile = Path.Combine(m_sPFPTempFolder, "PPTtoXML", textID + ".xml");
+									string tempTextSwfFile = Path.Combine(m_sPFPTempFolder, "PPTtoXML", textID + ".swf");
 
 									if( -1 
                                         == 

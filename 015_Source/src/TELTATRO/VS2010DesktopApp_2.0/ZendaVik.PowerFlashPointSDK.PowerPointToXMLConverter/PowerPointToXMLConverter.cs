@@ -62,7 +62,7 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
 		//temp folder name where all the ppt converted files are stored
 		private string m_sPFPTempFolder = "";
 		
-		private string m_sMediaPath = "\\Modified\\ppt\\media";
+		private string m_sMediaPath = Path.Combine("Modified", "ppt", "media");
 		private string m_sMovieWidth = "720";
 		private string m_sMovieHeight = "540";
 		private string m_sMovieVersion = "7";
@@ -107,7 +107,7 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
 			PowerFlashPointGeneralClass.GetPFPTempFolder(ref m_sPFPTempFolder);
 			m_sPFPTempFolder = Path.GetTempPath();
 			ZendaVik.Utils.GeneralFunctions.GeneralFunctions.AppendSlashIfNecessary(ref m_sPFPTempFolder);
-			m_sPFPTempFolder += "PowerFlashPoint\\";
+			m_sPFPTempFolder = Path.Combine(m_sPFPTempFolder, "PowerFlashPoint") + Path.DirectorySeparatorChar;
 
 			ATL_PPTAutomation.Common theCommon = new ATL_PPTAutomation.CommonClass();
 			theCommon.StartAutomation();
@@ -248,7 +248,7 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
 			string sPublishPath = "";
 
 			sPublishPath = m_sPFPTempFolder;
-			PowerPointToXMLConverterGlobalObjects.publishedFolder = sPublishPath + "Temp\\Publish";
+			PowerPointToXMLConverterGlobalObjects.publishedFolder = Path.Combine(sPublishPath, "Temp", "Publish");
 			sPublishPath += "\\Original.htm";
 
 			ATL_PPTAutomation.CommonClass theCommon = new ATL_PPTAutomation.CommonClass();
@@ -263,13 +263,13 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
 			string sPublishPath = "";
 
 			m_sOriginalPresentationName = sOrigPresSaveNameWithPath_in;
-			sModifiedPresPath = m_sPFPTempFolder + "Temp\\Publish";
+			sModifiedPresPath = Path.Combine(m_sPFPTempFolder, "Temp", "Publish");
 			Directory.CreateDirectory(sModifiedPresPath);
 			ZendaVik.Utils.GeneralFunctions.GeneralFunctions.AppendSlashIfNecessary(ref sModifiedPresPath);
 			m_sPublishedFilesPath = sModifiedPresPath + "Modified_files";
 			sPublishPath = sModifiedPresPath;
 			sModifiedPresPath += "Modified.ppt";
-			string sModifiedPresXPath = m_sPFPTempFolder + "Temp\\Publish\\Modified.pptx";
+			string sModifiedPresXPath = Path.Combine(m_sPFPTempFolder, "Temp", "Publish", "Modified.pptx");
 
 			if (m_iPowerPointVersion < 12)
 			{
@@ -501,7 +501,7 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
 			string sTempFolderPath = "";
 			string sSWFFileToBeLinked = "";
 		
-			sTempFolderPath = m_sPFPTempFolder + "Temp\\";
+			sTempFolderPath = Path.Combine(m_sPFPTempFolder, "Temp") + Path.DirectorySeparatorChar;
 			sTempFolderPath += "PPTtoXML";
 			ZendaVik.Utils.GeneralFunctions.GeneralFunctions.AppendSlashIfNecessary(ref sTempFolderPath);
 			iCount = m_shapeInfoList.Count;
@@ -545,7 +545,7 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
 				{
 					if (bFlashMovieURL_isYouTubeURL || theShapeInfo.webContent == "true")
 					{
-						theFlashXMLWriter_in.AddExtSpriteNode(theShapeInfo.shapeXMLID,pfpTargetFolder + "Templates\\youtubesupporter.swf");
+						theFlashXMLWriter_in.AddExtSpriteNode(theShapeInfo.shapeXMLID,Path.Combine(pfpTargetFolder, "Templates", "youtubesupporter.swf"));
 					}
 					else
 					{
@@ -570,7 +570,7 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
 		{
 			string sTempFolderPath = "";
 
-			sTempFolderPath = m_sPFPTempFolder + "Temp\\";
+			sTempFolderPath = Path.Combine(m_sPFPTempFolder, "Temp") + Path.DirectorySeparatorChar;
 			sTempFolderPath += "font.swf";
 
 			theFlashXMLWriter_in.AddExtSpriteNode("fontID", sTempFolderPath, "seimResource");
@@ -579,7 +579,7 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
 		private void AddPreloader(ref FlashXMLDocWriter flashXMLWriter_in, string id, string depth)
 		{
 			PreloaderInfo preloaderInfo = new PreloaderInfo();
-			preloaderInfo.preloaderSWFFile = pfpTargetFolder + "Templates\\preloader.swf";
+			preloaderInfo.preloaderSWFFile = Path.Combine(pfpTargetFolder, "Templates", "preloader.swf");
 			preloaderInfo.left= int.Parse(m_sMovieWidth)/2-108;
 			preloaderInfo.top = int.Parse(m_sMovieHeight)/2-20;
 			preloaderInfo.formatString = "Slide %d loaded";

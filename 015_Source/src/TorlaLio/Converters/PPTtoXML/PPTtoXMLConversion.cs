@@ -214,7 +214,7 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
                 string exportSoundName = customAnimDocReader.GetPublishedSoundFileName();
                 if (exportSoundName != "")
                 {
-                    exportSoundName = sPublishedFilesPath + @"\" + exportSoundName;
+                    exportSoundName = Path.Combine(sPublishedFilesPath, exportSoundName);
                 }
                 // Add sound tag for this effect
                 AddSoundTagForCustomAnim(ref theFlashXMLWriter_in, exportSoundName, slideNum, seqIndex + j + 1);
@@ -223,7 +223,7 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
                 templatePlaceObjIDString = "template_Slide" + slideNum + "_Effect" + seq + "_Para" + paraIndex + "_Mult" + (j + 1) + "_MainSeq" + seqIndex + "_repeat" + iRepeatIndex;
                 templateFileName = customAnimDocReader.CreateSWFTemplateNameWithPathForThisEffect(pfpTargetFolder);
                 if (!File.Exists(templateFileName))
-                    templateFileName = pfpTargetFolder + @"Templates\Shape\" + customAnimDocReader.GetEffectMainGroup() + @"\" + customAnimDocReader.GetEffectName() + ".swf";
+                    templateFileName = Path.Combine(pfpTargetFolder, "Templates", "Shape", customAnimDocReader.GetEffectMainGroup(), customAnimDocReader.GetEffectName() + ".swf");
                 if (!File.Exists(templateFileName)) // it doesnt exist then create defaule one Fade.swf for emphasis and for others Glide.swf
                 {
                     whichEffect = "";
@@ -237,7 +237,7 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
                     {
                         whichEffect = "Glide.swf";
                     }
-                    templateFileName = pfpTargetFolder + @"Templates\Shape\" + effectType + @"\" + whichEffect;
+                    templateFileName = Path.Combine(pfpTargetFolder, "Templates", "Shape", effectType, whichEffect);
                 }
                 // If we use templates we dont need the animation tweening because the tweening is applied on the paragraph onlyy and not on the shape if we go for the template which has only the frames for the paragraph in it
                 theFlashXMLWriter_in.AddExtSpriteNode(templatePlaceObjIDString, templateFileName);
@@ -315,7 +315,7 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
                 customAnimDocReader.SequanceIndex = seq;
                 templateFileName = customAnimDocReader.CreateSWFTemplateNameWithPathForThisEffect(pfpTargetFolder);
                 if (!File.Exists(templateFileName))
-                    templateFileName = pfpTargetFolder + @"Templates\Shape\" + customAnimDocReader.GetEffectMainGroup() + @"\" + customAnimDocReader.GetEffectName() + ".swf";
+                    templateFileName = Path.Combine(pfpTargetFolder, "Templates", "Shape", customAnimDocReader.GetEffectMainGroup(), customAnimDocReader.GetEffectName() + ".swf");
                 if (!File.Exists(templateFileName)) // it doesnt exist then create defaule one Fade.swf for emphasis and for others Glide.swf
                 {
                     whichEffect = "";
@@ -329,7 +329,7 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
                     {
                         whichEffect = "Glide.swf";
                     }
-                    templateFileName = pfpTargetFolder + @"Templates\Shape\" + effectType + @"\" + whichEffect;
+                    templateFileName = Path.Combine(pfpTargetFolder, "Templates", "Shape", effectType, whichEffect);
                 }
                 int paraIndex = customAnimDocReader.GetParagraphIndex();
                 templatePlaceObjIDString = "template_Slide" + slideNum + "_Effect" + seq + "_para" + paraIndex + "_Multi" + (j + 1) + "_MainSeq" + seqIndex + "_repeat" + iRepeatIndex;
@@ -354,7 +354,7 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
                 string exportSoundName = customAnimDocReader.GetPublishedSoundFileName();
                 if (exportSoundName != "")
                 {
-                    exportSoundName = sPublishedFilesPath + @"\" + exportSoundName;
+                    exportSoundName = Path.Combine(sPublishedFilesPath, exportSoundName);
                 }
                 // Add sound tag for this effect
                 string strExportSoundName = AddSoundTagForCustomAnim(ref theFlashXMLWriter_in, exportSoundName, slideNum, (seqIndex + j) + 1);
@@ -408,7 +408,7 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
             teXmlCreatorInfo.afterCustomAnim = customAnimDocReader.GetAfterAnimation();
             teXmlCreatorInfo.charSpritesSavedFolder = charSpirtesFolder;
             teXmlCreatorInfo.customAnimTemplatePath = customAnimTemplateFileName;
-            teXmlCreatorInfo.delaySWFFile = pfpTargetFolder + @"Templates\Delay.swf";
+            teXmlCreatorInfo.delaySWFFile = Path.Combine(pfpTargetFolder, "Templates", "Delay.swf");
             teXmlCreatorInfo.exportSoundName = exportSoundName;
             teXmlCreatorInfo.effectType = customAnimDocReader.GetEffectMainGroup();
 
@@ -439,7 +439,7 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
                     cusAnimDocTemp.SequanceIndex = withPreviousSeqArray[iTempSequenceCountForWithPrevious];
                     customAnimTemplateFileName = cusAnimDocTemp.CreateSWFTemplateNameWithPathForThisEffect(pfpTargetFolder);
                     if (!File.Exists(customAnimTemplateFileName))
-                        customAnimTemplateFileName = pfpTargetFolder + @"Templates\Shape\" + cusAnimDocTemp.GetEffectMainGroup() + @"\" + cusAnimDocTemp.GetEffectName() + ".swf";
+                        customAnimTemplateFileName = Path.Combine(pfpTargetFolder, "Templates", "Shape", cusAnimDocTemp.GetEffectMainGroup(), cusAnimDocTemp.GetEffectName() + ".swf");
                     if (!File.Exists(customAnimTemplateFileName)) // it doesnt exist then create defaule one Fade.swf for emphasis and for others Glide.swf
                     {
                         string whichEffect = "";
@@ -453,7 +453,7 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
                         {
                             whichEffect = "Glide.swf";
                         }
-                        customAnimTemplateFileName = pfpTargetFolder + @"Templates\Shape\" + effectType + @"\" + whichEffect;
+                        customAnimTemplateFileName = Path.Combine(pfpTargetFolder, "Templates", "Shape", effectType, whichEffect);
                     }
 
                     teXmlCreatorInfo.customAnimTemplatePathArray[iTempSequenceCountForWithPrevious] = customAnimTemplateFileName;
@@ -527,9 +527,9 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
 
                     Converter.SourcePath = "\"" + sFilePath_in + "\"";
 
-                    string targ_file = "\"" + m_sPFPTempFolder + @"Temp\" + m_iCurrentSlide.ToString(CultureInfo.InvariantCulture) + @"_shp" + theShapeInfo_in.shapeID + Path.GetFileName(sFilePath_in) + ".swf" + "\"";
+                    string targ_file = "\"" + Path.Combine(m_sPFPTempFolder, "Temp") + Path.DirectorySeparatorChar + m_iCurrentSlide.ToString(CultureInfo.InvariantCulture) + @"_shp" + theShapeInfo_in.shapeID + Path.GetFileName(sFilePath_in) + ".swf" + "\"";
                     Converter.TargetPath = targ_file;
-                    string sConverterEnginePath = pfpTargetFolder + "SupportFiles\\ffmpeg.exe";
+                    string sConverterEnginePath = Path.Combine(pfpTargetFolder, "SupportFiles", "ffmpeg.exe");
                     Converter.ConverterEnginePath = sConverterEnginePath;
 
                     Converter.VideoQuality = 0;  //lower the video quality the less the compression. for full compression use 100 quality
@@ -550,7 +550,7 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
                     Converter.VideoSize = strDimensions;
                     Converter.ConvertToSWF();
 
-                    sConverterEnginePath = m_sPFPTempFolder + @"Temp\" + m_iCurrentSlide.ToString(CultureInfo.InvariantCulture) + @"_shp" + theShapeInfo_in.shapeID + Path.GetFileName(sFilePath_in) + ".swf";
+                    sConverterEnginePath = Path.Combine(m_sPFPTempFolder, "Temp") + Path.DirectorySeparatorChar + m_iCurrentSlide.ToString(CultureInfo.InvariantCulture) + @"_shp" + theShapeInfo_in.shapeID + Path.GetFileName(sFilePath_in) + ".swf";
                     if (File.Exists(sConverterEnginePath))
                     {
                         FileInfo fileinfo = new FileInfo(sConverterEnginePath);

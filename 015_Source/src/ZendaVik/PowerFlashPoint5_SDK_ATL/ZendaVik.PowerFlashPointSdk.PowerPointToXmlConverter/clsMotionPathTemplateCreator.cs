@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Globalization;
 
 namespace ZendaVik.PowerFlashPointSdk.PowerPointToXmlConverter.MotionPathCreator
@@ -295,7 +296,7 @@ namespace ZendaVik.PowerFlashPointSdk.PowerPointToXmlConverter.MotionPathCreator
             MovieAttribs.SetAttributes(0, 0, 720, 540, flt_MovieFrameRate, 7, true, 100);
             XmlDocWriter.CreateMovieHeaderNode(MovieAttribs);
             //Add the template to folder
-            m_strpfpTargetFolder = m_strpfpTargetFolder + "Templates\\MotionEffectSupporter.swf";
+            m_strpfpTargetFolder = Path.Combine(m_strpfpTargetFolder, "Templates", "MotionEffectSupporter.swf");
             XmlDocWriter.AddExtSpriteNode("sprtTemp", m_strpfpTargetFolder);
             XmlDocWriter.AddSpriteNode("sprtEffect");
             XmlDocWriter.AddPlaceObjectNode("sprtTemp", "temp", "0", "Sprite", false);

@@ -76,8 +76,8 @@ namespace ZendaVik.Utils.GeneralFunctions
 		/// <param name="stringValue">Path of the directory.</param>
 		public static void AppendSlashIfNecessary( ref string stringValue ) 
 		{
-			if ( !(stringValue.EndsWith( "\\" )) )
-				stringValue = stringValue + "\\";
+			if ( !(stringValue.EndsWith( "\\" ) || stringValue.EndsWith( Path.DirectorySeparatorChar.ToString() )) )
+				stringValue = stringValue + Path.DirectorySeparatorChar;
 		}
 
 		/// <summary>

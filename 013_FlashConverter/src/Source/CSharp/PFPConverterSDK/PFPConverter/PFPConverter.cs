@@ -262,6 +262,14 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
 			m_ExternalSwfInfo.FilePath = string.Empty;
 		}
 
+        // 010's IPFPConverter.ActivateLicense: the SDK's activation (product id 1021, 010's ProductLicense.SingleUser).
+        public void ActivateLicense(string userName, string emailAdress, string licenseKey)
+        {
+            string activationPath = "";
+            ZendaVik.PowerFlashPointSDK.PFPGeneralFunctions.PowerFlashPointGeneralClass.GetInstallFolder(ref activationPath);
+            ZendaVik.Utils.ProductActivator.ProductActivator.DoActivation(activationPath, "PowerFlashPointSDK", "1021", userName, emailAdress, licenseKey, "");
+        }
+
 		#endregion
 
         #region private functions
@@ -278,7 +286,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
             else
             {
                 GetInstallFolder(ref m_playerFullPath);
-                m_playerFullPath = m_playerFullPath + "Templates\\PlayerSkin\\" + skinFullPath + ".swf";
+                m_playerFullPath = Path.Combine(m_playerFullPath, "Templates", "PlayerSkin", skinFullPath + ".swf");
             }
             m_settings.Player.Skin = skinFullPath;
 
@@ -435,10 +443,10 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
 
             tempFolderPath = System.IO.Path.GetTempPath();
             GeneralFunctions.GeneralFunctions.AppendSlashIfNecessary(ref tempFolderPath);
-            tempFolderPath += "PowerFlashPoint\\";
+            tempFolderPath = Path.Combine(tempFolderPath, "PowerFlashPoint") + Path.DirectorySeparatorChar;
 
             sCustomAnimationXMLFilePath = tempFolderPath;
-            sCustomAnimationXMLFilePath += "Temp\\CustomAnimationsXML.xml";
+            sCustomAnimationXMLFilePath = Path.Combine(sCustomAnimationXMLFilePath, "Temp", "CustomAnimationsXML.xml");
 
             m_sSettingsXMLfile = Environment.GetFolderPath( Environment.SpecialFolder.ApplicationData );
             m_sSettingsXMLfile += "\\PowerFlashPoint\\settings.xml";
@@ -502,7 +510,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
                     if (m_settings.Output.CreateThumbnail)
                     {
                         thumbsFolder            = System.IO.Path.Combine(sPresOutputFolderPath, "Thumbnails");
-                        offThumbs               = tempFolderPath + "SlideThumb\\";
+                        offThumbs               = Path.Combine(tempFolderPath, "SlideThumb") + Path.DirectorySeparatorChar;
                         GeneralFunctions.GeneralFunctions.AppendSlashIfNecessary(ref thumbsFolder);
 
                         System.IO.Directory.CreateDirectory(thumbsFolder);
@@ -511,13 +519,13 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
 
                     System.IO.Directory.CreateDirectory(tempFolderPath + "Temp");
                     System.IO.Directory.CreateDirectory(sFlashFilePath);
-                    System.IO.Directory.CreateDirectory(tempFolderPath + "Temp\\Slides");
-                    System.IO.Directory.CreateDirectory(tempFolderPath + "Output\\Slides");
-                    System.IO.Directory.CreateDirectory(tempFolderPath + "Temp\\Thumbnails");
-                    System.IO.Directory.CreateDirectory(tempFolderPath + "Output\\SSWFPS");
-                    System.IO.Directory.CreateDirectory(tempFolderPath + "Temp\\SSWFPS");
+                    System.IO.Directory.CreateDirectory(Path.Combine(tempFolderPath, "Temp", "Slides"));
+                    System.IO.Directory.CreateDirectory(Path.Combine(tempFolderPath, "Output", "Slides"));
+                    System.IO.Directory.CreateDirectory(Path.Combine(tempFolderPath, "Temp", "Thumbnails"));
+                    System.IO.Directory.CreateDirectory(Path.Combine(tempFolderPath, "Output", "SSWFPS"));
+                    System.IO.Directory.CreateDirectory(Path.Combine(tempFolderPath, "Temp", "SSWFPS"));
 
-                    System.IO.Directory.CreateDirectory(tempFolderPath + "Temp\\Publish");
+                    System.IO.Directory.CreateDirectory(Path.Combine(tempFolderPath, "Temp", "Publish"));
 
                     if (frameRate < 0)
                         frameRate = 0.3f;
@@ -534,8 +542,8 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
                             m_sPFPTempFolder = Path.GetTempPath();
 
                             //Proceed actual file saing.
-                            m_sPFPIntermediateXmlPath  = m_sPFPTempFolder + "PowerFlashPoint\\Temp\\IntermediateXMLPPTXDetails.xml";
-                            m_sPFPFilePath             = m_sPFPTempFolder + "PowerFlashPoint\\Temp\\Publish\\Modified.pptx";
+                            m_sPFPIntermediateXmlPath  = Path.Combine(m_sPFPTempFolder, "PowerFlashPoint", "Temp", "IntermediateXMLPPTXDetails.xml");
+                            m_sPFPFilePath             = Path.Combine(m_sPFPTempFolder, "PowerFlashPoint", "Temp", "Publish", "Modified.pptx");
 
                             ATL_PPTXAutomation.Common Common = new ATL_PPTXAutomation.CommonClass();
                             m_sPFPFilePath             = m_sPFPFilePath.Replace(".pptx", ".zip");
@@ -554,7 +562,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
                                 File.Copy(m_sPFPFilePath, m_sPFPFilePath.Replace("zip", "pptx"), true);
                                 File.Delete(m_sPFPFilePath);
 
-                                m_sPFPMediaPath = m_sPFPTempFolder + "PowerFlashPoint\\Temp\\Publish\\Modified\\ppt\\media\\";
+                                m_sPFPMediaPath = Path.Combine(m_sPFPTempFolder, "PowerFlashPoint", "Temp", "Publish", "Modified", "ppt", "media") + Path.DirectorySeparatorChar;
                                 if(Directory.Exists(m_sPFPMediaPath) == false)
                                 {
                                     System.IO.Directory.CreateDirectory(m_sPFPMediaPath);
@@ -586,7 +594,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
                     }
                     else
                     {
-                        soundInfoManip.LoadAllSoundsInfoFromSlideHTMLS(tempFolderPath + "Temp\\Publish\\Original_files");
+                        soundInfoManip.LoadAllSoundsInfoFromSlideHTMLS(Path.Combine(tempFolderPath, "Temp", "Publish", "Original_files"));
                         pptToXMLConverter.SoundInfoManipObj = soundInfoManip;
                     }
 
@@ -603,7 +611,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
 
                     if (m_bInitialized == false)
                     {
-                        string tempOutputFolder = tempFolderPath + "Temp\\thread.swf";
+                        string tempOutputFolder = Path.Combine(tempFolderPath, "Temp", "thread.swf");
                         CreateFreeLogoSWFFromResource(tempOutputFolder);
                         int left = m_iPresentationWidth - 185;
                         int top = m_iPresentationHeight - 50;
@@ -626,7 +634,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
                     XmlCreatorLibrary.SlideNotesXmlManip slideNotesCreator = new XmlCreatorLibrary.SlideNotesXmlManip();
                     slideNotesCreator.Create();
 
-                    theSlideMgmt.SlideTransEffectNameFilePath = installFolder + "SupportFiles\\transitionidtoeffectnames.txt";
+                    theSlideMgmt.SlideTransEffectNameFilePath = Path.Combine(installFolder, "SupportFiles", "transitionidtoeffectnames.txt");
 
 
                     pptToXMLConverter.AttachTempPPtoShapeObject();
@@ -648,14 +656,14 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
 
                         UpdateSlideStatus("Retrieving slide information...", m_iCurrentShapeIndex);
 
-                        sSlideXMLFilePath = tempFolderPath + "Temp\\Slides\\Slide"+ (si + 1) +".xml";
-                        sFlashFilePath = tempFolderPath + "Output\\Slides\\Slide" + (si + 1) + ".swf";
+                        sSlideXMLFilePath = Path.Combine(tempFolderPath, "Temp", "Slides", "Slide" + (si + 1) +".xml");
+                        sFlashFilePath = Path.Combine(tempFolderPath, "Output", "Slides", "Slide" + (si + 1) + ".swf");
 
                         theSlideMgmt.CurrentSlide = (short)slideIndex;
                         int slideAdvanceTime = 0;
                         if (si == slideInfoList.Count - 1)
                         {
-                            slideAdvanceTime = theSlideMgmt.AutomaticAdvanceTime;
+                            slideAdvanceTime = (int)theSlideMgmt.AutomaticAdvanceTime;
                         }
 
                         int iSlideShapesCount = theSlideMgmt.TotalShapesCount;
@@ -663,7 +671,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
 
                         if(m_settings.Player.IncludeThumbnail)
                         {
-                            theSlideMgmt.ImgFileNameWithPath = tempFolderPath + "Temp\\Thumbnails\\Slide" + (si + 1) + ".jpg";
+                            theSlideMgmt.ImgFileNameWithPath = Path.Combine(tempFolderPath, "Temp", "Thumbnails", "Slide" + (si + 1) + ".jpg");
                             UpdateSlideStatus("Creating slide thumbnail...", m_iCurrentShapeIndex);
                             theSlideMgmt.SaveAsEMFtoJPG(175, 132, 100);
                         }
@@ -679,7 +687,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
 
                         if (si == 0)
                         {
-                            theSlideMgmt.ImgFileNameWithPath = tempFolderPath + "Temp\\SSThumb.jpg";
+                            theSlideMgmt.ImgFileNameWithPath = Path.Combine(tempFolderPath, "Temp", "SSThumb.jpg");
                             theSlideMgmt.SaveAsEMFtoJPG(122, 92, 100);
                         }
 
@@ -711,7 +719,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
                                 transInfo.Speed = "3";
                             }
 
-                            theSlideMgmt.PublishedPresentationFolderPath = tempFolderPath + "Temp\\Publish\\Original_files";
+                            theSlideMgmt.PublishedPresentationFolderPath = Path.Combine(tempFolderPath, "Temp", "Publish", "Original_files");
                             if (m_iPowerPointVersion != 12)
                                 transInfo.SoundFileName = theSlideMgmt.SlideTransEffectSoundNameFromPublishedHTML;
                             else
@@ -755,9 +763,9 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
 
                         try
                         {
-                            if (Directory.Exists(tempFolderPath + "Temp\\PPTtoXML"))
+                            if (Directory.Exists(Path.Combine(tempFolderPath, "Temp", "PPTtoXML")))
                             {
-                                Directory.Delete(tempFolderPath + "Temp\\PPTtoXML", true);
+                                Directory.Delete(Path.Combine(tempFolderPath, "Temp", "PPTtoXML"), true);
                             }
                         }
                         catch (Exception)
@@ -792,7 +800,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
                         return -1;
                     }
 
-                    transInfoCreator.SaveFile(tempFolderPath + "Temp\\TransInfo.xml");
+                    transInfoCreator.SaveFile(Path.Combine(tempFolderPath, "Temp", "TransInfo.xml"));
                     if (false != demoVersion)
                     {
                         int Index = slideInfoList.Count + 1;
@@ -805,8 +813,8 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
                         slideListCreator.AddSlideListInfo(text, Index.ToString());
                         CopyDemoSlideThumnailIntoThumbnailFolder(Index);
                     }
-                    slideListCreator.SaveFile(tempFolderPath + "Temp\\SlideListInfo.xml");
-                    slideNotesCreator.SaveFile(tempFolderPath + "Temp\\SlideNotes.xml");
+                    slideListCreator.SaveFile(Path.Combine(tempFolderPath, "Temp", "SlideListInfo.xml"));
+                    slideNotesCreator.SaveFile(Path.Combine(tempFolderPath, "Temp", "SlideNotes.xml"));
                     
                     ChangeJpegQualityofSlideThumbnails();
                     CreateButtonStripSWFs();
@@ -836,14 +844,14 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
                     {
                         if (m_iPowerPointVersion < 12)
                         {
-                            pres.CreateLoadslideOneByOnePresXml(tempFolderPath + "Temp\\SSWFPS\\Pres.xml", tempFolderPath + "Temp\\SlideNotes.xml", preloaderInfo, ref soundInfoManip);
+                            pres.CreateLoadslideOneByOnePresXml(Path.Combine(tempFolderPath, "Temp", "SSWFPS", "Pres.xml"), Path.Combine(tempFolderPath, "Temp", "SlideNotes.xml"), preloaderInfo, ref soundInfoManip);
                         }
                         else
                         {
-                            pres.CreateLoadslideOneByOnePresXmlForPPT2007(tempFolderPath + "Temp\\SSWFPS\\Pres.xml", tempFolderPath + "Temp\\SlideNotes.xml", preloaderInfo, ref soundInfoManip2007);
+                            pres.CreateLoadslideOneByOnePresXmlForPPT2007(Path.Combine(tempFolderPath, "Temp", "SSWFPS", "Pres.xml"), Path.Combine(tempFolderPath, "Temp", "SlideNotes.xml"), preloaderInfo, ref soundInfoManip2007);
                         }
 
-                        xmlToFlashConverter.SetFileNames(tempFolderPath + "Temp\\SSWFPS\\Pres.xml", tempFolderPath + "Output\\SSWFPS\\Pres.swf");
+                        xmlToFlashConverter.SetFileNames(Path.Combine(tempFolderPath, "Temp", "SSWFPS", "Pres.xml"), Path.Combine(tempFolderPath, "Output", "SSWFPS", "Pres.swf"));
                         xmlToFlashConverter.StartConversion();
                     }
 
@@ -851,17 +859,17 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
                     {
                         if (m_iPowerPointVersion < 12)
                         {
-                            pres.CreatePresXml(tempFolderPath + "Temp\\TransInfo.xml", installFolder + "Templates\\Transitions", tempFolderPath + "Output\\Slides",
-                                tempFolderPath + "Temp\\SlideNotes.xml", ref soundInfoManip, ref preloaderInfo,
-                                tempFolderPath + "Temp\\Pres.xml", "", ref slideInfoList, tempFolderPath + "Output\\FirstSlideThumb.swf");
+                            pres.CreatePresXml(Path.Combine(tempFolderPath, "Temp", "TransInfo.xml"), Path.Combine(installFolder, "Templates", "Transitions"), Path.Combine(tempFolderPath, "Output", "Slides"),
+                                Path.Combine(tempFolderPath, "Temp", "SlideNotes.xml"), ref soundInfoManip, ref preloaderInfo,
+                                Path.Combine(tempFolderPath, "Temp", "Pres.xml"), "", ref slideInfoList, Path.Combine(tempFolderPath, "Output", "FirstSlideThumb.swf"));
                         }
                         else
                         {
-                            pres.CreatePresXmlForPPT2007(tempFolderPath + "Temp\\TransInfo.xml", installFolder + "Templates\\Transitions", tempFolderPath + "Output\\Slides",
-                                tempFolderPath + "Temp\\SlideNotes.xml", ref soundInfoManip2007, ref preloaderInfo,
-                                tempFolderPath + "Temp\\Pres.xml", "", ref slideInfoList, tempFolderPath + "Output\\FirstSlideThumb.swf");
+                            pres.CreatePresXmlForPPT2007(Path.Combine(tempFolderPath, "Temp", "TransInfo.xml"), Path.Combine(installFolder, "Templates", "Transitions"), Path.Combine(tempFolderPath, "Output", "Slides"),
+                                Path.Combine(tempFolderPath, "Temp", "SlideNotes.xml"), ref soundInfoManip2007, ref preloaderInfo,
+                                Path.Combine(tempFolderPath, "Temp", "Pres.xml"), "", ref slideInfoList, Path.Combine(tempFolderPath, "Output", "FirstSlideThumb.swf"));
                         }
-                        xmlToFlashConverter.SetFileNames(tempFolderPath + "Temp\\Pres.xml", tempFolderPath + "Output\\Pres.swf");
+                        xmlToFlashConverter.SetFileNames(Path.Combine(tempFolderPath, "Temp", "Pres.xml"), Path.Combine(tempFolderPath, "Output", "Pres.swf"));
                         xmlToFlashConverter.StartConversion();
 
                         SaveOutPutFile();
@@ -950,7 +958,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
             string theFileNameOnly = "";
             string templateName = "";
             
-            sourceSWF = tempFolderPath + "Output\\Pres.swf";
+            sourceSWF = Path.Combine(tempFolderPath, "Output", "Pres.swf");
             theFileNameWithExtension = theFileNameOnly = System.IO.Path.GetFileName(m_sPFPSwfFilePath);
             theFileNameOnly = System.IO.Path.GetFileNameWithoutExtension(m_sPFPSwfFilePath);
 
@@ -967,7 +975,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
 
             if (m_settings.Output.CreateSingleSWFPerSlide)
             {
-                sourceSWF = tempFolderPath + "Output\\SSWFPS\\Pres.swf";
+                sourceSWF = Path.Combine(tempFolderPath, "Output", "SSWFPS", "Pres.swf");
                 destSWF = destPath + "Pres.swf";
                 if (templateName != "null")
                     File.Copy(sourceSWF, destSWF, true);
@@ -975,7 +983,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
             }
             else
             {
-                sourceSWF = tempFolderPath + "Output\\Pres.swf";
+                sourceSWF = Path.Combine(tempFolderPath, "Output", "Pres.swf");
                 destSWF = destPath + "Pres.swf";
                 if (templateName != "button" & templateName != "null")
                     File.Copy(sourceSWF, destSWF, true);
@@ -990,8 +998,8 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
             {
                 string playerSWFeXE = ""; 
                 string myFileName = destPath +  theFileNameOnly + ".exe";
-                playerSWFeXE = tempFolderPath + "Temp\\PresforExe.swf";
-                playerSWFeXE = tempFolderPath + "Temp\\PresforExe.swf";
+                playerSWFeXE = Path.Combine(tempFolderPath, "Temp", "PresforExe.swf");
+                playerSWFeXE = Path.Combine(tempFolderPath, "Temp", "PresforExe.swf");
                 xmlFile = CreateFinalPlayerXML(true, templateName);
                 xmlToFlashConverter.SetFileNames(xmlFile, playerSWFeXE);
                 xmlToFlashConverter.StartConversion();
@@ -999,7 +1007,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
                 string swfSourceForExe = destPath + theFileNameOnly + ".exe";
                 try
                 {
-                    PFPScoutLibSupport.SWFScoutLibSupporter.SavAsExe(playerSWFeXE, swfSourceForExe, installFolder + "SupportFiles\\SAFlashPlayer.exe");
+                    PFPScoutLibSupport.SWFScoutLibSupporter.SavAsExe(playerSWFeXE, swfSourceForExe, Path.Combine(installFolder, "SupportFiles", "SAFlashPlayer.exe"));
                 }
                 catch (Exception e)
                 {
@@ -1035,7 +1043,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
             XmlCreatorLibrary.PlayerFlashXMLCreator playerXml = new XmlCreatorLibrary.PlayerFlashXMLCreator();
             XmlCreatorLibrary.PlayerInfo playerInfo = new XmlCreatorLibrary.PlayerInfo();
 
-            playerTemplateFileName = tempFolderPath + "Temp\\PlayerXML.xml";
+            playerTemplateFileName = Path.Combine(tempFolderPath, "Temp", "PlayerXML.xml");
 
             //Set Jpeg Quality
             playerXml.jpegQuality = m_settings.JpegQuality;
@@ -1072,12 +1080,12 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
             playerInfo.playerForEXE = forEXE;
 
             if(forEXE)
-                playerInfo.presentationSWFFileName = tempFolderPath + "Output\\Pres.swf";
+                playerInfo.presentationSWFFileName = Path.Combine(tempFolderPath, "Output", "Pres.swf");
 
             if (includeThumbs)
-                playerInfo.thumbStripSWFFileName = tempFolderPath + "Output\\ThumbnailButtonStrip.swf";
+                playerInfo.thumbStripSWFFileName = Path.Combine(tempFolderPath, "Output", "ThumbnailButtonStrip.swf");
 
-            playerInfo.slideListStripSWFFileName = tempFolderPath + "Output\\SlideListButtonStrip.swf";
+            playerInfo.slideListStripSWFFileName = Path.Combine(tempFolderPath, "Output", "SlideListButtonStrip.swf");
 
             playerInfo.templateSWFFileName = m_playerFullPath;
 
@@ -1116,15 +1124,15 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
 
             playerInfo.movieAttributes.SetAttributes(0, 0, slideWidth, slideHeight, frameRate, swfVersion, true, m_settings.JpegQuality);
 
-            playerInfo.templateSWFFileName = installFolder + "Templates\\WithoutPlayerTemplate.swf";
+            playerInfo.templateSWFFileName = Path.Combine(installFolder, "Templates", "WithoutPlayerTemplate.swf");
             
             playerInfo.presentationSize.Width = this.slideWidth;
             playerInfo.presentationSize.Height = this.slideHeight;
 
             if (m_settings.Output.CreateSingleSWFPerSlide && forEXE == false)
-                playerInfo.presentationSWFFileName = tempFolderPath + "Output\\SSWFPS\\Pres.swf";
+                playerInfo.presentationSWFFileName = Path.Combine(tempFolderPath, "Output", "SSWFPS", "Pres.swf");
             else
-                playerInfo.presentationSWFFileName = tempFolderPath + "Output\\Pres.swf";
+                playerInfo.presentationSWFFileName = Path.Combine(tempFolderPath, "Output", "Pres.swf");
 
             playerInfo.showNavigationButtons = bShowNavigationButton;
 
@@ -1136,7 +1144,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
         private void CopySlideFolderintoThis(string destinationPath)
         {
             GeneralFunctions.GeneralFunctions.AppendSlashIfNecessary(ref destinationPath);
-            string sourceSlideFolder = tempFolderPath + "Output\\Slides";
+            string sourceSlideFolder = Path.Combine(tempFolderPath, "Output", "Slides");
             string destSlideFolder = destinationPath + "Slides";
 
             System.IO.Directory.CreateDirectory(destSlideFolder);
@@ -1144,7 +1152,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
             string[] sourceFile = System.IO.Directory.GetFiles(sourceSlideFolder, "*.swf");
             foreach (string sourcefilename in sourceFile)
             {
-                destFile = destSlideFolder + "\\" + GeneralFunctions.GeneralFunctions.GetFileNameOnly(sourcefilename);
+                destFile = Path.Combine(destSlideFolder, GeneralFunctions.GeneralFunctions.GetFileNameOnly(sourcefilename));
                 System.IO.File.Copy(sourcefilename, destFile, true);
             }
         }
@@ -1170,12 +1178,12 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
 
         private void PublishCurrentPresentation()
         {
-            System.IO.Directory.CreateDirectory(tempFolderPath + "Temp\\Publish");
+            System.IO.Directory.CreateDirectory(Path.Combine(tempFolderPath, "Temp", "Publish"));
             if (m_iPowerPointVersion < 12)
             {
                 ATL_PPTAutomation.Common theCommonObj = new ATL_PPTAutomation.CommonClass();
                 theCommonObj.StartAutomation();
-                theCommonObj.PublishPresentationToThePath(tempFolderPath + "Temp\\Publish\\Original.htm");
+                theCommonObj.PublishPresentationToThePath(Path.Combine(tempFolderPath, "Temp", "Publish", "Original.htm"));
             }
         }
 
@@ -1224,7 +1232,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
                 bool bIncludeHiddenSlides = m_settings.IncludeHiddenSlides;
 
                 theSlideMgmt.StartAutomation();
-                theSlideMgmt.SlideTransEffectNameFilePath = installFolder + "SupportFiles\\transitionidtoeffectnames.txt";
+                theSlideMgmt.SlideTransEffectNameFilePath = Path.Combine(installFolder, "SupportFiles", "transitionidtoeffectnames.txt");
                 totalSides = theSlideMgmt.TotalSlidesCount;
                 bool slideInfoAdded = false;
                 for (int i = 1; i <= totalSides; i++)
@@ -1278,8 +1286,8 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
         {
             ATL_PPTAutomation.CommonClass Common = new ATL_PPTAutomation.CommonClass();
 
-            string sPublishFolderPath = tempFolderPath + "Temp\\Publish\\Original_files";
-            string sMainSequenceINI = installFolder + "SupportFiles\\PPT_CustomAnimations.ini";
+            string sPublishFolderPath = Path.Combine(tempFolderPath, "Temp", "Publish", "Original_files");
+            string sMainSequenceINI = Path.Combine(installFolder, "SupportFiles", "PPT_CustomAnimations.ini");
 
             Common.StartAutomation();
             Common.PublishedPath = sPublishFolderPath;
@@ -1312,8 +1320,8 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
 
                     swfCreatedMasterSldFilenameList.Add(orgInfo.fileNameForMasterSlide, tempMasterName);
 
-                    sSlideXMLFilePath = tempFolderPath + "Temp\\Slides\\" + orgInfo.languageIndependentFileNameForMaster + ".xml";
-                    backgroundImageFile = tempFolderPath + "Temp\\Slides\\" + orgInfo.slideIndex.ToString() + "SlideBackgroundImag.jpg";
+                    sSlideXMLFilePath = Path.Combine(tempFolderPath, "Temp", "Slides", orgInfo.languageIndependentFileNameForMaster + ".xml");
+                    backgroundImageFile = Path.Combine(tempFolderPath, "Temp", "Slides", orgInfo.slideIndex.ToString() + "SlideBackgroundImag.jpg");
 
                     masterXmlCreator.SetInfo(slideWidth, slideHeight, byte.Parse(m_settings.SwfVersion.ToString()), m_settings.FrameRate, m_settings.JpegQuality);
                     
@@ -1325,7 +1333,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
 
                     masterXmlCreator.CreateFlashXML(sSlideXMLFilePath, backgroundImageFile);
 
-                    masterSwfFilePath = tempFolderPath + "Output\\Slides\\" +  orgInfo.languageIndependentFileNameForMaster + ".swf";
+                    masterSwfFilePath = Path.Combine(tempFolderPath, "Output", "Slides", orgInfo.languageIndependentFileNameForMaster + ".swf");
 
                     xmlToFlashConverter.SetFileNames(sSlideXMLFilePath, masterSwfFilePath);
                     xmlToFlashConverter.StartConversion();
@@ -1347,7 +1355,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
 
         private void ChangeJpegQualityofSlideBgImage()
         {
-            string fileFolder = tempFolderPath + "Temp\\Slides";
+            string fileFolder = Path.Combine(tempFolderPath, "Temp", "Slides");
             string jpegCompression = m_settings.JpegQuality.ToString();
 
             if (jpegCompression == "100")
@@ -1356,7 +1364,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
             int jpegQuality = int.Parse(jpegCompression);
             jpegQuality = (60 * jpegQuality) / 100;
 
-            Type imagetype = Type.GetTypeFromProgID("ImageLib.image");
+            Type imagetype = Type.GetTypeFromProgID("ImageLib.image") ?? typeof(IMAGELIBLib.image);
             object imageObj = Activator.CreateInstance(imagetype);
 
             object[] parameters = { fileFolder, jpegQuality };
@@ -1399,14 +1407,14 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
 
         private void CopyDemoSlideThumnailIntoThumbnailFolder(int index)
         {
-            string demoThumb = installFolder + "SupportFiles\\demoThumbs.JPG";
-            string destSlide = tempFolderPath + "Temp\\Thumbnails\\Slide" + index + ".jpg";
+            string demoThumb = Path.Combine(installFolder, "SupportFiles", "demoThumbs.JPG");
+            string destSlide = Path.Combine(tempFolderPath, "Temp", "Thumbnails", "Slide" + index + ".jpg");
             File.Copy(demoThumb, destSlide, true);
         }
 
         private void ChangeJpegQualityofSlideThumbnails()
         {
-            string fileFolder = tempFolderPath + "Temp\\Thumbnails";
+            string fileFolder = Path.Combine(tempFolderPath, "Temp", "Thumbnails");
             string jpegCompression = m_settings.JpegQuality.ToString();
 
             if (jpegCompression == "100")
@@ -1415,7 +1423,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
             int jpegQuality = int.Parse(jpegCompression);
             jpegQuality = (60 * jpegQuality) / 100;
 
-            Type imagetype = Type.GetTypeFromProgID("ImageLib.image");
+            Type imagetype = Type.GetTypeFromProgID("ImageLib.image") ?? typeof(IMAGELIBLib.image);
             object imageObj = Activator.CreateInstance(imagetype);
 
             object[] parameters = { fileFolder, jpegQuality };
@@ -1428,9 +1436,9 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
             string buttonStripInfoTemplateXML;
             try
             {
-                xmlTemplateFile = tempFolderPath + "Temp\\ThumbnailButtonStrip.xml";
-                buttonStripInfoTemplateXML = installFolder + "SupportFiles\\ThumbnailButtonStripInfo.xml";
-                resultFile = tempFolderPath + "Output\\ThumbnailButtonStrip.swf";
+                xmlTemplateFile = Path.Combine(tempFolderPath, "Temp", "ThumbnailButtonStrip.xml");
+                buttonStripInfoTemplateXML = Path.Combine(installFolder, "SupportFiles", "ThumbnailButtonStripInfo.xml");
+                resultFile = Path.Combine(tempFolderPath, "Output", "ThumbnailButtonStrip.swf");
                 XmlCreatorLibrary.ThumbnailButtonStripFlashXmlCreator buttonStripCreator = new XmlCreatorLibrary.ThumbnailButtonStripFlashXmlCreator();
 
                 buttonStripCreator.jpegCompression = m_settings.JpegQuality;
@@ -1460,11 +1468,11 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
             }
             try
             {
-                xmlTemplateFile = tempFolderPath + "Temp\\SlideListButtonStrip.xml";
-                buttonStripInfoTemplateXML = installFolder + "SupportFiles\\SlideListButtonStripInfo.xml";
-                resultFile = tempFolderPath + "Output\\SlideListButtonStrip.swf";
-                string slideListXmlFilePath = tempFolderPath + "Temp\\SlideListInfo.xml";
-                string bookmarkSwfPath = installFolder + "Templates\\Caption.swf";
+                xmlTemplateFile = Path.Combine(tempFolderPath, "Temp", "SlideListButtonStrip.xml");
+                buttonStripInfoTemplateXML = Path.Combine(installFolder, "SupportFiles", "SlideListButtonStripInfo.xml");
+                resultFile = Path.Combine(tempFolderPath, "Output", "SlideListButtonStrip.swf");
+                string slideListXmlFilePath = Path.Combine(tempFolderPath, "Temp", "SlideListInfo.xml");
+                string bookmarkSwfPath = Path.Combine(installFolder, "Templates", "Caption.swf");
                 XmlCreatorLibrary.SlideListButtonStripFlashXmlCreator slideButtonStripCreator = new XmlCreatorLibrary.SlideListButtonStripFlashXmlCreator();
                 slideButtonStripCreator.jpegCompression = m_settings.JpegQuality;
 
@@ -1496,7 +1504,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
 
         private void SetPreloaderInfo(ref XmlCreatorLibrary.PreloaderInfo preloaderInfo, int movieWidth, int movieHeight, string formatString)
         {
-            preloaderInfo.preloaderSWFFile = installFolder + "Templates\\preloader.swf";
+            preloaderInfo.preloaderSWFFile = Path.Combine(installFolder, "Templates", "preloader.swf");
             preloaderInfo.formatString = formatString;
             preloaderInfo.left = (movieWidth / 2) - 108;
             preloaderInfo.top = (movieHeight / 2) - 20;
@@ -1630,9 +1638,9 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
             m_iPresentationWidth = (int)thePageSetup.SlideWidth;
 			m_iPresentationHeight = (int)thePageSetup.SlideHeight;
             
-            Marshal.ReleaseComObject(thePageSetup);
-            Marshal.ReleaseComObject(theSlides);
-            Marshal.ReleaseComObject(thePresentations);
+            if (Marshal.IsComObject(thePageSetup)) Marshal.ReleaseComObject(thePageSetup);
+            if (Marshal.IsComObject(theSlides)) Marshal.ReleaseComObject(theSlides);
+            if (Marshal.IsComObject(thePresentations)) Marshal.ReleaseComObject(thePresentations);
 
             return true;
         }
@@ -1642,7 +1650,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
 			if (m_thePresentationOpened != null && !m_bActivePres)
 			{
                 m_thePresentationOpened.Close();
-				Marshal.ReleaseComObject(m_thePresentationOpened);
+				if (Marshal.IsComObject(m_thePresentationOpened)) Marshal.ReleaseComObject(m_thePresentationOpened);
 				m_thePresentationOpened = null;
 			}
 
@@ -1659,7 +1667,7 @@ namespace ZendaVik.PowerFlashPointSDK.PFPConverter
 			}
 
 			if (m_theApp != null)
-				Marshal.ReleaseComObject(m_theApp);               
+				if (Marshal.IsComObject(m_theApp)) Marshal.ReleaseComObject(m_theApp);               
         }
 
         /// <summary>

@@ -192,7 +192,7 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
 
                             if (youtubeMovie)
                             {
-                                objSWFInfo = SWFScoutLibSupporter.GetSWFInfo(pfpTargetFolder + "Templates\\youtubesupporter.swf");
+                                objSWFInfo = SWFScoutLibSupporter.GetSWFInfo(Path.Combine(pfpTargetFolder, "Templates", "youtubesupporter.swf"));
                             }
                             else if (bIsSWFMovieShape)
                             {
@@ -371,7 +371,7 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
             {
                 m_soundInfoManip.GetSoundInfo(ref aSoundInfo, ShapeID.ToString(CultureInfo.InvariantCulture), slideIndex);
 
-                soundFileName = m_sPFPTempFolder + "Temp\\Publish\\Original_files\\" + aSoundInfo.soundFilename; // for old powerpoint versions
+                soundFileName = Path.Combine(m_sPFPTempFolder, "Temp", "Publish", "Original_files", aSoundInfo.soundFilename); // for old powerpoint versions
                 soundOBJName = aSoundInfo.soundObjectNameForACScript;
 
                 iRepeatCount = aSoundInfo.repeatCount;
@@ -394,7 +394,7 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
                 if (m_iPowerPointVersion < 12)
                 {
                     //try to get the sound file form folder where the PPT is original stored by just changing the directory--for old powerpoint versions
-                    try { soundFileName = m_sPFPTempFolder + "Temp\\Publish\\Original_files\\" + Path.GetFileName(PublishedSound); } catch { }
+                    try { soundFileName = Path.Combine(m_sPFPTempFolder, "Temp", "Publish", "Original_files", Path.GetFileName(PublishedSound)); } catch { }
                 }
                 else
                 {
@@ -405,13 +405,13 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
                         //check whether sound file exists in the slides folder
                         soundFileName = m_sPresentationFileNameWithPath;
                         GeneralFunctions.GetPath(ref soundFileName);
-                        try { soundFileName = soundFileName + "\\" + Path.GetFileName(PublishedSound); }
+                        try { soundFileName = Path.Combine(soundFileName, Path.GetFileName(PublishedSound)); }
                         catch { }
                     }
                     if (!File.Exists(soundFileName))
                     {
                         //check whether sound file exists in the original folder
-                        try { soundFileName = m_sPublishedFilesPath + "\\" + Path.GetFileName(soundFileName); }
+                        try { soundFileName = Path.Combine(m_sPublishedFilesPath, Path.GetFileName(soundFileName)); }
                         catch { }
                     }
                 }
