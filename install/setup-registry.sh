@@ -18,3 +18,6 @@ for NODE in software software/wow6432node; do
   key "$NODE/zendavik/pfconverter" InstallFolder "$FOLDER"
 done
 echo "registry: $ROOT -> $FOLDER"
+# The add-in's user settings (%APPDATA%\PowerFlashPoint\Settings.xml; Mono's ApplicationData is ~/.config), as the installer leaves them
+SETTINGS="${XDG_CONFIG_HOME:-$HOME/.config}/PowerFlashPoint"
+[ -f "$SETTINGS/Settings.xml" ] || { mkdir -p "$SETTINGS" && cp "$FOLDER/SupportFiles/Settings.xml" "$SETTINGS/"; }

@@ -12,6 +12,7 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using Microsoft.Office.Interop.PowerPoint;
 using ZendaVik.PowerFlashPoint.PowerFlashPointInterface.Properties;
+using FtpUploadFrm = ZendaVik.Html5Point.Interface.UploaderForm;
 
 #endregion
 
@@ -155,7 +156,7 @@ namespace ZendaVik.PowerFlashPoint.PowerFlashPointInterface
         public FlashConverterForm()
         {
             InitializeComponent();
-            _mSTempFolderPath = Path.Combine(Path.GetTempPath(), "PowerFlashPoint\\"); 
+            _mSTempFolderPath = Path.Combine(Path.GetTempPath(), "PowerFlashPoint") + Path.DirectorySeparatorChar; 
         }
 
         ~FlashConverterForm()
@@ -172,7 +173,7 @@ namespace ZendaVik.PowerFlashPoint.PowerFlashPointInterface
         {
             try
             {
-                PowerPointApp = (Microsoft.Office.Interop.PowerPoint.Application)Marshal.GetActiveObject("PowerPoint.Application");
+                PowerPointApp = RunningPowerPoint.Get();
                 _mSSettingsXmlPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "PowerFlashPoint");
                 _mSSettingsXmlPath = Path.Combine(_mSSettingsXmlPath, "Settings.xml");
 
@@ -267,7 +268,7 @@ namespace ZendaVik.PowerFlashPoint.PowerFlashPointInterface
             {
                 if (GetOutputType(tabCtrlMainButtons.SelectedTabIndex) == OutPutType.SlideServe)
                 {
-                    _slideServeUploaderFrm = new SlideServeUploader { GuestLogin = false, LoginUserName = txtSlideServeUserName.Text, LoginPassword = txtSlideServePassWord.Text };
+                    _slideServeUploaderFrm = new SlideServeUploader { ServiceAddress = _pfpSettings.SlideServeSettings.ServiceAddress, GuestLogin = false, LoginUserName = txtSlideServeUserName.Text, LoginPassword = txtSlideServePassWord.Text };
                     var notificationFrm = new NotificationFrm {Status = "Connecting to server. Please wait..."};
                     notificationFrm.Show();
                     notificationFrm.Top = (Bottom / 2);
@@ -472,7 +473,7 @@ namespace ZendaVik.PowerFlashPoint.PowerFlashPointInterface
 
             try
             {
-                    var myReq = (HttpWebRequest)WebRequest.Create("http://www.slideserve.com/PFPGetCategories.php");
+                    var myReq = (HttpWebRequest)WebRequest.Create(_pfpSettings.SlideServeSettings.ServiceAddress + "PFPGetCategories.php");
                     var myResp = (HttpWebResponse)myReq.GetResponse();
                     var ss = myResp.GetResponseStream();
                     if (ss != null)

@@ -62,7 +62,7 @@ namespace ZendaVik.PowerFlashPoint.PowerFlashPointInterface
 			// Getting Following Settings details from the settings view.
             _pfpSettings.General.SlideShowOption.IncludeHiddenSlides = cbxHiddenSlide.Checked;
             _pfpSettings.General.SlideShowOption.IncludeTransition = cbxSlideTransition.Checked;
-			_pfpSettings.General.JpegQuality = tbrJpegQuality.Value;
+			_pfpSettings.General.JpegQuality = (byte)tbrJpegQuality.Value;
             _pfpSettings.General.BackColor.R = bgColorPicker.SelectedColor.R;
             _pfpSettings.General.BackColor.G = bgColorPicker.SelectedColor.G;
             _pfpSettings.General.BackColor.B = bgColorPicker.SelectedColor.B;
@@ -148,7 +148,7 @@ namespace ZendaVik.PowerFlashPoint.PowerFlashPointInterface
 			// Fill the cmbPlayerType combo box with the player types list.
 			
 			// the below shows the files in the current folder.
-			string folderPath = Path.Combine(InstallFolder, @"Templates\PlayerSkin");
+			string folderPath = Path.Combine(InstallFolder, "Templates", "PlayerSkin");
 
 			if (!Directory.Exists(folderPath))
 			{
@@ -177,7 +177,7 @@ namespace ZendaVik.PowerFlashPoint.PowerFlashPointInterface
 		{
             if (playerIndex != 0)
 			{
-				string playerFolder = Path.Combine(InstallFolder, @"Templates\PlayerSkin\_players");
+				string playerFolder = Path.Combine(InstallFolder, "Templates", "PlayerSkin", "_players");
 				string pathPlayersXml = Path.Combine(playerFolder, "Players.xml");
 				var playersSettings = new Players();
 				if (File.Exists(pathPlayersXml))
@@ -399,7 +399,7 @@ namespace ZendaVik.PowerFlashPoint.PowerFlashPointInterface
             var exeResult = DialogResult.Cancel;
 
             // Set the FileName for the 32 bit version 
-            var pfpExeName = Path.Combine(GetInstallFolderPath(), @"Supportfiles\PowerFlashPoint.exe");  
+            var pfpExeName = Path.Combine(GetInstallFolderPath(), "SupportFiles", "PowerFlashPoint.exe");  
 
             // Instantiate and set up the Process and StartInfo 
             var localProcess = new Process();
@@ -408,6 +408,12 @@ namespace ZendaVik.PowerFlashPoint.PowerFlashPointInterface
             localProcess.StartInfo.FileName = pfpExeName;
             localProcess.StartInfo.Arguments = ("|" + _mSSettingsXmlPath + "|" + PresentationPath + "|" + _outPutFileName +
                 "|" + DemoVersion.ToString(CultureInfo.InvariantCulture) + "|" + _outPutType);
+            // Mono runs the exe through mono itself
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                localProcess.StartInfo.Arguments = "\"" + pfpExeName + "\" " + localProcess.StartInfo.Arguments;
+                localProcess.StartInfo.FileName = "mono";
+            }
 
             // Start the Process 
             localProcess.Start();
@@ -468,7 +474,7 @@ namespace ZendaVik.PowerFlashPoint.PowerFlashPointInterface
 
             if (_outPutType == OutPutType.Lms)
             {
-                saveFileFullPath = Path.Combine(_mSTempFolderPath, @"LMS\pres.swf");
+                saveFileFullPath = Path.Combine(_mSTempFolderPath, "LMS", "pres.swf");
 				tempPath = outputPath.Replace(".swf" , ".zip");
             }
             else if (_outPutType == OutPutType.SlideServe)
@@ -595,7 +601,14 @@ namespace ZendaVik.PowerFlashPoint.PowerFlashPointInterface
 			explorerProcess.StartInfo.FileName = "explorer.exe";
 		    explorerProcess.StartInfo.Arguments = folderPath;
 		    explorerProcess.StartInfo.CreateNoWindow = false;
-		    explorerProcess.Start();
+		    try
+		    {
+		        explorerProcess.Start();
+		    }
+		    catch (System.ComponentModel.Win32Exception)
+		    {
+		        // no Windows Explorer (Linux)
+		    }
 		}
 
 		private void HtmlFileWriter(string htmlFileName, string sSwfFileName, bool bShow)
@@ -645,7 +658,14 @@ namespace ZendaVik.PowerFlashPoint.PowerFlashPointInterface
 				using (var webBrowserProcess = new Process ())
 				{
 					webBrowserProcess.StartInfo.FileName = htmlFileName;
-					webBrowserProcess.Start();
+					try
+					{
+						webBrowserProcess.Start();
+					}
+					catch (System.ComponentModel.Win32Exception)
+					{
+						// no shell to open the page with (Linux)
+					}
 				}
 			}
 		}
@@ -676,7 +696,7 @@ namespace ZendaVik.PowerFlashPoint.PowerFlashPointInterface
 			courseAuthor.CourseTitle = _pfpSettings.LmsSupport.CourseTitle;
 			courseAuthor.Description = _pfpSettings.LmsSupport.Description;
 
-			if (CourseType.Type.AE3 == CourseType.FromString(_pfpSettings.LmsSupport.CourseType))
+			if (CourseType.Type.Aicc_API == CourseType.FromString(_pfpSettings.LmsSupport.CourseType))
 			{
 				courseAuthor.courseCreator = _pfpSettings.LmsSupport.CourseCreator;
                 courseAuthor.courseID = validateLMSID(_pfpSettings.LmsSupport.CourseId);
@@ -702,7 +722,7 @@ namespace ZendaVik.PowerFlashPoint.PowerFlashPointInterface
                 {
                     string htmlFilePath = Path.Combine(_publishFolder, htmlFileName.Replace(' ', '_') + ".htm");
                     const string swfFileName = "pres.swf";
-                    string tempFolderPath = Path.Combine(Path.GetTempPath(), @"PowerFlashPoint\LMS");
+                    string tempFolderPath = Path.Combine(Path.GetTempPath(), "PowerFlashPoint", "LMS");
                     string swfFilePath = Path.Combine(tempFolderPath, swfFileName);
 
                     CreateEmbeddingHtmlFileForLmsSupport(htmlFilePath, swfFileName, _pfpSettings.LmsSupport.CourseType, string.Empty);

@@ -35,6 +35,8 @@ namespace ZendaVik.PowerFlashPoint.PowerFlashPointInterface
         public PowerFlashPointSettingsGeneralBackColor BackColor { get; set; }
         [XmlElement(ElementName="SlideShowOption")]
         public PowerFlashPointSettingsGeneralSlideShowOption SlideShowOption { get; set; }
+        public string DialogTitle { get; set; }
+        public string OutputFolder { get; set; }
     }
     [Serializable]
     [GeneratedCode("xsd", "2.0.50727.42")]
@@ -137,6 +139,7 @@ namespace ZendaVik.PowerFlashPoint.PowerFlashPointInterface
         public bool ViewPublic { get; set; }
         public string SignUpLink { get; set; }
         public string SlideServeHelp { get; set; }
+        public string ServiceAddress { get; set; }
         public string UserName { get; set; }
         public string Password { get; set; }
         public bool RememberMe { get; set; }

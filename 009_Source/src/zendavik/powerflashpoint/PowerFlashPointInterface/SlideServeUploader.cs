@@ -23,6 +23,7 @@ namespace ZendaVik.PowerFlashPoint.PowerFlashPointInterface
         public string Tags = string.Empty;
         public string Description = string.Empty;
         public string ViewType = string.Empty;
+        public string ServiceAddress = "http://www.slideserve.com/";
       
 
         private CookieContainer _ftpCookie;
@@ -108,7 +109,7 @@ namespace ZendaVik.PowerFlashPoint.PowerFlashPointInterface
         {
             bool bSuccess = false;
 
-            const string strUrl = "http://www.slideserve.com/PFPCreateFolderUnderTmp.php";
+            string strUrl = ServiceAddress + "PFPCreateFolderUnderTmp.php";
             var webRequest = (HttpWebRequest)WebRequest.Create(strUrl);
 
             // Assign the response object of 'HttpWebRequest' to a 'HttpWebResponse' variable.
@@ -278,7 +279,7 @@ namespace ZendaVik.PowerFlashPoint.PowerFlashPointInterface
 
         string GetFtpInfoFromPhp()
         {
-            const string strUrl = "http://www.slideserve.com/PFPGetFTPInfo.php?uName=YOUR_SERVICE_USER_KEY&pass=YOUR_SERVICE_PASS_KEY";
+            string strUrl = ServiceAddress + "PFPGetFTPInfo.php?uName=YOUR_SERVICE_USER_KEY&pass=YOUR_SERVICE_PASS_KEY";
             var webRequest = (HttpWebRequest)WebRequest.Create(strUrl);
             var webResponse = (HttpWebResponse)webRequest.GetResponse();
             Stream dataStream = webResponse.GetResponseStream();
@@ -410,7 +411,7 @@ namespace ZendaVik.PowerFlashPoint.PowerFlashPointInterface
                 SetFileStatusLabel("Updating SlideServe...");
             }
 
-            string buildString = @"http://www.slideserve.com/PFPUpdateVideoTable.php?title=" + Uri.EscapeDataString(Path.GetFileName(Title) ?? string.Empty);
+            string buildString = ServiceAddress + "PFPUpdateVideoTable.php?title=" + Uri.EscapeDataString(Path.GetFileName(Title) ?? string.Empty);
             buildString += "&des=" + Uri.EscapeDataString(Description ?? string.Empty);
             buildString += "&keyword=" + Uri.EscapeDataString(Tags ?? string.Empty);
             buildString += "&channel=" + Uri.EscapeDataString(CategoryType ?? string.Empty);
@@ -454,12 +455,12 @@ namespace ZendaVik.PowerFlashPoint.PowerFlashPointInterface
             HttpWebRequest webRequest;
             if (!bGuest)
             {
-                string strUrl = "http://www.slideserve.com/PFPlogin.php?uname=" + Uri.EscapeDataString(LoginUserName ?? string.Empty) + "&pass=" + Uri.EscapeDataString(LoginPassword ?? string.Empty);
+                string strUrl = ServiceAddress + "PFPlogin.php?uname=" + Uri.EscapeDataString(LoginUserName ?? string.Empty) + "&pass=" + Uri.EscapeDataString(LoginPassword ?? string.Empty);
                 webRequest = (HttpWebRequest)WebRequest.Create(strUrl);
             }
             else
             {
-                const string strUrl = "http://www.slideserve.com/PFPguest.php";
+                string strUrl = ServiceAddress + "PFPguest.php";
                 webRequest = (HttpWebRequest)WebRequest.Create(strUrl);
             }
 
