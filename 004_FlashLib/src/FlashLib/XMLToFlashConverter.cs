@@ -1,6 +1,4 @@
 using ZendaVik.Utils.GeneralFunctions;
-using ZendaVik.Utils.Messages;
-using ZendaVik.Utils.XPath;
 using SWFScout;
 using System;
 using System.Drawing;

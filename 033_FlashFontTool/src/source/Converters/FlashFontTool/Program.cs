@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using ZendaVik.Utils.FlashConverter;
+using ZendaVik.FlashLib.FlashConverter;
 
 namespace Utils.FlashConverter
 {
