@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using ZendaVik.Log;
 using ZendaVik.TelneRex;
+using Quiz = ZendaVik.TelneRex.Quiz;
 using System.Reflection;
 
 namespace ZendaVik.WelteVo
@@ -101,7 +102,7 @@ namespace ZendaVik.WelteVo
                 case Quiz.PqpQuestionType.MULTIPLECHOICE:
                     data += "2";
                     break;
-                case Quiz.PqpQuestionType.FILLINTHEBLANK:
+                case Quiz.PqpQuestionType.FillInTheBlank:
                     data += "3";
                     break;
                 case Quiz.PqpQuestionType.MULIPLERESPONSE:

@@ -15,7 +15,7 @@ namespace ZendaVik.Html5Creator
         /// <summary>
         /// Serializes an object and saves it as xml to a file using StreamWriter.
         /// </summary>
-        public static void SerializeAndSaveAsHtml(string filePath,Type type,Object obj)
+        public static void SerializeAndSaveAsHtml(string filePath,Type type,object obj)
         {
             var pathExtension = Path.GetExtension(filePath);
             XmlSerializer serializer = GetSerializerForType(type);
@@ -44,7 +44,7 @@ namespace ZendaVik.Html5Creator
             }
         }
 
-        public static string GetSerializedString(Type type, Object obj)
+        public static string GetSerializedString(Type type, object obj)
         {
             XmlSerializer serializer = GetSerializerForType(type);
             try
@@ -67,13 +67,13 @@ namespace ZendaVik.Html5Creator
         /// <summary>
         /// Deserializes the xml in a file and returns the resulting object.
         /// </summary>
-        public static Object DeSerializeAndLoadFromHtml(string filePath, Type type)
+        public static object DeSerializeAndLoadFromHtml(string filePath, Type type)
         {
             XmlSerializer serializer = GetSerializerForType(type);
             try
             {
                 TextReader reader = new StreamReader(filePath);
-                Object myObj = serializer.Deserialize(reader);
+                object myObj = serializer.Deserialize(reader);
                 reader.Close();
                 return myObj;
             }
@@ -90,6 +90,14 @@ namespace ZendaVik.Html5Creator
         }
 
     }//XmlHandler
+
+    /// <summary>The settings XmlHandler reads: the extension of the pages it saves.</summary>
+    internal sealed class Global
+    {
+        public static readonly Global Default = new Global();
+
+        public string XMLFileExtension { get { return "HTML"; } }
+    }
 
     public class XmlHandlerException : System.ApplicationException
     {

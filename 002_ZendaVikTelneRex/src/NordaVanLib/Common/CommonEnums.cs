@@ -1,8 +1,12 @@
+using System.Xml.Serialization;
+
+// Members marked XmlIgnore are other names of a member, kept for the callers that use them; XML keeps the first name.
 namespace ZendaVik.TelneRex
 {
     public enum SolvanexTriState
     {
-        SolvanexNone=-1,SolvanexFalse,SolvanexTrue
+        SolvanexNone=-1,SolvanexFalse,SolvanexTrue,
+        [XmlIgnore] False = SolvanexFalse
     }
     public enum SolvanexTextOrientation
     {
@@ -44,14 +48,18 @@ namespace ZendaVik.TelneRex
         Regular = 0,
         Bold = 1,
         Italic = 2,
-        BoldItalic = 3
+        BoldItalic = 3,
+        [XmlIgnore] Normal = Regular
     }
 
     public enum SolvanexAlignment { None, LeftAlign, CenterAlign, RightAlign, JustifyAlign, DistributedAlign }
 
     public enum TextAnimation
     {
-        AllAtOnce, ByLetter, ByWord
+        AllAtOnce, ByLetter, ByWord,
+        [XmlIgnore] SingleObject = AllAtOnce,
+        [XmlIgnore] Letter = ByLetter,
+        [XmlIgnore] Paragraph = ByWord
     }
 
     public enum StartType
@@ -59,7 +67,8 @@ namespace ZendaVik.TelneRex
         OnClick=1,
         WithPrevious=2,
         AfterPreviouss=3,
-        Trigger=4
+        Trigger=4,
+        [XmlIgnore] ClickStart = OnClick
     }
     public enum AnimType
     {
@@ -74,7 +83,11 @@ namespace ZendaVik.TelneRex
         AudioPlay=17,
         AudioPause=18,
         AudioStop=19,
-        ViewPlayer=20
+        ViewPlayer=20,
+        [XmlIgnore] Unknown = None,
+        [XmlIgnore] AppearDisappear = Entrance,
+        [XmlIgnore] Mask = Exit,
+        [XmlIgnore] Fade = Emphasis
     }
     public enum StartPlaying
     {
@@ -95,7 +108,10 @@ namespace ZendaVik.TelneRex
         Paragraph=10,
         Shape=11,
         ShapeAndWholeText=12,
-        WholeText=13
+        WholeText=13,
+        [XmlIgnore] Slide = ShapeAndWholeText,
+        [XmlIgnore] TextAndImage = Shape,
+        [XmlIgnore] TextBox = WholeText
     }
 
     public enum AfterAnimation

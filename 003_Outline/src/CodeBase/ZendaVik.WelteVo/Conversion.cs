@@ -12,6 +12,7 @@ using System.Threading;
 using ZendaVik.TelneRex;
 using ZendaVik.Html5Creator;
 using ZendaVik.Log;
+using ZendaVik.HTML5PointConverter;
 #endregion
 
 namespace ZendaVik.WelteVo
@@ -301,7 +302,7 @@ namespace ZendaVik.WelteVo
 
             if (Settings.ShowNotes)
             {
-                string slideNotes = slide.Notes;
+                string slideNotes = slide.SlideNotes.TextRange.Characters;
                 if (slideNotes.Trim(' ') != "")
                 {
                     _notes = _notes + ",s" + _slideNo + ":\"" + slideNotes.Replace("\n", "\\n").Replace("\"", "\\\"") + "\"";
@@ -611,7 +612,7 @@ namespace ZendaVik.WelteVo
                                                             FilePath = slideNumber
                                                         };
                 Html5Converter.BackgroundFilePath.Add(firstBackPath);
-                CopyImage(backgroundPathReturned, OutputHtmlFolder + "\\sb" + slideNumber + Path.GetExtension(backgroundPathReturned));
+                CopyImage(backgroundPathReturned, Path.Combine(OutputHtmlFolder, "sb" + slideNumber + Path.GetExtension(backgroundPathReturned)));
                 _backgroundImageExtension = Path.GetExtension(backgroundPathReturned);
                 return firstBackPath.FilePath;
             }
@@ -630,7 +631,7 @@ namespace ZendaVik.WelteVo
                                                       FilePath = slideNumber
                                                   };
             Html5Converter.BackgroundFilePath.Add(newBackPath);
-            CopyImage(backgroundPathReturned, OutputHtmlFolder + "\\sb" + slideNumber + Path.GetExtension(backgroundPathReturned));
+            CopyImage(backgroundPathReturned, Path.Combine(OutputHtmlFolder, "sb" + slideNumber + Path.GetExtension(backgroundPathReturned)));
             return newBackPath.FilePath;
         }
 
@@ -979,7 +980,7 @@ namespace ZendaVik.WelteVo
                             ? ret + ",s0:" + effect.Direction
                             : ret + ",s0:0";
                     break;
-                case AnimType.Motion:
+                case AnimType.MotionPath:
                     ret += "4,c5:'MotionPath'";
                     if (!string.IsNullOrEmpty(audioFile) && File.Exists(audioFile))
                     {
@@ -1051,16 +1052,16 @@ namespace ZendaVik.WelteVo
             ret = ret + ",c8:";
             switch (effect.AfterAnimation)
             {
-                case AfterAnimation.ColoredTheOnClick:
+                case AfterAnimation.DontDim:
                     ret = ret + 0;
                     break;
-                case AfterAnimation.DontShow:
+                case AfterAnimation.HideAfterAnimation:
                     ret = ret + 1;
                     break;
-                case AfterAnimation.Hide:
+                case AfterAnimation.HideOnNextMouseClick:
                     ret = ret + 2;
                     break;
-                case AfterAnimation.ColoredAfterAnimation:
+                case AfterAnimation.Color:
                     ret = ret + 3;
                     break;
                 default:
@@ -1378,7 +1379,7 @@ namespace ZendaVik.WelteVo
             string htmlString = streamReaderHtmlFile.ReadToEnd();
             streamReaderHtmlFile.Close();
 
-            string tempFilePath = Path.Combine(Path.GetTempPath(),"HTML5Point\\" + FileName + ".html");
+            string tempFilePath = Path.Combine(Path.GetTempPath(), "HTML5Point", FileName + ".html");
 
             StreamWriter streamWriterHtmlFile = new StreamWriter(tempFilePath);
             streamWriterHtmlFile.WriteLine("<!DOCTYPE html>");
@@ -1435,10 +1436,10 @@ namespace ZendaVik.WelteVo
             }
         }
 
-        private static Image RezizeImage(string path, int percent)
+        private static System.Drawing.Image RezizeImage(string path, int percent)
         {
             percent = percent - 1;
-            using (Image im = Image.FromFile(path))
+            using (System.Drawing.Image im = System.Drawing.Image.FromFile(path))
             {
                 int newHeight = im.Height * percent / 100;
                 int newWidth = im.Width * percent / 100;
@@ -1489,7 +1490,7 @@ namespace ZendaVik.WelteVo
                 {
                     img.Src = Address + "/" + shapeDivContainer.Id + extensionName;
                 }
-                CopyImage(shape.Image.FileName, OutputHtmlFolder + "\\" + shapeDivContainer.Id + extensionName);
+                CopyImage(shape.Image.FileName, Path.Combine(OutputHtmlFolder, shapeDivContainer.Id + extensionName));
             }
             else
             {
@@ -1519,7 +1520,7 @@ namespace ZendaVik.WelteVo
             Div shapeDivContainer = (Div)divRepeatedSlideDiv.Nodes[divRepeatedSlideDiv.Nodes.Count - 1]; //get current shape
 
             //Added for video support
-            var vid = new Video {Width = shape.Image.Width.ToString(CultureInfo.InvariantCulture), Height = shape.Image.Height.ToString(CultureInfo.InvariantCulture), Value = string.Concat((char)160)};
+            var vid = new Html5Creator.Video {Width = shape.Image.Width.ToString(CultureInfo.InvariantCulture), Height = shape.Image.Height.ToString(CultureInfo.InvariantCulture), Value = string.Concat((char)160)};
             shapeDivContainer.Onmouseover = "RListener(this)";
             shapeDivContainer.Onmouseout = "AListener(this)";
             shapeDivContainer.Onclick = "video(this,-1)";
@@ -1537,7 +1538,7 @@ namespace ZendaVik.WelteVo
 
             if (File.Exists(shape.Image.FileName))
             {
-                CopyImage(shape.Image.FileName, OutputHtmlFolder + "\\" + shapeDivContainer.Id + Path.GetExtension(shape.Image.FileName));
+                CopyImage(shape.Image.FileName, Path.Combine(OutputHtmlFolder, shapeDivContainer.Id + Path.GetExtension(shape.Image.FileName)));
             }
             else
             {
@@ -1598,7 +1599,7 @@ namespace ZendaVik.WelteVo
                 {
                     img.Src = Address + "/" + shapeDivContainer.Id + extensionName;
                 }
-                CopyImage(shape.Image.FileName, OutputHtmlFolder + "\\" + shapeDivContainer.Id + extensionName);
+                CopyImage(shape.Image.FileName, Path.Combine(OutputHtmlFolder, shapeDivContainer.Id + extensionName));
             }
             else
             {
@@ -1609,7 +1610,7 @@ namespace ZendaVik.WelteVo
             }
 
             //Added for audio support
-            var sound = new Audio { Value = string.Concat((char)160) };
+            var sound = new Html5Creator.Audio { Value = string.Concat((char)160) };
             try
             {
                 if (shape.Audio.FilePath != string.Empty)
@@ -1674,7 +1675,7 @@ namespace ZendaVik.WelteVo
                 {
                     img.Src = Address + "/" + shapeDivContainer.Id + extensionName;
                 }
-                CopyImage(shape.Image.FileName, OutputHtmlFolder + "\\" + shapeDivContainer.Id + extensionName);
+                CopyImage(shape.Image.FileName, Path.Combine(OutputHtmlFolder, shapeDivContainer.Id + extensionName));
             }
             else
             {
@@ -1935,7 +1936,7 @@ namespace ZendaVik.WelteVo
                 {
                     img.Src = Address + "/" + shapeDivContainer.Id + extensionName;
                 }
-                CopyImage(shape.Image.FileName, OutputHtmlFolder + "\\" + shapeDivContainer.Id + extensionName);
+                CopyImage(shape.Image.FileName, Path.Combine(OutputHtmlFolder, shapeDivContainer.Id + extensionName));
             }
             else
             {
@@ -2196,7 +2197,7 @@ namespace ZendaVik.WelteVo
                 {
                     img.Src = Address + "/" + shapeDivContainer.Id + extensionName;
                 }
-                CopyImage(shape.Image.FileName, OutputHtmlFolder + "\\" + shapeDivContainer.Id + extensionName);
+                CopyImage(shape.Image.FileName, Path.Combine(OutputHtmlFolder, shapeDivContainer.Id + extensionName));
             }
             else
             {

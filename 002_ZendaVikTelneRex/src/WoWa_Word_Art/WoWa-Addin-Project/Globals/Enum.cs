@@ -1,3 +1,6 @@
+using System.Xml.Serialization;
+
+// Members marked XmlIgnore are other names of a member, kept for the callers that use them; XML keeps the first name.
 namespace ZendaVik.TelneRex.Quiz
 {
     public enum PqpQuestionType
@@ -19,7 +22,12 @@ namespace ZendaVik.TelneRex.Quiz
         /// User has to match predefined shapes by clicking and draging them gradually
         /// </summary>
         Matching = 5,
-        Sequence = 6
+        Sequence = 6,
+        FillInTheBlank = 7,
+        [XmlIgnore] TRUEFALSE = TrueFalse,
+        [XmlIgnore] MULTIPLECHOICE = MultipleChoice,
+        [XmlIgnore] MULIPLERESPONSE = MultipleResponse,
+        [XmlIgnore] MATCHMAKINGGAME = Matching
     }
 
     public enum PqpShapeType
@@ -55,7 +63,9 @@ namespace ZendaVik.TelneRex.Quiz
         PqpWrongSlide = 3,
         PqpCorrectSlide = 4,
         PqpFinalResultSlide = 5,
-        PqpFinishSlide = 6
+        PqpFinishSlide = 6,
+        [XmlIgnore] QUESTION = PqpQuestionSlide,
+        [XmlIgnore] FINALRESULT = PqpFinalResultSlide
     }
 
     /// <summary>

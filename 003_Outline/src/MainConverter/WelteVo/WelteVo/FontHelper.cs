@@ -64,7 +64,7 @@ namespace ZendaVik.WelteVo
                         case 4:
                             if (listFontDetails[i + j] != "t")
                                 continue;                           
-                            Font boldItalicFont = fonts[listFontDetails[i], Decoration.MixedStyle];
+                            Font boldItalicFont = fonts[listFontDetails[i], Decoration.BoldItalic];
                             if (boldItalicFont == null)
                                 continue;
                             _pathReturnedFromXmlList = boldItalicFont.FilePath;
@@ -99,15 +99,18 @@ namespace ZendaVik.WelteVo
                 "fileName: " + fileName);
             string name = Path.GetFileNameWithoutExtension(fileName);
             var process = new Process();
-            process.StartInfo.FileName = "\"" + Path.Combine(Html5ConverterConstants.SupportFilePath,
-                                                    "ttf2eot.exe") + "\"";
+            // Debian's eot-utils (mkeot writes the EOT to its output) stands in for ttf2eot.exe.
+            process.StartInfo.FileName = "mkeot";
             process.StartInfo.UseShellExecute = false;
             process.StartInfo.CreateNoWindow = true;
-            process.StartInfo.RedirectStandardOutput = false;
+            process.StartInfo.RedirectStandardOutput = true;
             string inputFile = "\"" + fileName + "\"";
-            string outputFile = "\"" + Path.Combine(Conversion.OutputHtmlFolder, name + ".eot") + "\"";                      
-            process.StartInfo.Arguments = inputFile + " " + outputFile;
+            string outputFile = Path.Combine(Conversion.OutputHtmlFolder, name + ".eot");
+            process.StartInfo.Arguments = inputFile;
             process.Start();
+            using (FileStream eot = File.Create(outputFile))
+                process.StandardOutput.BaseStream.CopyTo(eot);
+            process.WaitForExit();
             if (LogHelper.Logger.IsDebugEnabled) LogHelper.Logger.Info("ConvertTtfToEot END");
         }
     }

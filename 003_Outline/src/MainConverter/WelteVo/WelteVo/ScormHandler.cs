@@ -40,19 +40,19 @@ namespace ZendaVik.WelteVo
             switch (_html5ConverterSettings.ScormType)
             {
                 case ScormType.Scorm4ThEdition2004:
-                    lmsCourseAuthor.SetCourseType(CourseType.Type.SCORM4THEDITION2004);
+                    lmsCourseAuthor.SetCourseType(CourseType.Type.Scorm2004_4);
                     break;
                 case ScormType.Scorm3RdEdition2004:
-                    lmsCourseAuthor.SetCourseType(CourseType.Type.SCORM3RDEDITION2004);
+                    lmsCourseAuthor.SetCourseType(CourseType.Type.Scorm2004_3);
                     break;
                 case ScormType.Scorm2NdEdition2004:
-                    lmsCourseAuthor.SetCourseType(CourseType.Type.SCORM2NDEDITION2004);
+                    lmsCourseAuthor.SetCourseType(CourseType.Type.Scorm2004_2);
                     break;
                 case ScormType.Scorm1Point2:
-                    lmsCourseAuthor.SetCourseType(CourseType.Type.SCORM1POINT2);
+                    lmsCourseAuthor.SetCourseType(CourseType.Type.Scorm1_2);
                     break;
                 case ScormType.AiccApiBinding:
-                    lmsCourseAuthor.SetCourseType(CourseType.Type.CUSTOM_JAVASCRIPT_API);
+                    lmsCourseAuthor.SetCourseType(CourseType.Type.Aicc_API);
                     break;
             }
 
