@@ -13,6 +13,7 @@ using System.Runtime.Remoting.Metadata.W3cXsd2001;
 using Microsoft.Win32;
 using System.Management;
 using System.Globalization;
+using ProductActivator = ZendaVik.Utils.ProductActivator;
 
 namespace AssemblyMetadata
 {
@@ -655,7 +656,15 @@ namespace AssemblyMetadata
         }
         private static string GetMachineId()
         {
-            string machineId = GetHardwareSerial();
+            string machineId;
+            try
+            {
+                machineId = GetHardwareSerial();
+            }
+            catch (Exception)
+            {
+                machineId = string.Empty; // WMI does not answer on Mono: fall back to the MAC address below
+            }
             if (string.IsNullOrEmpty(machineId))
             {
                 machineId = GetMacAddress();

@@ -16,6 +16,7 @@ namespace ZendaVik.Utils.ProductActivator
     public enum LicenseType 
     { 
         Perpetual, 
+        Full = Perpetual,
         Subscription, 
         UnKnown 
     }
