@@ -34,7 +34,7 @@ namespace ZendaVik.WelteVo
             if (LogHelper.Logger.IsDebugEnabled)
                 LogHelper.Logger.Info("START");
 
-            if (slide.PqpSlideType != Quiz.PqpSlideType.QUESTION)
+            if (slide.PqpSlideType != Quiz.PqpSlideType.PqpQuestionSlide)
             {
                 if (LogHelper.Logger.IsDebugEnabled)
                     LogHelper.Logger.Info("END. Returns because of PqpSlideType:" + slide.PqpSlideType);
@@ -56,7 +56,7 @@ namespace ZendaVik.WelteVo
             if (LogHelper.Logger.IsDebugEnabled)
                 LogHelper.Logger.Info("START");
 
-            if (slide.PqpSlideType == Quiz.PqpSlideType.QUESTION)
+            if (slide.PqpSlideType == Quiz.PqpSlideType.PqpQuestionSlide)
             {
                 string data = DataFromQuestionTag(slide);
                 if (data != "")
@@ -73,7 +73,7 @@ namespace ZendaVik.WelteVo
                 }
             }
 
-            else if (slide.PqpSlideType == Quiz.PqpSlideType.FINALRESULT)
+            else if (slide.PqpSlideType == Quiz.PqpSlideType.PqpFinalResultSlide)
             {
                 if (LogHelper.Logger.IsDebugEnabled)
                     LogHelper.Logger.Info("Got PqpFinalResultSlide");
@@ -96,19 +96,19 @@ namespace ZendaVik.WelteVo
 
             switch (question.Type)
             {
-                case Quiz.PqpQuestionType.TRUEFALSE:
+                case Quiz.PqpQuestionType.TrueFalse:
                     data += "1";
                     break;
-                case Quiz.PqpQuestionType.MULTIPLECHOICE:
+                case Quiz.PqpQuestionType.MultipleChoice:
                     data += "2";
                     break;
                 case Quiz.PqpQuestionType.FillInTheBlank:
                     data += "3";
                     break;
-                case Quiz.PqpQuestionType.MULIPLERESPONSE:
+                case Quiz.PqpQuestionType.MultipleResponse:
                     data += "4";
                     break;
-                case Quiz.PqpQuestionType.MATCHMAKINGGAME:
+                case Quiz.PqpQuestionType.Matching:
                     data += "5";
                     break;
                 default:
@@ -141,7 +141,7 @@ namespace ZendaVik.WelteVo
             Quiz.Question question = quiz.CurrentQuestion;
             List<Quiz.Option> opts = question.AnserOptions;
 
-            if (question.Type == Quiz.PqpQuestionType.MATCHMAKINGGAME)
+            if (question.Type == Quiz.PqpQuestionType.Matching)
             {
                 for (int i = 0; i < opts.Count; i++)
                 {
@@ -149,7 +149,7 @@ namespace ZendaVik.WelteVo
                     qTag += option.RightShapeId + ",";
                 }
 
-                if (question.Type == Quiz.PqpQuestionType.MATCHMAKINGGAME)
+                if (question.Type == Quiz.PqpQuestionType.Matching)
                 {
                     qTag += "[";
                     for (int i = 0; i < opts.Count; i++)

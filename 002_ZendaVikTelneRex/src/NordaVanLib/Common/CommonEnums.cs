@@ -56,10 +56,7 @@ namespace ZendaVik.TelneRex
 
     public enum TextAnimation
     {
-        AllAtOnce, ByLetter, ByWord,
-        [XmlIgnore] SingleObject = AllAtOnce,
-        [XmlIgnore] Letter = ByLetter,
-        [XmlIgnore] Paragraph = ByWord
+        AllAtOnce, ByLetter, ByWord
     }
 
     public enum StartType
@@ -67,8 +64,7 @@ namespace ZendaVik.TelneRex
         OnClick=1,
         WithPrevious=2,
         AfterPreviouss=3,
-        Trigger=4,
-        [XmlIgnore] ClickStart = OnClick
+        Trigger=4
     }
     public enum AnimType
     {
@@ -83,11 +79,7 @@ namespace ZendaVik.TelneRex
         AudioPlay=17,
         AudioPause=18,
         AudioStop=19,
-        ViewPlayer=20,
-        [XmlIgnore] Unknown = None,
-        [XmlIgnore] AppearDisappear = Entrance,
-        [XmlIgnore] Mask = Exit,
-        [XmlIgnore] Fade = Emphasis
+        ViewPlayer=20
     }
     public enum StartPlaying
     {
@@ -108,10 +100,7 @@ namespace ZendaVik.TelneRex
         Paragraph=10,
         Shape=11,
         ShapeAndWholeText=12,
-        WholeText=13,
-        [XmlIgnore] Slide = ShapeAndWholeText,
-        [XmlIgnore] TextAndImage = Shape,
-        [XmlIgnore] TextBox = WholeText
+        WholeText=13
     }
 
     public enum AfterAnimation

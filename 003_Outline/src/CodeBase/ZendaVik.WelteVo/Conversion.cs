@@ -267,9 +267,9 @@ namespace ZendaVik.WelteVo
                         ProcessShapeTypeAudio(openHtml, shape);
                         break;
                     case ShapeType.ImageWithText:
-                        if (shape.EffectAppliedTo == EffectAppliedTo.Slide || string.IsNullOrEmpty(shape.EffectAppliedTo.ToString()))
+                        if (shape.EffectAppliedTo == EffectAppliedTo.ShapeAndWholeText || string.IsNullOrEmpty(shape.EffectAppliedTo.ToString()))
                             ProcessShapeTypeImageWithText(openHtml, shape);
-                        else if (shape.EffectAppliedTo == EffectAppliedTo.TextAndImage || shape.EffectAppliedTo == EffectAppliedTo.TextBox)
+                        else if (shape.EffectAppliedTo == EffectAppliedTo.Shape || shape.EffectAppliedTo == EffectAppliedTo.WholeText)
                             ProcessShapeTypeImageWithTextEffectOnShapeOrText(openHtml, shape);
                         else if (shape.EffectAppliedTo == EffectAppliedTo.Paragraph)
                             ProcessShapeTypeImageWithTextEffectOnParagraphText(openHtml, shape);
@@ -705,7 +705,7 @@ namespace ZendaVik.WelteVo
                     {
                         animString = animString + "{i:" + GetTransitionString(transition) +
                                      ",n:1},g:0,a:1,f:0," + ((Settings.ConvertAsQuiz) ? objQuizHandler.StringFromQuestionTag(slide) : "") + "c:{i:" + effectGroupsCount;
-                        if (solvanexSequence.EffectGroups[0].Effects[0].Start == StartType.ClickStart)
+                        if (solvanexSequence.EffectGroups[0].Effects[0].Start == StartType.OnClick)
                         {
                             correctionFactor = 1;
                             animString = animString + ",c0:{i:" +
@@ -718,7 +718,7 @@ namespace ZendaVik.WelteVo
                     }
                     else
                     {
-                        if (solvanexSequence.EffectGroups[0].Effects[0].Start != StartType.ClickStart)
+                        if (solvanexSequence.EffectGroups[0].Effects[0].Start != StartType.OnClick)
                             animString = animString + "{i:" + GetTransitionString(transition) + ",n:1},g:0,a:0,f:0," +
                                          ((Settings.ConvertAsQuiz) ? objQuizHandler.StringFromQuestionTag(slide) : "") + "c:{i:" + effectGroupsCount;
                         else
@@ -732,7 +732,7 @@ namespace ZendaVik.WelteVo
                     {
                         animString = animString + "{i:0,c:0,v:0,n:1},g:0,a:1,f:0," + ((Settings.ConvertAsQuiz) ? objQuizHandler.StringFromQuestionTag(slide) : "") + "c:{i:" +
                                      effectGroupsCount;
-                        if (solvanexSequence.EffectGroups[0].Effects[0].Start == StartType.ClickStart)
+                        if (solvanexSequence.EffectGroups[0].Effects[0].Start == StartType.OnClick)
                         {
                             correctionFactor = 1;
                             animString = animString + ",c0:{i:" +
@@ -745,7 +745,7 @@ namespace ZendaVik.WelteVo
                     }
                     else
                     {
-                        if (solvanexSequence.EffectGroups[0].Effects[0].Start != StartType.ClickStart)
+                        if (solvanexSequence.EffectGroups[0].Effects[0].Start != StartType.OnClick)
                             animString = animString + "{i:0,c:1,v:0,n:1},g:0,a:0,f:0," +
                                          ((Settings.ConvertAsQuiz) ? objQuizHandler.StringFromQuestionTag(slide) : "") + "c:{i:" + effectGroupsCount;
                         else
@@ -795,7 +795,7 @@ namespace ZendaVik.WelteVo
                         Effect effect = effectGroup.Effects[effectIndex];
                         switch (effect.EffectAppliedTo)
                         {
-                            case EffectAppliedTo.Slide:
+                            case EffectAppliedTo.ShapeAndWholeText:
                                 animString = animString + "c0:" +
                                              effect.ShapeId +
                                              ",c1:" + (int)(effect.SolvanexDelay * 1000f) + ",c2:" +
@@ -804,16 +804,16 @@ namespace ZendaVik.WelteVo
                                              ",v:0,e0:3,";
                                 switch (effect.TextAnimation)
                                 {
-                                    case TextAnimation.SingleObject:
+                                    case TextAnimation.AllAtOnce:
                                         animString = animString + "e1:" +
-                                                     ((effect.Shape.TextAnimation == TextAnimation.SingleObject)
+                                                     ((effect.Shape.TextAnimation == TextAnimation.AllAtOnce)
                                                           ? "1"
                                                           : "4") + ",";
                                         break;
-                                    case TextAnimation.Paragraph:
+                                    case TextAnimation.ByWord:
                                         animString = animString + "e1:3,e3:" + GetParagraphId(effect.Shape) + ",";
                                         break;
-                                    case TextAnimation.Letter:
+                                    case TextAnimation.ByLetter:
                                         animString = animString + "e1:2,e3:" + GetParagraphId(effect.Shape) + ",";
                                         break;
                                 }
@@ -831,16 +831,16 @@ namespace ZendaVik.WelteVo
                                                  effect) + ",v:0,e0:2,";
                                 switch (effect.TextAnimation)
                                 {
-                                    case TextAnimation.SingleObject:
+                                    case TextAnimation.AllAtOnce:
                                         animString = animString + "e1:" +
-                                                     ((effect.Shape.TextAnimation == TextAnimation.SingleObject)
+                                                     ((effect.Shape.TextAnimation == TextAnimation.AllAtOnce)
                                                           ? "1"
                                                           : "4") + ",";
                                         break;
-                                    case TextAnimation.Paragraph:
+                                    case TextAnimation.ByWord:
                                         animString = animString + "e1:3,";
                                         break;
-                                    case TextAnimation.Letter:
+                                    case TextAnimation.ByLetter:
                                         animString = animString + "e1:2,";
                                         break;
                                 }
@@ -850,7 +850,7 @@ namespace ZendaVik.WelteVo
                                              effect.ShapeId + "p" + effect.ParagarphIndex + "']";
                                 animString += "},";
                                 break;
-                            case EffectAppliedTo.TextBox:
+                            case EffectAppliedTo.WholeText:
                                 animString = animString + "c0:'" +
                                              effect.ShapeId + "p1',c1:" + (int)(effect.SolvanexDelay * 1000f) +
                                              ",c2:" + (int)(effect.Speed * 1000f) + ",c3:" + effect.RepeatCount +
@@ -858,19 +858,19 @@ namespace ZendaVik.WelteVo
                                              FindEffectName(effect) + ",v:0,e0:4,";
                                 switch (effect.TextAnimation)
                                 {
-                                    case TextAnimation.SingleObject:
+                                    case TextAnimation.AllAtOnce:
                                         animString = animString + "e1:" +
-                                                     ((effect.Shape.TextAnimation == TextAnimation.SingleObject)
+                                                     ((effect.Shape.TextAnimation == TextAnimation.AllAtOnce)
                                                           ? "1"
                                                           : "4") + ",e3:['s" + _slideNo +
                                                      "s" +
                                                      effect.ShapeId + "p1']," +
                                                      "";
                                         break;
-                                    case TextAnimation.Paragraph:
+                                    case TextAnimation.ByWord:
                                         animString = animString + "e1:3,e3:" + GetParagraphId(effect.Shape) + ",";
                                         break;
-                                    case TextAnimation.Letter:
+                                    case TextAnimation.ByLetter:
                                         animString = animString + "e1:2,e3:" + GetParagraphId(effect.Shape) + ",";
                                         break;
                                 }
@@ -878,7 +878,7 @@ namespace ZendaVik.WelteVo
                                              "e2:" + (effect.DelayBetWeenLettersOrWords * 1000f);
                                 animString += "},";
                                 break;
-                            case EffectAppliedTo.TextAndImage:
+                            case EffectAppliedTo.Shape:
                                 animString = animString +
                                              "c0:" +
                                              effect.ShapeId +
@@ -931,7 +931,7 @@ namespace ZendaVik.WelteVo
             string shapeId = effect.ShapeId;
             switch (effect.AnimType)
             {
-                case AnimType.AppearDisappear:
+                case AnimType.Entrance:
                     ret = ret + "1,c5:'" + effect.Name.Replace(" ", string.Empty) + "'";
                     if (!string.IsNullOrEmpty(audioFile) && File.Exists(audioFile))
                     {
@@ -948,7 +948,7 @@ namespace ZendaVik.WelteVo
 
                     break;
 
-                case AnimType.Fade:
+                case AnimType.Emphasis:
 
                     ret = ret + "3,c5:'" + effect.Name.Replace(" ", string.Empty) + "'";
                     if (!string.IsNullOrEmpty(audioFile) && File.Exists(audioFile))
@@ -966,7 +966,7 @@ namespace ZendaVik.WelteVo
                     Color color = Color.FromArgb((int)effect.ExtraInfo.ToColor);
                     ret = ret + ",s1:" + effect.ExtraInfo.By + ",s2:" + effect.ExtraInfo.ByX + ",s3:" + effect.ExtraInfo.ByY + ",s4:[" + color.B + "," + color.G + "," + color.R + "],s5:" + effect.ExtraInfo.To;
                     break;
-                case AnimType.Mask:
+                case AnimType.Exit:
                     ret = ret + "2,c5:'" + effect.Name.Replace(" ", string.Empty) + "'";
                     if (!string.IsNullOrEmpty(audioFile) && File.Exists(audioFile))
                     {
@@ -1503,11 +1503,11 @@ namespace ZendaVik.WelteVo
             AnimType animType = shape.FirstAnimType;
             switch (animType)
             {
-                case AnimType.Unknown:
+                case AnimType.None:
                     shapeDivContainer.Nodes = shapeDiv.Nodes;
                     break;
                 default:
-                    shapeDiv.Class = (animType == AnimType.AppearDisappear) ? "DC0" : "DC1";
+                    shapeDiv.Class = (animType == AnimType.Entrance) ? "DC0" : "DC1";
                     shapeDivContainer.Nodes.Add(shapeDiv);
                     break;
             }
@@ -1529,7 +1529,7 @@ namespace ZendaVik.WelteVo
             Div shapeDiv = new Div
                            {
                                Id = shapeDivContainer.Id + "c",
-                               Class = (shape.FirstAnimType == AnimType.AppearDisappear) ? "DC0" : "DC1"
+                               Class = (shape.FirstAnimType == AnimType.Entrance) ? "DC0" : "DC1"
                            };
             Img img = new Img();
             shapeDiv.Nodes.Add(img);
@@ -1688,7 +1688,7 @@ namespace ZendaVik.WelteVo
             //Handle Text
             switch (shape.TextAnimation)
             {
-                case TextAnimation.SingleObject:
+                case TextAnimation.AllAtOnce:
                     for (int i = 0; i < shape.TextFrame.TextRange.Paragraphs.Count; i++)
                     {
                         Paragraph para = shape.TextFrame.TextRange.Paragraphs[i];
@@ -1738,7 +1738,7 @@ namespace ZendaVik.WelteVo
                     }
                     break;
 
-                case TextAnimation.Paragraph:
+                case TextAnimation.ByWord:
                     for (int i = 0; i < shape.TextFrame.TextRange.Paragraphs.Count; i++)
                     {
                         Paragraph para = shape.TextFrame.TextRange.Paragraphs[i];
@@ -1825,7 +1825,7 @@ namespace ZendaVik.WelteVo
 
                     break;
 
-                case TextAnimation.Letter:
+                case TextAnimation.ByLetter:
                     for (int i = 0; i < shape.TextFrame.TextRange.Paragraphs.Count; i++)
                     {
                         Paragraph para = shape.TextFrame.TextRange.Paragraphs[i];
@@ -1907,7 +1907,7 @@ namespace ZendaVik.WelteVo
             AnimType animType = shape.FirstAnimType;
             switch (animType)
             {
-                case AnimType.Unknown:
+                case AnimType.None:
                     shapeDivContainer.Nodes = shapeDiv.Nodes;
 
                     break;
@@ -1965,7 +1965,7 @@ namespace ZendaVik.WelteVo
             //Handle Text
             switch (shape.TextAnimation)
             {
-                case TextAnimation.SingleObject:
+                case TextAnimation.AllAtOnce:
                     for (int i = 0; i < shape.TextFrame.TextRange.Paragraphs.Count; i++)
                     {
                         Paragraph para = shape.TextFrame.TextRange.Paragraphs[i];
@@ -2014,7 +2014,7 @@ namespace ZendaVik.WelteVo
                         }
                     }
                     break;
-                case TextAnimation.Paragraph:
+                case TextAnimation.ByWord:
                     for (int i = 0; i < shape.TextFrame.TextRange.Paragraphs.Count; i++)
                     {
                         Paragraph para = shape.TextFrame.TextRange.Paragraphs[i];
@@ -2093,7 +2093,7 @@ namespace ZendaVik.WelteVo
                         }
                     }
                     break;
-                case TextAnimation.Letter:
+                case TextAnimation.ByLetter:
                     for (int i = 0; i < shape.TextFrame.TextRange.Paragraphs.Count; i++)
                     {
                         Paragraph para = shape.TextFrame.TextRange.Paragraphs[i];
@@ -2210,7 +2210,7 @@ namespace ZendaVik.WelteVo
             AnimType animType = shape.FirstAnimType;
             switch (animType)
             {
-                case AnimType.Unknown:
+                case AnimType.None:
                     shapeDivContainer.Nodes = shapeDiv.Nodes;
                     break;
                 default:
@@ -2222,7 +2222,7 @@ namespace ZendaVik.WelteVo
             //Handle Text
             switch (shape.TextAnimation)
             {
-                case TextAnimation.SingleObject:
+                case TextAnimation.AllAtOnce:
                     for (int i = 0; i < shape.TextFrame.TextRange.Paragraphs.Count; i++)
                     {
                         Paragraph para = shape.TextFrame.TextRange.Paragraphs[i];
@@ -2294,7 +2294,7 @@ namespace ZendaVik.WelteVo
                     }
                     break;
 
-                case TextAnimation.Paragraph:
+                case TextAnimation.ByWord:
                     for (int i = 0; i < shape.TextFrame.TextRange.Paragraphs.Count; i++)
                     {
                         Paragraph para = shape.TextFrame.TextRange.Paragraphs[i];
@@ -2380,7 +2380,7 @@ namespace ZendaVik.WelteVo
 
                     break;
 
-                case TextAnimation.Letter:
+                case TextAnimation.ByLetter:
                     for (int i = 0; i < shape.TextFrame.TextRange.Paragraphs.Count; i++)
                     {
                         Paragraph para = shape.TextFrame.TextRange.Paragraphs[i];

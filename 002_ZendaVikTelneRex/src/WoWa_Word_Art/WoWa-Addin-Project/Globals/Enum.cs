@@ -1,6 +1,3 @@
-using System.Xml.Serialization;
-
-// Members marked XmlIgnore are other names of a member, kept for the callers that use them; XML keeps the first name.
 namespace ZendaVik.TelneRex.Quiz
 {
     public enum PqpQuestionType
@@ -23,11 +20,7 @@ namespace ZendaVik.TelneRex.Quiz
         /// </summary>
         Matching = 5,
         Sequence = 6,
-        FillInTheBlank = 7,
-        [XmlIgnore] TRUEFALSE = TrueFalse,
-        [XmlIgnore] MULTIPLECHOICE = MultipleChoice,
-        [XmlIgnore] MULIPLERESPONSE = MultipleResponse,
-        [XmlIgnore] MATCHMAKINGGAME = Matching
+        FillInTheBlank = 7
     }
 
     public enum PqpShapeType
@@ -63,9 +56,7 @@ namespace ZendaVik.TelneRex.Quiz
         PqpWrongSlide = 3,
         PqpCorrectSlide = 4,
         PqpFinalResultSlide = 5,
-        PqpFinishSlide = 6,
-        [XmlIgnore] QUESTION = PqpQuestionSlide,
-        [XmlIgnore] FINALRESULT = PqpFinalResultSlide
+        PqpFinishSlide = 6
     }
 
     /// <summary>
