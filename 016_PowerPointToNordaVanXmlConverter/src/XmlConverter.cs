@@ -16,6 +16,7 @@ using System.Threading;
 using System.Runtime.InteropServices;
 using ZendaVik.Utils;
 using System.Globalization;
+using Slide = Microsoft.Office.Interop.PowerPoint.Slide;
 
 namespace ZendaVik.PowerPointToNordaVanXmlConverter
 {

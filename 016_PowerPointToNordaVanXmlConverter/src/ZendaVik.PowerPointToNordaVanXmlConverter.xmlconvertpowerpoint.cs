@@ -112,7 +112,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
                 {
                     short currentSlideIndex = slideManager.CurrentSlide;
                     pres.PqpSlideType = QuizHandler.GetPqpSlideType(presentation, currentSlideIndex);
-                    if (pres.PqpSlideType == PqpSlideType.Question && null != quizInfo)
+                    if (pres.PqpSlideType == PqpSlideType.PqpQuestionSlide && null != quizInfo)
                     {
                         quizInfo.QuizDescription = QuizHandler.GetQuizDescription(presentation, currentSlideIndex);
                     }

@@ -416,6 +416,7 @@ namespace ATL_PPTXAutomation
 		new int get_CharacterFontSpacing([In] int iCharIndex_in);
 	}
 
+#if !ATL_STANDIN // built once in 016 NativeMethods/CommonPPTX.cs (fuller)
 	[ComImport, Guid("AB0B8C7E-50D2-4D32-BE78-6E587BEC6FA9"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	public interface ISlideMgmt
 	{
@@ -428,6 +429,8 @@ namespace ATL_PPTXAutomation
 		[DispId(3), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
 		void DetachPresentation();
 	}
+#endif
+#if !ATL_STANDIN // ComImport coclass: the ATL stand-in's class takes its place
 	[ComImport, TypeLibType(TypeLibTypeFlags.FCanCreate), Guid("C8C27EDE-A4D4-4EB6-9A46-F32CE7111E35"), ClassInterface(ClassInterfaceType.None)]
 	public class ShapeMgmt1Class : IShapeMgmt1, ShapeMgmt1
 	{
@@ -451,4 +454,5 @@ namespace ATL_PPTXAutomation
 		
 		public virtual extern void SaveShapeAsPNGAndCalcThePNGRectOnSlide(int iWidth, int iHeight, int bWithoutText);
 	}
+#endif
 }

@@ -82,8 +82,14 @@ namespace ATL_PPTAutomation
 
         [DispId(49), MethodImpl(MethodImplOptions.InternalCall)]
         void Remove_gfxdata_FromAllPublishedHTMSlides([MarshalAs(UnmanagedType.BStr)] string bstrPublishedPath_in);
+
+        // Also used by its callers (013, 016).
+        int PowerPointVersionNumber { get; }
+        string PresentationNameWithFullPath { [return: MarshalAs(UnmanagedType.BStr)] get; }
+        string PublishedPath { [param: MarshalAs(UnmanagedType.BStr)] set; }
     }
 
+#if !ATL_STANDIN // ComImport coclass: the ATL stand-in's class takes its place
     [ComImport, Guid("57835F92-D3C4-42DD-A480-38B5D19D2809"), ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [ComSourceInterfaces("ATL_PPTAutomation._ICommonEvents\0\0")]
     public class CommonClass : ICommon, Common, _ICommonEvents_Event, ICommon1
@@ -257,4 +263,5 @@ namespace ATL_PPTAutomation
         public virtual extern void SetSlideRange([In] int slideRangeStart, [In] int slideRangeEnd);
 
     }
+#endif
 }

@@ -7,7 +7,8 @@ namespace AnimationConversion
     using System.IO;
     using ZendaVik.TelneRex;
     using ZendaVik.Utils.SoundInfoManip;
-    using ZendaVik.Utils.SoundInfoManip2007;
+    using SoundInfo = ZendaVik.PowerFlashPointSDK.PFPSoundInfoManip.SoundInfo;
+    using ZendaVik.PowerFlashPointSDK.PFPSoundInfoManip2007;
     using Microsoft.Office.Core;
     using Microsoft.Office.Interop.PowerPoint;
     using Effect = ZendaVik.PowerPointToNordaVanXmlConverter.CustomAnimationXMLReader.Effect;
@@ -42,15 +43,15 @@ namespace AnimationConversion
                     string effectName = sourceEffect.EffectName;
                     if (effectName == StringTable.ReadEncodedString(3059))
                     {
-                        result = AnimType.VolumePlayVideo;
+                        result = AnimType.VideoPlay;
                     }
                     else if (effectName == StringTable.ReadEncodedString(3068))
                     {
-                        result = AnimType.VolumePlayVideoFromCD;
+                        result = AnimType.VideoPause;
                     }
                     else if (effectName == StringTable.ReadEncodedString(3079))
                     {
-                        result = AnimType.VolumePlaySVideoFromURL;
+                        result = AnimType.VideoStop;
                     }
                 }
                 else if (mainGroup == StringTable.ReadEncodedString(3048))
@@ -58,15 +59,15 @@ namespace AnimationConversion
                     string effectName = sourceEffect.EffectName;
                     if (effectName == StringTable.ReadEncodedString(3059))
                     {
-                        result = AnimType.VolumeSoundFromFileOnClick;
+                        result = AnimType.AudioPlay;
                     }
                     else if (effectName == StringTable.ReadEncodedString(3068))
                     {
-                        result = AnimType.VolumePlaySoundFromCD;
+                        result = AnimType.AudioPause;
                     }
                     else if (effectName == StringTable.ReadEncodedString(3079))
                     {
-                        result = AnimType.VolumePlaySoundFromURL;
+                        result = AnimType.AudioStop;
                     }
                 }
             }
@@ -93,7 +94,7 @@ namespace AnimationConversion
                     }
                 }
 
-                solvanexEffect.EffectAppliedTo = EffectAppliedTo.AllShape;
+                solvanexEffect.EffectAppliedTo = EffectAppliedTo.WholeText;
                 return;
             }
 
@@ -117,7 +118,7 @@ namespace AnimationConversion
                 solvanexEffect.RepeatCount = -3;
             }
 
-            if (solvanexEffect.AnimType == AnimType.VolumeSoundFromFileOnClick)
+            if (solvanexEffect.AnimType == AnimType.AudioPlay)
             {
                 if (solvanexEffect.Shape.Audio != null)
                 {
@@ -129,13 +130,13 @@ namespace AnimationConversion
                 }
             }
 
-            if (solvanexEffect.AnimType == AnimType.VolumePlayVideo)
+            if (solvanexEffect.AnimType == AnimType.VideoPlay)
             {
                 if (solvanexEffect.Shape.Video != null)
                 {
                     solvanexEffect.RepeatCount = (int)solvanexEffect.Shape.Video.RepeatCount;
                 }
-                else if (solvanexEffect.Shape.SpecialType == SolvanexSpecialShapeType.Text)
+                else if (solvanexEffect.Shape.SpecialType == SolvanexSpecialShapeType.VideoGroup)
                 {
                     solvanexEffect.RepeatCount = 0;
                     if (solvanexEffect.Shape.Shapes != null)
@@ -160,21 +161,21 @@ namespace AnimationConversion
             switch (effectInformation.AfterEffect)
             {
                 case Microsoft.Office.Interop.PowerPoint.MsoAnimAfterEffect.msoAnimAfterEffectNone:
-                    solvanexEffect.AfterAnimation = AfterAnimation.DoNotDim;
+                    solvanexEffect.AfterAnimation = AfterAnimation.DontDim;
                     break;
                 case Microsoft.Office.Interop.PowerPoint.MsoAnimAfterEffect.msoAnimAfterEffectDim:
-                    solvanexEffect.AfterAnimation = AfterAnimation.DimOnNextClick;
+                    solvanexEffect.AfterAnimation = AfterAnimation.Color;
                     solvanexEffect.AfterAnimColor = pptEffect.EffectInformation.Dim.RGB.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     break;
                 case Microsoft.Office.Interop.PowerPoint.MsoAnimAfterEffect.msoAnimAfterEffectHide:
                     solvanexEffect.AfterAnimation = AfterAnimation.HideAfterAnimation;
                     break;
                 case Microsoft.Office.Interop.PowerPoint.MsoAnimAfterEffect.msoAnimAfterEffectHideOnNextClick:
-                    solvanexEffect.AfterAnimation = AfterAnimation.HideOnNextClick;
+                    solvanexEffect.AfterAnimation = AfterAnimation.HideOnNextMouseClick;
                     break;
             }
 
-            solvanexEffect.TextAnimation = effectInformation.TextUnitEffect;
+            solvanexEffect.TextAnimation = (TextAnimation)effectInformation.TextUnitEffect;
             Microsoft.Office.Interop.PowerPoint.MsoAnimateByLevel effectInformationBuildByLevelEffect;
             string appliedTo = sourceEffect.EffectAppliedTo;
             if (appliedTo == StringTable.ReadEncodedString(3088))
@@ -188,12 +189,12 @@ namespace AnimationConversion
                     }
                     else
                     {
-                        solvanexEffect.EffectAppliedTo = EffectAppliedTo.AllShape;
+                        solvanexEffect.EffectAppliedTo = EffectAppliedTo.WholeText;
                     }
                 }
                 else
                 {
-                    solvanexEffect.EffectAppliedTo = EffectAppliedTo.AllShape;
+                    solvanexEffect.EffectAppliedTo = EffectAppliedTo.WholeText;
                 }
 
                 if (solvanexEffect.Shape.TextFrame.TextRange.Paragraphs.Count < 1)
@@ -218,11 +219,11 @@ namespace AnimationConversion
                 }
                 else if (sourceEffect.GrpId == null)
                 {
-                    solvanexEffect.EffectAppliedTo = EffectAppliedTo.All;
+                    solvanexEffect.EffectAppliedTo = EffectAppliedTo.ShapeAndWholeText;
                 }
                 else if (effectInformation.AnimateBackground == Microsoft.Office.Core.MsoTriState.msoFalse)
                 {
-                    solvanexEffect.EffectAppliedTo = EffectAppliedTo.AllShape;
+                    solvanexEffect.EffectAppliedTo = EffectAppliedTo.WholeText;
                 }
                 else if (effectInformationBuildByLevelEffect == Microsoft.Office.Interop.PowerPoint.MsoAnimateByLevel.msoAnimateTextByAllLevels)
                 {
@@ -230,7 +231,7 @@ namespace AnimationConversion
                 }
                 else if (effectInformationBuildByLevelEffect == Microsoft.Office.Interop.PowerPoint.MsoAnimateByLevel.msoAnimateLevelNone)
                 {
-                    solvanexEffect.EffectAppliedTo = EffectAppliedTo.All;
+                    solvanexEffect.EffectAppliedTo = EffectAppliedTo.ShapeAndWholeText;
                 }
                 else
                 {
@@ -240,9 +241,9 @@ namespace AnimationConversion
 
             switch (solvanexEffect.AnimType)
             {
-                case AnimType.VolumeSoundFromFileOnClick:
-                case AnimType.VolumePlaySoundFromCD:
-                case AnimType.VolumePlaySoundFromURL:
+                case AnimType.AudioPlay:
+                case AnimType.AudioPause:
+                case AnimType.AudioStop:
                     {
                         AudioEffect audioEffect = new AudioEffect();
                         audioEffect.File = sourceEffect.PublishedMedia;
@@ -250,9 +251,9 @@ namespace AnimationConversion
                         break;
                     }
 
-                case AnimType.VolumePlaySVideoFromURL:
-                case AnimType.VolumePlayVideo:
-                case AnimType.VolumePlayVideoFromCD:
+                case AnimType.VideoStop:
+                case AnimType.VideoPlay:
+                case AnimType.VideoPause:
                     {
                         VideoEffect videoEffect = new VideoEffect();
                         Microsoft.Office.Interop.PowerPoint.PlaySettings playSettings3 = effectInformation.PlaySettings;
@@ -269,7 +270,7 @@ namespace AnimationConversion
                             flag2 = true;
                         }
 
-                        videoEffect.StopPlaying = flag2 ? ZendaVik.TelneRex.StopPlaying.OnClickHideMedia : ZendaVik.TelneRex.StopPlaying.PauseMedia;
+                        videoEffect.StopPlaying = flag2 ? ZendaVik.TelneRex.StopPlaying.OnClick : ZendaVik.TelneRex.StopPlaying.AfterCurrentSlide;
                         try
                         {
                             videoEffect.StopPlayingAfterSlide = playSettings3.StopAfterSlides;
@@ -357,7 +358,7 @@ namespace AnimationConversion
                 }
 
                 ApplyEffectTiming(presentation, sourceEffect, effect7, slideIndex, (short)sourceEffect.Index, pptEffect);
-                if (effect7.AnimType == AnimType.VolumeSoundFromFileOnClick)
+                if (effect7.AnimType == AnimType.AudioPlay)
                 {
                     if (float.Parse(presentation.Application.Version, CultureInfo.InvariantCulture) >= 12.0)
                     {
@@ -373,13 +374,13 @@ namespace AnimationConversion
                     switch (effect7.MediaEffect.StopPlayingAfterSlide)
                     {
                         case 0:
-                            effect7.MediaEffect.StopPlaying = StopPlaying.OnClickHideMedia;
+                            effect7.MediaEffect.StopPlaying = StopPlaying.OnClick;
                             break;
                         case 1:
-                            effect7.MediaEffect.StopPlaying = StopPlaying.PauseMedia;
+                            effect7.MediaEffect.StopPlaying = StopPlaying.AfterCurrentSlide;
                             break;
                         default:
-                            effect7.MediaEffect.StopPlaying = StopPlaying.StopOnExitingSlide;
+                            effect7.MediaEffect.StopPlaying = StopPlaying.AfterNthSlide;
                             break;
                     }
                 }
@@ -417,14 +418,14 @@ namespace AnimationConversion
                             if (paragraphs.Count >= _ParagarphIndex && paragraphs[_ParagarphIndex - 1].FirstAnimType == AnimType.None)
                             {
                                 paragraphs[_ParagarphIndex - 1].FirstAnimType = effect7.AnimType;
-                                paragraphs[_ParagarphIndex - 1].PlaceFirst = ((paragraphs[_ParagarphIndex - 1].FirstAnimType == AnimType.Entrance) ? SolvanexTriState.True : SolvanexTriState.False);
+                                paragraphs[_ParagarphIndex - 1].PlaceFirst = ((paragraphs[_ParagarphIndex - 1].FirstAnimType == AnimType.Entrance) ? SolvanexTriState.SolvanexTrue : SolvanexTriState.SolvanexFalse);
                             }
 
                             break;
                         }
 
-                    case EffectAppliedTo.All:
-                    case EffectAppliedTo.AllShape:
+                    case EffectAppliedTo.ShapeAndWholeText:
+                    case EffectAppliedTo.WholeText:
                         using (List<ZendaVik.TelneRex.Paragraph>.Enumerator enumerator2 = effect7.Shape.TextFrame.TextRange.Paragraphs.GetEnumerator())
                         {
                             while (enumerator2.MoveNext())
@@ -433,7 +434,7 @@ namespace AnimationConversion
                                 if (current2.FirstAnimType == AnimType.None)
                                 {
                                     current2.FirstAnimType = effect7.AnimType;
-                                    current2.PlaceFirst = ((current2.FirstAnimType == AnimType.Entrance) ? SolvanexTriState.True : SolvanexTriState.False);
+                                    current2.PlaceFirst = ((current2.FirstAnimType == AnimType.Entrance) ? SolvanexTriState.SolvanexTrue : SolvanexTriState.SolvanexFalse);
                                 }
                             }
 
@@ -441,19 +442,19 @@ namespace AnimationConversion
                         }
                 }
 
-                if (effect7.Shape.PlaceFirst == SolvanexTriState.UnSet)
+                if (effect7.Shape.PlaceFirst == SolvanexTriState.SolvanexNone)
                 {
-                    if (effect7.AnimType == AnimType.Entrance && (effect7.EffectAppliedTo == EffectAppliedTo.Shape || effect7.EffectAppliedTo == EffectAppliedTo.All || effect7.Shape.SpecialType != SolvanexSpecialShapeType.None))
+                    if (effect7.AnimType == AnimType.Entrance && (effect7.EffectAppliedTo == EffectAppliedTo.Shape || effect7.EffectAppliedTo == EffectAppliedTo.ShapeAndWholeText || effect7.Shape.SpecialType != SolvanexSpecialShapeType.None))
                     {
-                        effect7.Shape.PlaceFirst = SolvanexTriState.True;
+                        effect7.Shape.PlaceFirst = SolvanexTriState.SolvanexTrue;
                     }
                     else
                     {
-                        effect7.Shape.PlaceFirst = SolvanexTriState.False;
+                        effect7.Shape.PlaceFirst = SolvanexTriState.SolvanexFalse;
                     }
                 }
 
-                if (effect7.EffectAppliedTo != EffectAppliedTo.All)
+                if (effect7.EffectAppliedTo != EffectAppliedTo.ShapeAndWholeText)
                 {
                     if (effect7.EffectAppliedTo == EffectAppliedTo.Paragraph)
                     {

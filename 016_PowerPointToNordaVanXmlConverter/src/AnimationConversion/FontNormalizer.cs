@@ -5,6 +5,7 @@ using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 using Microsoft.Office.Core;
 using ZendaVik.PowerPointToNordaVanXmlConverter;
+using PresentationPreprocessor = ZendaVik.PowerPointToNordaVanXmlConverter.PresentationPreprocessor;
 using Ppt = Microsoft.Office.Interop.PowerPoint;
 using Color = System.Drawing.Color;
 using Decoration = ZendaVik.TelneRex.Decoration;
@@ -465,7 +466,7 @@ namespace AnimationConversion
                                         Font2 pptParagFont = pptParagBullet.Font;
                                         try
                                         {
-                                            FillFormat pptFill = pptParagFont.Fill;
+                                            var pptFill = pptParagFont.Fill;
                                             pptFill.Transparency = 0;
                                             ColorFormat pptFillColor = pptFill.ForeColor;
                                             pptFillColor.RGB = rgb.ToArgb();
@@ -569,7 +570,7 @@ namespace AnimationConversion
                                         rgb = Color.FromArgb(rgb.B, rgb.G, rgb.R);
                                         try
                                         {
-                                            FillFormat pptFill = pptFont.Fill;
+                                            var pptFill = pptFont.Fill;
                                             ColorFormat pptColor = pptFill.ForeColor;
                                             pptColor.RGB = rgb.ToArgb();
                                             pptFill.Transparency = 0;
@@ -771,7 +772,7 @@ namespace AnimationConversion
                                 bold = font.Bold == MsoTriState.msoTrue;
                                 italic = font.Italic == MsoTriState.msoTrue;
                                 decoration = bold ? (italic ? Decoration.BoldItalic : Decoration.Bold)
-                                                    : (italic ? Decoration.Italic : Decoration.NoStyle);
+                                                    : (italic ? Decoration.Italic : Decoration.Regular);
 
                                 if (!(font.Name == runFont2
                                     && VerifyInFontStore(pptTextRange2.Text, runFont2, decoration)))
@@ -806,7 +807,7 @@ namespace AnimationConversion
                                         bold2 = pptParagFont.Bold == MsoTriState.msoTrue;
                                         italic2 = pptParagFont.Italic == MsoTriState.msoTrue;
                                         decoration2 = bold2 ? (italic2 ? Decoration.BoldItalic : Decoration.Bold)
-                                                                : (italic2 ? Decoration.Italic : Decoration.NoStyle);
+                                                                : (italic2 ? Decoration.Italic : Decoration.Regular);
                                         bulletChar = Convert.ToChar(pptParagBullet.Character);
                                         if (!VerifyInFontStore(bulletChar.ToString(), runFont3, decoration2))
                                         {
@@ -1037,7 +1038,7 @@ namespace AnimationConversion
                                         Color rgb = dRGBGen.NextColor();
                                         rgb = Color.FromArgb(rgb.B, rgb.G, rgb.R);
                                         Font2 pptParagFont = pptParagBullet.Font;
-                                        FillFormat pptFill = pptParagFont.Fill;
+                                        var pptFill = pptParagFont.Fill;
                                         pptFill.Transparency = 0;
                                         ColorFormat pptFillColor = pptFill.ForeColor;
                                         pptFillColor.RGB = rgb.ToArgb();
@@ -1094,7 +1095,7 @@ namespace AnimationConversion
                                     Color rgb = dRGBGen.NextColor();
                                     rgb = Color.FromArgb(rgb.B, rgb.G, rgb.R);
 
-                                    FillFormat pptFill = pptFont.Fill;
+                                    var pptFill = pptFont.Fill;
                                     pptFill.Transparency = 0;
                                     ColorFormat pptColor = pptFill.ForeColor;
                                     pptColor.RGB = rgb.ToArgb();

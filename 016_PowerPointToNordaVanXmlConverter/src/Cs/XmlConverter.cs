@@ -12,6 +12,7 @@ using Microsoft.Win32;
 using ZendaVik.TelneRex;
 using ZendaVik.PowerPointToNordaVanXmlConverter.CustomAnimationXMLReader;
 using AnimationConversion;
+using SoundInfoManip2007 = ZendaVik.PowerFlashPointSDK.PFPSoundInfoManip2007.SoundInfoManip2007;
 
 namespace ZendaVik.PowerPointToNordaVanXmlConverter
 {
@@ -134,7 +135,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
             LineGroupMetrics.ResetCancel();
             Quiz.QuizHandler.ProductName = productName;
             Quiz.QuizHandler.InitConversion();
-            this.FontSubstitutions = new List<KeyValuePair<string, string>>();
+            FontSubstitutions = new List<KeyValuePair<string, string>>();
         }
 
         /// <summary>
@@ -159,7 +160,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
                 throw new XmlConverterException("Can't start PowerPoint application - make sure it's already open.");
             }
 
-            if (System.Runtime.InteropServices.Marshal.GetActiveObject("PowerPoint.Application") == null)
+            if (ComServer.GetActivePowerPoint() == null)
             {
                 logHelper.Logger.Debug("Can't start PowerPoint application - make sure it's already open");
                 throw new XmlConverterException("Can't start PowerPoint application - make sure it's already open.");
@@ -168,7 +169,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
             slideNumbers.Clear();
             exportedImageNames.Clear();
             layoutCache.Reset();
-            soundInfoManip2007 = new ZendaVik.Utils.SoundInfoManip2007.SoundInfoManip2007();
+            soundInfoManip2007 = new SoundInfoManip2007();
             soundInfoManip = new ZendaVik.Utils.SoundInfoManip.SoundInfoManip();
             InitializeAutomation();
 
@@ -243,18 +244,18 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 
             if (this.embedFontsSetting == true)
             {
-                if (null == this.Fonts)
+                if (null == Fonts)
                 {
                     if (officeVersion >= 12f)
                     {
-                        this.Fonts = FontLoader.ReadFontsFromXml(presentationRootFolderPath);
+                        Fonts = FontLoader.ReadFontsFromXml(presentationRootFolderPath);
                     }
                     else
                     {
-                        this.Fonts = FontLoader.ReadFontsFromTextFile(presentationRootFolderPath);
+                        Fonts = FontLoader.ReadFontsFromTextFile(presentationRootFolderPath);
                     }
                 }
-                AddEmbeddedFonts(this.Fonts, this.pdfDocument.Fonts);
+                AddEmbeddedFonts(Fonts, this.pdfDocument.fonts);
             }
 
             SectionData = Section.GetSectionDataFromFolder(presentationRootFolderPath);
@@ -320,7 +321,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
             {
                 try
                 {
-                    this.automationService.Open();
+                    this.automationService.StartWorker();
                 }
                 catch
                 {
@@ -390,7 +391,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
                         RequireSubsetting = false,
                     };
 
-                    this.Fonts.Add(docFont);
+                    Fonts.Add(docFont);
                 }
             }
         }
@@ -547,7 +548,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 
             File.Copy(outputFolder, tempFolder, true);
 
-            ATL_PPTAutomation.Common commonLib = (ATL_PPTAutomation.Common)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid(StringTable.ReadEncodedString(10651))));
+            ATL_PPTAutomation.Common commonLib = (ATL_PPTAutomation.Common)ComServer.Create(StringTable.ReadEncodedString(10651), () => new ATL_PPTAutomation.CommonClass());
 
             commonLib.StartAutomation();
             commonLib.AttachPresentation(tempFolder);

@@ -70,7 +70,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
                     bool minimumScaleShape = StringTable.ReadEncodedString(11595) == shapeManager.ShapeType
                         || shapeItemInfo.IsEnabled
                         || shapeManager.ShapeType == StringTable.ReadEncodedString(11603)
-                        || phpShape.SpecialType == SolvanexSpecialShapeType.Graph
+                        || phpShape.SpecialType == SolvanexSpecialShapeType.Equation
                         || StringTable.ReadEncodedString(11606) == shapeManager.ShapeType;
 
                     if (minimumScaleShape && scale < 2)
@@ -214,7 +214,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
         private bool ShouldExportAsImage(Shape phpShape, SlideAnimationState shapeItemInfo)
         {
             if (StringTable.ReadEncodedString(11595) == phpShape.PpType || shapeItemInfo.IsEnabled
-                || phpShape.PpType == StringTable.ReadEncodedString(11603) || phpShape.SpecialType == SolvanexSpecialShapeType.Graph
+                || phpShape.PpType == StringTable.ReadEncodedString(11603) || phpShape.SpecialType == SolvanexSpecialShapeType.Equation
                 || StringTable.ReadEncodedString(11606) == phpShape.PpType)
             {
                 return true;
@@ -236,7 +236,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
             outputHeight = (int)(this.slideManager.SlideHeight * this.OutputWindowScale / 100F);
 
             if (StringTable.ReadEncodedString(11595) == phpShape.PpType || shapeItemInfo.IsEnabled ||
-                phpShape.PpType == StringTable.ReadEncodedString(11603) || phpShape.SpecialType == SolvanexSpecialShapeType.Graph
+                phpShape.PpType == StringTable.ReadEncodedString(11603) || phpShape.SpecialType == SolvanexSpecialShapeType.Equation
                 || StringTable.ReadEncodedString(11606) == phpShape.PpType)
             {
                 outputWidth = outputWidth + (outputWidth * 50 / 100);
@@ -283,7 +283,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
         /// <returns></returns>
         private ShapeType GetShapeType(SlideAnimationState shapeItemInfo)
         {
-            return ShapeType.Picture;
+            return ShapeType.Image;
         }
 
         /// <summary>
@@ -296,7 +296,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
             SolvanexSpecialShapeType specialType = SolvanexSpecialShapeType.None;
             if (shapeItemInfo.IsEnabled)
             {
-                specialType = SolvanexSpecialShapeType.AutoFormat;
+                specialType = SolvanexSpecialShapeType.WordArt;
             }
 
             string shapeType = shapeManager.ShapeType;
@@ -316,7 +316,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 
             if (ExportShapeEquationStatus())
             {
-                specialType = SolvanexSpecialShapeType.Graph;
+                specialType = SolvanexSpecialShapeType.Equation;
             }
 
             return specialType;
@@ -375,7 +375,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
             string startSlideId = "";
             string endSlideId = "";
 
-            int nSectionIndex = this.SectionData.FindIndex(x => x.ind == zoom.sctnId);
+            int nSectionIndex = this.SectionData.FindIndex(x => x._sectionId == zoom.sctnId);
             if (nSectionIndex != -1)
             {
                 if (this.SectionData[nSectionIndex]._slides.Count > 0)

@@ -22,4 +22,12 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
     public const string Text = "Text";
   }
 
+  class Constants
+  {
+    public const string ConstPngFileExtension = ".png";
+    public const string ConstShapeTypePicture = "Picture";
+    public const string ConstImageFileSubFix = "_original";
+    public const string ConstTagZoomSummary = "SUMMARY_ZOOM";
+    public const string ZoomSummaryDelimiter = "_";
+  }
 }

@@ -135,9 +135,9 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
                 GifImageInfo.ImageInfo iii = GifImageInfo.GetInfo(solvanexShapeVideo.Image.FileName);
                 string strVideoFile = Path.Combine(Path.GetDirectoryName(solvanexShapeVideo.Image.FileName), string.Format("s{0}_sh{1}.mov", shapeManager.CurrentSlide, shapeManager.CurrentShape));
 
-                mediaConversionStartHandler?.Invoke(Path.GetFileName(solvanexShapeVideo.Image.FileName));
+                OnMediaConversionStart?.Invoke(Path.GetFileName(solvanexShapeVideo.Image.FileName));
                 PowerPointVideoExtractor.ExtractVideo(strVideoFile, outputFolder, shapeManager.CurrentSlide, shapeManager.ID, rectVideoBounds, "", 100, iii);
-                mediaConversionEndHandler?.Invoke();
+                OnMediaConversionEnd?.Invoke();
 
                 solvanexShapeVideo.Image.FileName = strVideoFile;
                 solvanexShapeVideo.Image.Opacity = videoNodes.Opacity;
@@ -268,7 +268,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 
                 Shape solvanexShapeTemp = new Shape();
                 solvanexShapeTemp.Id = shapeManager.ID.ToString() + "~";
-                solvanexShapeTemp.Type = ShapeType.Picture;
+                solvanexShapeTemp.Type = ShapeType.Image;
 
                 float rotationAngle = PowerPointHandler.GetShapeRotationAndReset(presentation, pptxShapeManager.CurrentSlide, pptxShapeManager.CurrentShape);
 
@@ -301,12 +301,12 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
                 Shape solvanexShapeTemp2 = new Shape()
                 {
                     Id = shapeManager.ID.ToString(),
-                    Type = ShapeType.Picture,
+                    Type = ShapeType.Image,
                     Left = solvanexShapeTemp.Image.Left,
                     Top = solvanexShapeTemp.Image.Top,
                     Width = solvanexShapeTemp.Image.Width,
                     Height = solvanexShapeTemp.Image.Height,
-                    SpecialType = SolvanexSpecialShapeType.VideoEffectImage,
+                    SpecialType = SolvanexSpecialShapeType.VideoGroup,
                     RotationAngle = rotationAngle
                 };
 

@@ -12,7 +12,7 @@ namespace AnimationConversion
         {
             GroupAscentPixel = GroupDecentPixel = GroupMaxFontSize = 0;
 
-            int groupCount = shapeManagement[paragraphIndex, lineIndex];
+            int groupCount = shapeManagement.get_CountOfGroupsHavingSameFormatsInTheLine(paragraphIndex, lineIndex);
             for (int group = 1; group <= groupCount && !cancelRequested; group++)
 			{
                 String fontName = shapeManagement.get_GroupFontNameHavingSameFormatInTheLine(group);

@@ -420,7 +420,7 @@ namespace AnimationConversion
                 var createMaster = new List<Shape>();
                 for (var i = 0; i < slide.Master.Shapes.Count; ++i)
                 {
-                    if (slide.Master.Shapes[i].SpecialType == SolvanexSpecialShapeType.SlideFooter)
+                    if (slide.Master.Shapes[i].SpecialType == SolvanexSpecialShapeType.SlideNumber)
                     {
                         createMaster.Add(slide.Master.Shapes[i]);
                     }
@@ -496,7 +496,7 @@ namespace AnimationConversion
                     var solvanexShape = CreateSolvanexShapeFromPPShape(presentation, parentShape, shape, imgfilePath, slideSizeF, shapeScaleParameter);
                     if (tagUse != null)
                     {
-                        solvanexShape.SpecialType = SolvanexSpecialShapeType.SlideFooter;
+                        solvanexShape.SpecialType = SolvanexSpecialShapeType.SlideNumber;
                         SetTextArea(shape, tagUse);
                     }
 
@@ -543,7 +543,7 @@ namespace AnimationConversion
                 var createMaster = new List<Shape>();
                 for (var i = 0; i < slide.CustomLayout.Shapes.Count; ++i)
                 {
-                    if (slide.CustomLayout.Shapes[i].SpecialType == SolvanexSpecialShapeType.SlideFooter)
+                    if (slide.CustomLayout.Shapes[i].SpecialType == SolvanexSpecialShapeType.SlideNumber)
                     {
                         createMaster.Add(slide.CustomLayout.Shapes[i]);
                     }
@@ -633,7 +633,7 @@ namespace AnimationConversion
                     var solvanexShape = CreateSolvanexShapeFromPPShape(presentation, parentShape, shape, imgfilePath, slideSizeF, shapeScaleParameter);
                     if (tagUse != null)
                     {
-                        solvanexShape.SpecialType = SolvanexSpecialShapeType.SlideFooter;
+                        solvanexShape.SpecialType = SolvanexSpecialShapeType.SlideNumber;
                         SetTextArea(shape, tagUse);
                     }
 
@@ -675,14 +675,14 @@ namespace AnimationConversion
             shape.Visible = Microsoft.Office.Core.MsoTriState.msoTrue;
 
             var solvanexShape = CreateSolvanexShapeFromPPShape(presentation, parentShape, shape, imgfilePath, slideSizeF, shapeScaleParameter);
-            solvanexShape.SpecialType = SolvanexSpecialShapeType.SlideFooter;
+            solvanexShape.SpecialType = SolvanexSpecialShapeType.SlideNumber;
 
             // 再設定により非表示に戻っている場合も存在、明示的にオフ
             shape.Visible = Microsoft.Office.Core.MsoTriState.msoFalse;
 
             if (tagUse != null)
             {
-                solvanexShape.SpecialType = SolvanexSpecialShapeType.SlideFooter;
+                solvanexShape.SpecialType = SolvanexSpecialShapeType.SlideNumber;
                 SetTextArea(shape, tagUse);
             }
 

@@ -72,7 +72,7 @@ public partial class XmlConverter
 
             ZendaVik.TelneRex.Effect? shapeEffect = EffectConverter.CreateEffect(this.presentation, this.soundInfoManip2007, this.soundInfoManip, slide, effect, slideIndex, this.BaseFolder, powerPointEffect, false);
 
-            if (this.KillNowForAnimatedChart && (shapeEffect.Shape.SpecialType == ZendaVik.TelneRex.SpecialType.PP_CHART || shapeEffect.Shape.SpecialType == ZendaVik.TelneRex.SpecialType.PP_CHART_AS_OLE))
+            if (this.KillNowForAnimatedChart && (shapeEffect.Shape.SpecialType == ZendaVik.TelneRex.SolvanexSpecialShapeType.Chart || shapeEffect.Shape.SpecialType == ZendaVik.TelneRex.SolvanexSpecialShapeType.Chart))
             {
                 throw new System.Exception("----------Exception: Interactive chart is not supported");
             }
@@ -118,7 +118,7 @@ public partial class XmlConverter
                         Direction = shapeEffect.Direction,
                         SolvanexDelay = shapeEffect.SolvanexDelay,
                         SolvanexDuration = shapeEffect.SolvanexDuration,
-                        EffectAppliedTo = EffectAppliedTo.EveryParagraph,
+                        EffectAppliedTo = EffectAppliedTo.WholeText,
                         ExtraInfo = shapeEffect.ExtraInfo,
                         MediaEffect = shapeEffect.MediaEffect,
                         MotionPathData = shapeEffect.MotionPathData,
@@ -148,7 +148,7 @@ public partial class XmlConverter
                         copiedEffect.Start = StartType.WithPrevious;
                     }
 
-                    copiedEffect.EffectAppliedTo = EffectAppliedTo.EveryParagraph;
+                    copiedEffect.EffectAppliedTo = EffectAppliedTo.WholeText;
                     copiedEffect.Shape = slide.Shapes[shapeIndex];
                     copiedEffect.Shape.FirstAnimType = shapeEffect.Shape.FirstAnimType;
                     slide.TimeLine.MainSequence.Add(copiedEffect);
@@ -396,7 +396,7 @@ public partial class XmlConverter
                 effect.Shape = shape.id.ToString(CultureInfo.InvariantCulture);
                 ZendaVik.TelneRex.Effect? shapeEffect = EffectConverter.CreateEffect(this.presentation, this.soundInfoManip2007, this.soundInfoManip, slide, effect, (short)slide.Index, this.BaseFolder, powerPointEffect, false);
 
-                if (this.KillNowForAnimatedChart && (shapeEffect.Shape.SpecialType == ZendaVik.TelneRex.SpecialType.PP_CHART || shapeEffect.Shape.SpecialType == ZendaVik.TelneRex.SpecialType.PP_CHART_AS_OLE))
+                if (this.KillNowForAnimatedChart && (shapeEffect.Shape.SpecialType == ZendaVik.TelneRex.SolvanexSpecialShapeType.Chart || shapeEffect.Shape.SpecialType == ZendaVik.TelneRex.SolvanexSpecialShapeType.Chart))
                 {
                     throw new System.Exception("----------Exception: Interactive chart is not supported");
                 }
@@ -493,7 +493,7 @@ public partial class XmlConverter
             this.logHelper.Debug("Got COM object from GetActiveObject method.");
             try
             {
-                this.pptApplication = (Microsoft.Office.Interop.PowerPoint.Application)Marshal.GetActiveObject("PowerPoint.Application");
+                this.pptApplication = ComServer.GetActivePowerPoint();
                 if (this.pptApplication != null)
                 {
                     this.officeVersion = float.Parse(this.pptApplication.Version, CultureInfo.InvariantCulture);
@@ -501,7 +501,7 @@ public partial class XmlConverter
             }
             catch
             {
-                this.pptApplication = (Microsoft.Office.Interop.PowerPoint.Application)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("91493440-5A91-11CF-8700-00AA0060263B")));
+                this.pptApplication = (Microsoft.Office.Interop.PowerPoint.Application)ComServer.Create("91493441-5A91-11CF-8700-00AA0060263B", () => new Microsoft.Office.Interop.PowerPoint.Application());
 
                 if (this.pptApplication != null)
                 {

@@ -28,34 +28,34 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
                 logHelper.Logger.Debug(StringTable.ReadEncodedString(8833));
             }
 
-            slideManager = (SlideMgmt)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid(StringTable.ReadEncodedString(15760))));
+            slideManager = (SlideMgmt)ComServer.Create(StringTable.ReadEncodedString(15760), () => new SlideMgmtClass());
             slideManager.StartAutomation();
             slideManager.AttachPresentation(outputFolder);
             AutomationRegistry.SlideMgmt = slideManager;
 
-            shapeManager = (IShapeMgmt4)(ShapeMgmt)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid(StringTable.ReadEncodedString(15833))));
+            shapeManager = (IShapeMgmt4)(ShapeMgmt)ComServer.Create(StringTable.ReadEncodedString(15833), () => new ShapeMgmtClass());
             shapeManager.StartAutomation();
             shapeManager.AttachPresentation(outputFolder);
 
-            layoutShapeMgmt = (IShapeMgmt4)(ShapeMgmt)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid(StringTable.ReadEncodedString(15833))));
+            layoutShapeMgmt = (IShapeMgmt4)(ShapeMgmt)ComServer.Create(StringTable.ReadEncodedString(15833), () => new ShapeMgmtClass());
             layoutShapeMgmt.StartAutomation();
             layoutShapeMgmt.AttachPresentation(outputFolder);
 
             if (officeVersion >= 12.0f)
             {
-                pptxSlideManagement = (ATL_PPTXAutomation.SlideMgmt)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid(StringTable.ReadEncodedString(15906))));
+                pptxSlideManagement = (ATL_PPTXAutomation.SlideMgmt)ComServer.Create(StringTable.ReadEncodedString(15906), () => new ATL_PPTXAutomation.SlideMgmtClass());
                 pptxSlideManagement.StartAutomation();
                 pptxSlideManagement.AttachPresentation(outputFolder);
 
-                pptxShapeManager = (ATL_PPTXAutomation.IShapeMgmt4)(ATL_PPTXAutomation.ShapeMgmt)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid(StringTable.ReadEncodedString(15979))));
+                pptxShapeManager = (ATL_PPTXAutomation.IShapeMgmt4)(ATL_PPTXAutomation.ShapeMgmt)ComServer.Create(StringTable.ReadEncodedString(15979), () => new ATL_PPTXAutomation.ShapeMgmtClass());
                 pptxShapeManager.StartAutomation();
                 pptxShapeManager.AttachPresentation(outputFolder);
             }
 
-            commonAutomation = (Common1)(Common)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid(StringTable.ReadEncodedString(10651))));
+            commonAutomation = (Common1)(Common)ComServer.Create(StringTable.ReadEncodedString(10651), () => new CommonClass());
             commonAutomation.StartAutomation();
 
-            slideMgmt2 = (ISlideMgmt2)(SlideMgmt)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid(StringTable.ReadEncodedString(15760))));
+            slideMgmt2 = (ISlideMgmt2)(SlideMgmt)ComServer.Create(StringTable.ReadEncodedString(15760), () => new SlideMgmtClass());
             slideMgmt2.StartAutomation();
 
             if (logHelper.Logger.IsDebugEnabled)
@@ -309,7 +309,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
             }
         }
 
-        private void ReleasePresentation(Presentation presentation)
+        private void ReleasePresentation(Microsoft.Office.Interop.PowerPoint.Presentation presentation)
         {
             ManualResetEvent allDone = new ManualResetEvent(false);
             try
@@ -507,7 +507,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 
                 var targetIndex = pdfDocument.slides.Count - (index + 1);
                 var sourceIndex = charPdf.slides.Count - (i + 1);
-                if (charPdf.slides[sourceIndex].Spans.Count > 0)
+                if (charPdf.slides[sourceIndex].TextRuns.Count > 0)
                 {
                     pdfDocument.slides[targetIndex] = charPdf.slides[sourceIndex];
                 }

@@ -1,4 +1,3 @@
-using ZendaVik.TelneRex.Themes;
 using System;
 using System.CodeDom.Compiler;
 using System.ComponentModel;

@@ -42,7 +42,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
                     Font regularFont = new Font()
                     {
                       Name = fontName,
-                      Decoration = Decoration.Normal,
+                      Decoration = Decoration.Regular,
                       Id = id,
                     };
 
@@ -132,7 +132,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
         string content = sr.ReadLine();
         if (content == "@font-face")
         {
-          Decoration decoration = Decoration.Normal;
+          Decoration decoration = Decoration.Regular;
           content = sr.ReadLine();
           if (content != null && content.Contains("font-family:"))
           {
@@ -157,7 +157,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
                 decoration = (weight != "bold") ? Decoration.Italic : Decoration.BoldItalic;
                 break;
               case "normal":
-                decoration = (weight != "bold") ? Decoration.Normal : Decoration.Bold;
+                decoration = (weight != "bold") ? Decoration.Regular : Decoration.Bold;
                 break;
             }
 

@@ -8,7 +8,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 	/// <summary>
 	/// This clas is used to build the slide node of the output power xml
 	/// </summary>
-	class SlideHandler
+	class AutomationRegistry
 	{
 		#region Variables
 
@@ -66,6 +66,27 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 			}
 
 			return iSldLinkTo;
+		}
+
+		/// <summary>
+		/// The slide XML's hyperlink ("#" and the index among the converted slides) of a slide jump's sub address
+		/// </summary>
+		public static string GetSolvanexHyperLink(PresentationXmlReader xmlReader, string hyperlinkSubAddress, int iSldIndex, bool includeHiddenSlides)
+		{
+			int iSldLinkTo = GetSldIndexFromHyperlinkSubAddress(hyperlinkSubAddress, iSldIndex);
+			if (iSldLinkTo < 1)
+			{
+				return string.Empty;
+			}
+			int index = iSldLinkTo;
+			for (int i = 0; !includeHiddenSlides && i < iSldLinkTo - 1; i++)
+			{
+				if (xmlReader.Presentation.Slide[i].hidden)
+				{
+					index--;
+				}
+			}
+			return "#" + index;
 		}
 
 		public ZendaVik.TelneRex.Slide Convert(int slideIndex)

@@ -24,7 +24,13 @@ namespace ZendaVik.TelneRex
         Unicode=5,
         Gif=6,
         VideoGroup=7,
-        SlideNumber=8
+        SlideNumber=8,
+        Empty=9,
+        Title=10,
+        Table=11,
+        TableContainer=12,
+        GroupContainer=13,
+        shape_rotated_chaos_fix=14
     }
     public enum ShapeType
     {

@@ -8,7 +8,6 @@ using System.Runtime.InteropServices;
 namespace Microsoft.Office.Interop.PowerPoint
 {
     [Guid("01F8F37D-78D4-4920-B2A2-227B23A7ED66")]
-    [TypeIdentifier("91493440-5a91-11cf-8700-00aa0060263b", "Microsoft.Office.Interop.PowerPoint.PpSaveAsFileType")]
     public enum PpSaveAsFileType
     {
 
@@ -61,9 +60,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 
     [ComImport]
     [Guid("91493462-5A91-11CF-8700-00AA0060263B")]
-    [DefaultMember("Item")]
-    [TypeIdentifier]
-    public interface Presentations : Microsoft.Office.Interop.PowerPoint.Collection
+    public partial interface Presentations : Microsoft.Office.Interop.PowerPoint.Collection
     {
         [DispId(2008)]
         [MethodImpl(MethodImplOptions.InternalCall)]
@@ -73,8 +70,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 
     [ComImport]
     [Guid("9149349D-5A91-11CF-8700-00AA0060263B")]
-    [TypeIdentifier]
-    public interface _Presentation
+    public partial interface _Presentation
     {
         [DispId(2023)]
         Microsoft.Office.Core.MsoTriState ReadOnly

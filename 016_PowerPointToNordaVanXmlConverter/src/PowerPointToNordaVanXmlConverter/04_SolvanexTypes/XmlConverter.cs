@@ -139,7 +139,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
                 if (flashPath != null)
                 {
                     ApplyFlashSettings(shape, flashPath);
-                    shapeType = ShapeType.Swf;
+                    shapeType = ShapeType.Flash;
                 }
             }
 
@@ -159,13 +159,13 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
                 shapeType = ShapeType.YouTube;
             }
 
-            if (shapeType != ShapeType.Audio && shapeType != ShapeType.Video && shapeType != ShapeType.Swf && shape.SpecialType != SolvanexSpecialShapeType.None)
+            if (shapeType != ShapeType.Audio && shapeType != ShapeType.Video && shapeType != ShapeType.Flash && shape.SpecialType != SolvanexSpecialShapeType.None)
             {
-                shapeType = (1 == gProps.Position & shape.TextFrame.TextRange.Paragraphs.Count > 0 & shape.SpecialType == SolvanexSpecialShapeType.ShapeMarkedAsAppShape) ? ShapeType.TextShape : ShapeType.Image;
+                shapeType = (1 == gProps.Position & shape.TextFrame.TextRange.Paragraphs.Count > 0 & shape.SpecialType == SolvanexSpecialShapeType.Gif) ? ShapeType.ImageWithText : ShapeType.Image;
 
                 BuildImageMap(shape);
             }
-            else if (shape.TextFrame.TextRange.Paragraphs.Count > 0) shapeType = ShapeType.TextShape;
+            else if (shape.TextFrame.TextRange.Paragraphs.Count > 0) shapeType = ShapeType.ImageWithText;
 
             if (StringTable.ReadEncodedString(11606) == shapeManager.ShapeType || shapeManager.ShapeType == StringTable.ReadEncodedString(11590) && shapeManager.PlaceHolderContainedType == 19)
             {
@@ -211,7 +211,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
                     Id = (shape.Id + StringTable.ReadEncodedString(15067)),
                     Name = shape.Name,
                     Type = shape.Type,
-                    SpecialType = SolvanexSpecialShapeType.Text_Only,
+                    SpecialType = SolvanexSpecialShapeType.WordArt,
                     Left = shape.Left,
                     Top = shape.Top,
                     Width = shape.Width,
@@ -327,7 +327,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 
             if (!isEmbededVideoSource) return false;
 
-            shape.SpecialType = SolvanexSpecialShapeType.ShapeMarkedAsAppShape;
+            shape.SpecialType = SolvanexSpecialShapeType.Gif;
             shape.Image.FileName = embededImage;
             int width = 0, height = 0;
             if (outputWriter.TryGetNodeValues(PowerPointHandler.GetSlideId(presentation, slideNumbers[(int)gProps.Level]), shape.Id, ref width, ref height))

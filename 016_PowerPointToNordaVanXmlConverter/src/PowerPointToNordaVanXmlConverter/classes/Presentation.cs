@@ -7,7 +7,6 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true)]
     [System.Xml.Serialization.XmlRootAttribute(Namespace = "", IsNullable = false)]
-    [System.Xml.Serialization.XmlSerializerAssemblyAttribute(AssemblyName = "ZendaVik.PowerPointToNordaVanXmlConverter.XmlSerializers, Culture=neutral, PublicKeyToken=2831beb1937d6e18")]
     public class Presentation
     {
 

@@ -24,6 +24,8 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
     using Microsoft.Win32;
     using System.Diagnostics;
     using System.Web;
+    using Slide = ZendaVik.TelneRex.Slide;
+    using Slides = Microsoft.Office.Interop.PowerPoint.Slides;
 
 
 
@@ -178,10 +180,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
         private static System.Drawing.Image LoadEmbeddedImage()
         {
             using(var stream = new MemoryStream(
-                    "Qk02AAAAAAAAADYAAAAoAAAAAQAAAAEAAAABABgAAAAAAAAAAAATCwAAEwsAAAAAAAAAAAAA////AA=="
-                    .Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries)
-                    .Select(b => Convert.ToByte(b))
-                    .ToArray()
+                    System.Convert.FromBase64String("Qk02AAAAAAAAADYAAAAoAAAAAQAAAAEAAAABABgAAAAAAAAAAAATCwAAEwsAAAAAAAAAAAAA////AA==")
                 ))
             {
                 return System.Drawing.Image.FromStream(stream);
@@ -277,7 +276,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
             }
 
             slideAnimHelper.Position = 0;
-            shape.Type = TelneRex.ShapeType.Autoshape;
+            shape.Type = TelneRex.ShapeType.ImageWithText;
             int lScaleHeight;
             int lScaleWidth;
             ComputeExportSize(shape, slideAnimHelper, out lScaleHeight, out lScaleWidth);
@@ -312,7 +311,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
                 }
             }
 
-            shape.Type = TelneRex.ShapeType.Autoshape;
+            shape.Type = TelneRex.ShapeType.ImageWithText;
             slideAnimHelper.Position = 0;
             ExportShapeImage(shape, slideAnimHelper, slideAnimHelper.slideNumber, slideAnimHelper.shapeNumber, lScaleHeight, lScaleWidth);
 

@@ -1,5 +1,4 @@
 using AnimationConversion;
-using ZendaVik.TelneRex.Presentation;
 using ZendaVik.TelneRex.Quiz;
 using ZendaVik.Log;
 using System;
@@ -34,21 +33,21 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter.Quiz
             string slideTag = PowerPointHandler.GetSlideTagValue(presentation, slideIndex, QuizTags.Slide.Tag_Question);
             if (slideTag == true.ToString(CultureInfo.InvariantCulture))
             {
-                return PqpSlideType.PqpSlideType_Question;
+                return PqpSlideType.PqpQuestionSlide;
             }
             else
             {
                 slideTag = PowerPointHandler.GetSlideTagValue(presentation, slideIndex, QuizTags.Slide.Tag_Evaluation);
                 if (slideTag == true.ToString(CultureInfo.InvariantCulture))
                 {
-                    return PqpSlideType.PqpSlideType_Evaluation;
+                    return PqpSlideType.PqpCorrectSlide;
                 }
                 else
                 {
                     slideTag = PowerPointHandler.GetSlideTagValue(presentation, slideIndex, QuizTags.Slide.Tag_Results);
                     if (slideTag == true.ToString(CultureInfo.InvariantCulture))
                     {
-                        return PqpSlideType.PqpSlideType_Results;
+                        return PqpSlideType.PqpFinalResultSlide;
                     }
                     else
                     {
@@ -56,13 +55,13 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter.Quiz
                         switch (slideName)
                         {
                             case QuizTags.Slide.SlideName_ObjectivequestionSlide:
-                                return PqpSlideType.PqpSlideType_InitialQuestion;
+                                return PqpSlideType.PqpStartSlide;
                             case QuizTags.Slide.SlideName_SubjectiveQuestionSlide:
-                                return PqpSlideType.PqpSlideType_SubjectiveeQuestion;
+                                return PqpSlideType.PqpQuestionSlide;
                             case QuizTags.Slide.SlideName_ConclusionSlide:
-                                return PqpSlideType.PqpSlideType_Conclusion;
+                                return PqpSlideType.PqpFinishSlide;
                             default:
-                                return PqpSlideType.PqpSlideType_NoQuiz;
+                                return PqpSlideType.None;
                         }
                     }
                 }
@@ -72,11 +71,11 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter.Quiz
         public static PqpShapeType GetPqpShapeType(Microsoft.Office.Interop.PowerPoint.Presentation presentation, int slideIndex, int shapeIndex)
         {
             string text = presentation.Slides[slideIndex].Shapes[shapeIndex].Tags[QuizTags.Shape.Tag_PQPType];
-            if (string.IsNullOrEmpty(text) || text.Length < 1) return PqpShapeType.PqpShapeType_Unknown;
+            if (string.IsNullOrEmpty(text) || text.Length < 1) return PqpShapeType.None;
             int shapePqpType = int.Parse(text, CultureInfo.InvariantCulture);
             if (shapePqpType <= 0 || shapePqpType >= 11)
             {
-                PqpShapeType tmpType = PqpShapeType.PqpShapeType_Unknown;
+                PqpShapeType tmpType = PqpShapeType.None;
                 if (shapePqpType == 11)
                 {
                     string shapeName = PowerPointHandler.GetShapeName(presentation, slideIndex, shapeIndex);
@@ -277,7 +276,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter.Quiz
 
                     if (_log.Logger.IsDebugEnabled) _log.Logger.Debug("GetQuestion:QuestionIndex:" + i);
 
-                    if (type == PqpQuestionType.PqpQueType_SingleChoice || type == PqpQuestionType.PqpQueType_MultiChoice || type == PqpQuestionType.PqpQueType_TrueFalse)
+                    if (type == PqpQuestionType.MultipleChoice || type == PqpQuestionType.MultipleResponse || type == PqpQuestionType.TrueFalse)
                     {
                         ObjectiveTypeOption option = new ObjectiveTypeOption();
                         string matchingOptionIndex = xmlOption.Attributes.GetNamedItem(QuizTags.Attributes.index).Value.ToString(CultureInfo.InvariantCulture);
@@ -286,7 +285,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter.Quiz
                         string shapeTag = string.Concat(PqpShapeType.PqpShapeType_CorrectIndicator.ToString(),
                             matchingOptionIndex,
                             isCorrect.ToString(CultureInfo.InvariantCulture));
-                        option.Value = isCorrect ? PqpAnsOption.Option_True : PqpAnsOption.Option_False;
+                        option.Value = isCorrect ? PqpAnsOption.Correct : PqpAnsOption.Wrong;
                         option.ShapeId = PowerPointHandler.GetShapeId(presentation, slideIndex, shapeTag);
 #pragma warning restore RCS1155 // Use StringComparison when comparing strings.
 
@@ -296,8 +295,8 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter.Quiz
 
                         result.AnserOptions.Add(option);
                     }
-                    else if (type == PqpQuestionType.PqpQueType_MatchingOrder ||
-                             type == PqpQuestionType.PqpQueType_MatchingPairs)
+                    else if (type == PqpQuestionType.Sequence ||
+                             type == PqpQuestionType.Matching)
                     {
                         string matchingOptionIndex = xmlOption.Attributes.GetNamedItem(QuizTags.Attributes.index).Value.ToString(CultureInfo.InvariantCulture);
 #pragma warning disable RCS1155 // Use StringComparison when comparing strings.
@@ -308,7 +307,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter.Quiz
                         string rightShapeTag = QuizTags.Shape.ShapeName_TextToMatch + matchingOptionIndex;
 #pragma warning restore RCS1155 // Use StringComparison when comparing strings.
                         string rightShapeId = PowerPointHandler.GetShapeId(presentation, slideIndex, rightShapeTag);
-                        if (type == PqpQuestionType.PqpQueType_MatchingOrder)
+                        if (type == PqpQuestionType.Sequence)
                         {
                             SequenceOption option = new SequenceOption { CorrectIndex = i };
                             option.ShapeId = rightShapeId;
@@ -317,7 +316,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter.Quiz
                             sequenceOptions.Add(option);
                             result.AnserOptions.Add(option);
                         }
-                        if (type == PqpQuestionType.PqpQueType_MatchingPairs)
+                        if (type == PqpQuestionType.Matching)
                         {
                             MatchingOption option = new MatchingOption { CorrectIndex = i };
                             option.ShapeId = leftShapeId;
@@ -332,7 +331,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter.Quiz
                 }
             }
 
-            if (type == PqpQuestionType.PqpQueType_MatchingOrder)
+            if (type == PqpQuestionType.Sequence)
             {
                 sequenceOptions.Sort((option, option1) => option.ShapeTop.CompareTo(option1.ShapeTop));
                 int idx = 0;
@@ -342,7 +341,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter.Quiz
                     idx++;
                 }
             }
-            if (type == PqpQuestionType.PqpQueType_MatchingPairs)
+            if (type == PqpQuestionType.Matching)
             {
                 matchingOptions.Sort((option, option1) => option.ShapeTop.CompareTo(option1.ShapeTop));
                 int idx = 0;

@@ -50,7 +50,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 			}
 			try
 			{
-				Application application = (Application)Marshal.GetActiveObject("PowerPoint.Application");
+				Application application = ComServer.GetActivePowerPoint();
 				if (application != null)
 				{
 					PowerPointHandler.PowerPointVersion = float.Parse(application.Version, CultureInfo.InvariantCulture);
@@ -73,7 +73,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 				}
 				if (PowerPointHandler.PowerPointVersion == 0f)
 				{
-					Application application2 = (Application)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("91493441-5A91-11CF-8700-00AA0060263B")));
+					Application application2 = (Application)ComServer.Create("91493441-5A91-11CF-8700-00AA0060263B", () => new Application());
 					if (application2 != null)
 					{
 						PowerPointHandler.PowerPointVersion = float.Parse(application2.Version, CultureInfo.InvariantCulture);
@@ -93,11 +93,11 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 			{
 				try
 				{
-					application = (Application)Marshal.GetActiveObject("PowerPoint.Application");
+					application = ComServer.GetActivePowerPoint();
 				}
 				catch
 				{
-					application = (Application)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("91493441-5A91-11CF-8700-00AA0060263B")));
+					application = (Application)ComServer.Create("91493441-5A91-11CF-8700-00AA0060263B", () => new Application());
 				}
 				COMAddIns cOMAddIns = application.COMAddIns;
 				cOMAddIns.Update();
@@ -144,7 +144,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 			}
 			return true;
 		}
-		public static string GetPresenationTagValue(Presentation presentation, string tagName)
+		public static string GetPresenationTagValue(PPT.Presentation presentation, string tagName)
 		{
 			string result = string.Empty;
 			if (presentation != null && !string.IsNullOrEmpty(tagName))
@@ -155,7 +155,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 			}
 			return result;
 		}
-		public static string GetSlideTagValue(Presentation presentation, int slideIndex, string tagName)
+		public static string GetSlideTagValue(PPT.Presentation presentation, int slideIndex, string tagName)
 		{
 			string result = string.Empty;
 			if (presentation != null && !string.IsNullOrEmpty(tagName) && slideIndex > 0)
@@ -168,7 +168,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 			}
 			return result;
 		}
-		public static string GetShapeTagValue(Presentation presentation, int slideIndex, int shapeIndex, string tagName)
+		public static string GetShapeTagValue(PPT.Presentation presentation, int slideIndex, int shapeIndex, string tagName)
 		{
 			string result = string.Empty;
 			if (presentation != null && !string.IsNullOrEmpty(tagName) && slideIndex > 0 && shapeIndex > 0)
@@ -186,7 +186,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 
 			return result;
 		}
-		public static string GetSlideName(Presentation presentation, int slideIndex)
+		public static string GetSlideName(PPT.Presentation presentation, int slideIndex)
 		{
 			string result = string.Empty;
 			if (presentation != null && slideIndex > 0)
@@ -215,7 +215,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 			int num = Marshal.ReleaseComObject(groupItems);
 			return result;
 		}
-		public static string GetInnerShapeTextFromGroupItem(Presentation presentation, int slideIndex, string groupedShapeName, string innerShapeName)
+		public static string GetInnerShapeTextFromGroupItem(PPT.Presentation presentation, int slideIndex, string groupedShapeName, string innerShapeName)
 		{
 			string result = string.Empty;
 			Slide slide = presentation.Slides[slideIndex];
@@ -240,7 +240,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 
 			return result;
 		}
-		public static string GetShapeText(Presentation presentation, int slideIndex, string shapeName)
+		public static string GetShapeText(PPT.Presentation presentation, int slideIndex, string shapeName)
 		{
 			string result = string.Empty;
 			Slide slide = presentation.Slides[slideIndex];
@@ -263,7 +263,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 
 			return result;
 		}
-		public static float GetShapeTop(Presentation presentation, int slideIndex, string shapeName)
+		public static float GetShapeTop(PPT.Presentation presentation, int slideIndex, string shapeName)
 		{
 			Slide slide = presentation.Slides[slideIndex];
 			Microsoft.Office.Interop.PowerPoint.Shapes shapes = slide.Shapes;
@@ -274,7 +274,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 			int num3 = Marshal.ReleaseComObject(slide);
 			return top;
 		}
-		public static string GetShapeId(Presentation presentation, int slideIndex, string shapeName)
+		public static string GetShapeId(PPT.Presentation presentation, int slideIndex, string shapeName)
 		{
 			string result = string.Empty;
 			Slide slide = presentation.Slides[slideIndex];
@@ -298,7 +298,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 			}
 			return result;
 		}
-		public static string GetShapeName(Presentation presentation, int slideIndex, int shapeIndex)
+		public static string GetShapeName(PPT.Presentation presentation, int slideIndex, int shapeIndex)
 		{
 			string result;
 			Slide slide = presentation.Slides[slideIndex];
@@ -346,7 +346,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 			{
 				PowerPointHandler.logger.Debug("| PowerPointHandler.ConvertToPptx() | Start ATL_PPTXAutomation");
 			}
-			ATL_PPTXAutomation.Common common = (ATL_PPTXAutomation.Common)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("bab1bc08-caf1-474f-836b-057dd90d88ec")));
+			ATL_PPTXAutomation.Common common = (ATL_PPTXAutomation.Common)ComServer.Create("bab1bc08-caf1-474f-836b-057dd90d88ec", () => new ATL_PPTXAutomation.CommonClass());
 			common.StartAutomation();
 			try
 			{
@@ -389,7 +389,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 		}
 		private static bool ConvertThroughOpenDocument(string sourceFileName, string destFileName)
 		{
-			PPT.Application application = (PPT.Application)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("91493441-5A91-11CF-8700-00AA0060263B")));
+			PPT.Application application = (PPT.Application)ComServer.Create("91493441-5A91-11CF-8700-00AA0060263B", () => new PPT.Application());
 			PPT.Presentations presentations = application.Presentations;
 			PPT._Presentation presentation = (PPT._Presentation)presentations.Open(sourceFileName, MsoTriState.msoFalse, MsoTriState.msoTrue, MsoTriState.msoFalse);
 			System.Threading.Thread.Sleep(1000);
@@ -413,7 +413,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 			}
 			return false;
 		}
-		internal static RectangleF GetShapeBounds(Presentation presentation, int slideIndex, int shapeIndex)
+		internal static RectangleF GetShapeBounds(PPT.Presentation presentation, int slideIndex, int shapeIndex)
 		{
 			Slide slide = presentation.Slides[slideIndex];
 			Shapes shapes = slide.Shapes;
@@ -514,7 +514,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 				}
 			}
 		}
-		internal static void ClearDefaultShapeStyle(Presentation presentation)
+		internal static void ClearDefaultShapeStyle(PPT.Presentation presentation)
 		{
 			Shape defaultShape = presentation.DefaultShape;
 			try
@@ -539,7 +539,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 			int num4 = Marshal.ReleaseComObject(glow);
 			int num5 = Marshal.ReleaseComObject(defaultShape);
 		}
-		internal static void ClearDesignShapeStyles(Presentation presentation)
+		internal static void ClearDesignShapeStyles(PPT.Presentation presentation)
 		{
 			Designs designs = presentation.Designs;
 			int count = designs.Count;
@@ -579,7 +579,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 			}
 			int num9 = Marshal.ReleaseComObject(designs);
 		}
-		internal static float GetSlideTransitionDuration(Presentation presentation, short slideIndex)
+		internal static float GetSlideTransitionDuration(PPT.Presentation presentation, short slideIndex)
 		{
 			Slide slide = presentation.Slides[(int)slideIndex];
 			SlideShowTransition slideShowTransition = slide.SlideShowTransition;
@@ -588,7 +588,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 			int num2 = Marshal.ReleaseComObject(slide);
 			return duration;
 		}
-		public static void ApplyPictureEffectsToImproveImageClarity(Presentation presentation, int slideIndex, int shapeIndex)
+		public static void ApplyPictureEffectsToImproveImageClarity(PPT.Presentation presentation, int slideIndex, int shapeIndex)
 		{
 			if (PowerPointHandler.PowerPointVersion < 14f)
 			{
@@ -624,7 +624,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 				if (!flag2)
 				{
 					PictureEffect pictureEffect2 = null;
-					EffectParameters effectParameters = null;
+					Microsoft.Office.Core.EffectParameters effectParameters = null;
 					EffectParameter effectParameter = null;
 					try
 					{
@@ -655,7 +655,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 				if (!flag)
 				{
 					PictureEffect pictureEffect3 = null;
-					EffectParameters effectParameters2 = null;
+					Microsoft.Office.Core.EffectParameters effectParameters2 = null;
 					EffectParameter effectParameter2 = null;
 					try
 					{
@@ -693,13 +693,13 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 			Marshal.ReleaseComObject(shapes);
 			int num9 = Marshal.ReleaseComObject(slide);
 		}
-		internal static void ExportAllSlidesToPdf(Presentation presentation, string pdfFileName)
+		internal static void ExportAllSlidesToPdf(PPT.Presentation presentation, string pdfFileName)
 		{
 			Slides slides = presentation.Slides;
 			PowerPointHandler.ExportSlideRangeToPdf(presentation, pdfFileName, 1, slides.Count);
 			Marshal.ReleaseComObject(slides);
 		}
-		internal static void ExportSlideRangeToPdf(Presentation presentation, string pdfFileName, int fromSlide, int toSlide)
+		internal static void ExportSlideRangeToPdf(PPT.Presentation presentation, string pdfFileName, int fromSlide, int toSlide)
 		{
 			int num = presentation.PageSetup.FirstSlideNumber - 1;
 			presentation.PrintOptions.Ranges.ClearAll();
@@ -949,7 +949,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 			}
 			return result;
 		}
-		internal static float GetShapeRotationAndReset(Presentation presentation, int slideIndex, int shapeIndex)
+		internal static float GetShapeRotationAndReset(PPT.Presentation presentation, int slideIndex, int shapeIndex)
 		{
 			Slide slide = presentation.Slides[slideIndex];
 			Shapes shapes = slide.Shapes;
@@ -965,7 +965,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 			int num = Marshal.ReleaseComObject(shape);
 			return rotation;
 		}
-		internal static void ResetPictureEffects(Presentation presentation, int slideIndex, int shapeIndex)
+		internal static void ResetPictureEffects(PPT.Presentation presentation, int slideIndex, int shapeIndex)
 		{
 			Shapes shapes = presentation.Slides[slideIndex].Shapes;
 			Shape shape = null;
@@ -1002,7 +1002,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 			int num = Marshal.ReleaseComObject(shapeRange);
 			int num2 = Marshal.ReleaseComObject(shapes);
 		}
-		internal static int GetSlideBackgroundColor(Presentation presentation, short slideIndex)
+		internal static int GetSlideBackgroundColor(PPT.Presentation presentation, short slideIndex)
 		{
 			int result = 0;
 			Slides slides = presentation.Slides;
@@ -1042,7 +1042,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 			}
 			return result;
 		}
-		internal static float ScaleShapeToSlide(Presentation presentation, short slideIndex, short shapeIndex, float scaleRatio = 0f)
+		internal static float ScaleShapeToSlide(PPT.Presentation presentation, short slideIndex, short shapeIndex, float scaleRatio = 0f)
 		{
 			Slide slide = presentation.Slides[slideIndex];
 			Shapes shapes = slide.Shapes;
@@ -1072,7 +1072,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 			Marshal.ReleaseComObject(pageSetup);
 			return scaleRatio;
 		}
-		internal static void ExportShapeImage(Presentation presentation, short slideIndex, short shapeIndex, string imagePath, out RectangleF bounds, bool clearText = false, float scale = 1f)
+		internal static void ExportShapeImage(PPT.Presentation presentation, short slideIndex, short shapeIndex, string imagePath, out RectangleF bounds, bool clearText = false, float scale = 1f)
 		{
 			Slide slide = presentation.Slides[slideIndex];
 			Shapes shapes = slide.Shapes;
@@ -1125,7 +1125,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 			Marshal.ReleaseComObject(slide);
 			Marshal.ReleaseComObject(pageSetup);
 		}
-		internal static void ExportShapeToFile(Presentation presentation, short slideIndex, short shapeIndex, string imagePath)
+		internal static void ExportShapeToFile(PPT.Presentation presentation, short slideIndex, short shapeIndex, string imagePath)
 		{
 			Slide slide = presentation.Slides[slideIndex];
 			Shapes shapes = slide.Shapes;
@@ -1164,7 +1164,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 			int num3 = Marshal.ReleaseComObject(slide);
 			int num4 = Marshal.ReleaseComObject(pageSetup);
 		}
-		internal static void ResetShapeStyle(Presentation presentation, int slideIndex, int shapeIndex)
+		internal static void ResetShapeStyle(PPT.Presentation presentation, int slideIndex, int shapeIndex)
 		{
 			try
 			{
@@ -1218,7 +1218,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 			{
 			}
 		}
-		internal static PowerPointHandler.MediaSettings GetMediaSettings(Presentation presentation, int slideIndex, int shapeIndex)
+		internal static PowerPointHandler.MediaSettings GetMediaSettings(PPT.Presentation presentation, int slideIndex, int shapeIndex)
 		{
 			PowerPointHandler.MediaSettings result = new PowerPointHandler.MediaSettings();
 			try
@@ -1245,7 +1245,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 			}
 			return result;
 		}
-		internal static float SetPictureCropHeight(Presentation presentation, short slideIndex, short shapeIndex, float pictureHeight)
+		internal static float SetPictureCropHeight(PPT.Presentation presentation, short slideIndex, short shapeIndex, float pictureHeight)
 		{
 			float result = 0f;
 			Slide slide = presentation.Slides[slideIndex];
@@ -1272,7 +1272,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 			int num3 = Marshal.ReleaseComObject(slide);
 			return result;
 		}
-		internal static Shape GroupWithDuplicate(Presentation presentation, short slideIndex, short shapeIndex)
+		internal static Shape GroupWithDuplicate(PPT.Presentation presentation, short slideIndex, short shapeIndex)
 		{
 			Slide slide = presentation.Slides[slideIndex];
 			Microsoft.Office.Interop.PowerPoint.Shapes shapes = slide.Shapes;
@@ -1318,7 +1318,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 			int num8 = Marshal.ReleaseComObject(slide);
 			return result;
 		}
-		internal static void ExportShapeImage(Presentation presentation, short slideIndex, Shape shape, string imagePath, out RectangleF bounds)
+		internal static void ExportShapeImage(PPT.Presentation presentation, short slideIndex, Shape shape, string imagePath, out RectangleF bounds)
 		{
 			Slide slide = presentation.Slides[slideIndex];
 			Microsoft.Office.Interop.PowerPoint.Shapes shapes = slide.Shapes;
@@ -1329,7 +1329,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 			int num2 = Marshal.ReleaseComObject(slide);
 			Marshal.ReleaseComObject(pageSetup);
 		}
-		internal static bool ExportDuplicateShape(Presentation presentation, short slideIndex, short shapeIndex, string imagePath, out RectangleF bounds, bool keepEffects = false)
+		internal static bool ExportDuplicateShape(PPT.Presentation presentation, short slideIndex, short shapeIndex, string imagePath, out RectangleF bounds, bool keepEffects = false)
 		{
 			bool result = true;
 			Slide slide = presentation.Slides[slideIndex];
@@ -1459,7 +1459,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 				}
 			}
 		}
-		internal static CustomLayout AddDesignWithLayout(Presentation presentation, string designName, bool clearShapes)
+		internal static CustomLayout AddDesignWithLayout(PPT.Presentation presentation, string designName, bool clearShapes)
 		{
 			Designs designs = presentation.Designs;
 			Design design = designs.Add(designName, -1);
@@ -1500,7 +1500,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 			Marshal.ReleaseComObject(designs);
 			return customLayout;
 		}
-		internal static TimeLine GetDesignTimeLine(Presentation presentation, int designIndex)
+		internal static TimeLine GetDesignTimeLine(PPT.Presentation presentation, int designIndex)
 		{
 			Designs designs = presentation.Designs;
 			Design design = designs[designIndex];
@@ -1511,7 +1511,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 			int num3 = Marshal.ReleaseComObject(designs);
 			return timeLine;
 		}
-		internal static TimeLine GetLayoutTimeLine(Presentation presentation, int designIndex, int layoutIndex)
+		internal static TimeLine GetLayoutTimeLine(PPT.Presentation presentation, int designIndex, int layoutIndex)
 		{
 			Designs designs = presentation.Designs;
 			Design design = designs[designIndex];
@@ -1526,7 +1526,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 			Marshal.ReleaseComObject(designs);
 			return timeLine;
 		}
-		internal static int GetSlideId(Presentation presentation, short slideIndex)
+		internal static int GetSlideId(PPT.Presentation presentation, short slideIndex)
 		{
 			int result = 0;
 			try
@@ -1542,7 +1542,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 			}
 			return result;
 		}
-		internal static void GetShapeFlips(Presentation presentation, short slideIndex, short shapeIndex, out bool horizontalFlip, out bool verticalFlip)
+		internal static void GetShapeFlips(PPT.Presentation presentation, short slideIndex, short shapeIndex, out bool horizontalFlip, out bool verticalFlip)
 		{
 			verticalFlip = (horizontalFlip = false);
 			try
@@ -1560,7 +1560,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 			{
 			}
 		}
-		public static int GetSlideIndexFromSlideId(Presentation presentation, int slideID)
+		public static int GetSlideIndexFromSlideId(PPT.Presentation presentation, int slideID)
 		{
 			Slides slides = presentation.Slides;
 			int num = 1;
@@ -1577,7 +1577,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 			}
 			return -1;
 		}
-		public static int GetSlideIndexFromSubAddress(string address, Presentation presentation)
+		public static int GetSlideIndexFromSubAddress(string address, PPT.Presentation presentation)
 		{
 			if (string.IsNullOrEmpty(address))
 			{
@@ -1624,7 +1624,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 			}
 			return -1;
 		}
-		internal static void ExportShapeImage(Presentation presentation, short designIndex, short layoutIndex, short shapeIndex, string imagePath, out RectangleF bounds, bool clearText, bool doubleResolution)
+		internal static void ExportShapeImage(PPT.Presentation presentation, short designIndex, short layoutIndex, short shapeIndex, string imagePath, out RectangleF bounds, bool clearText, bool doubleResolution)
 		{
 			Microsoft.Office.Interop.PowerPoint.Shapes shapes = SlideExporter.GetTargetShapes(presentation, designIndex, layoutIndex);
 			Shape shape = shapes[shapeIndex];
@@ -1674,7 +1674,41 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 			Marshal.ReleaseComObject(shapes);
 			Marshal.ReleaseComObject(pageSetup);
 		}
-		internal static void ResetMediaDisplayPicture(Presentation presentation, short slideIndex, short shapeIndex)
+		// Tags a group with the size of the area its items cover (its picture's size).
+		internal static void IdentifyGroupImageSize(PPT.Presentation presentation, short slideIndex, short shapeIndex)
+		{
+			Slide slide = presentation.Slides[slideIndex];
+			Shapes shapes = slide.Shapes;
+			Shape shape = shapes[shapeIndex];
+			if (shape.Type == MsoShapeType.msoGroup)
+			{
+				RectangleF area = RectangleF.Empty;
+				foreach (Shape item in shape.GroupItems)
+				{
+					RectangleF itemArea = new RectangleF(item.Left, item.Top, item.Width, item.Height);
+					area = area.IsEmpty ? itemArea : RectangleF.Union(area, itemArea);
+				}
+				shape.Tags.Add("GROUP_IMAGE_SIZE", area.Width.ToString(CultureInfo.InvariantCulture) + "," + area.Height.ToString(CultureInfo.InvariantCulture));
+			}
+			Marshal.ReleaseComObject(shape);
+			Marshal.ReleaseComObject(shapes);
+			Marshal.ReleaseComObject(slide);
+		}
+		// Names a media shape after its exported clip ("_WAV_Clip").
+		internal static void RenameClipName(PPT.Presentation presentation, short slideIndex, short shapeIndex)
+		{
+			Slide slide = presentation.Slides[slideIndex];
+			Shapes shapes = slide.Shapes;
+			Shape shape = shapes[shapeIndex];
+			if (!shape.Name.EndsWith("_WAV_Clip"))
+			{
+				shape.Name += "_WAV_Clip";
+			}
+			Marshal.ReleaseComObject(shape);
+			Marshal.ReleaseComObject(shapes);
+			Marshal.ReleaseComObject(slide);
+		}
+		internal static void ResetMediaDisplayPicture(PPT.Presentation presentation, short slideIndex, short shapeIndex)
 		{
 			try
 			{
@@ -1690,7 +1724,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 			{
 			}
 		}
-		internal static void MakeShapeFillTransparent(Presentation presentation, short slideIndex, short shapeIndex)
+		internal static void MakeShapeFillTransparent(PPT.Presentation presentation, short slideIndex, short shapeIndex)
 		{
 			Slide slide = presentation.Slides[slideIndex];
 			Microsoft.Office.Interop.PowerPoint.Shapes shapes = slide.Shapes;
@@ -1711,7 +1745,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 			Marshal.ReleaseComObject(shapes);
 			int num3 = Marshal.ReleaseComObject(slide);
 		}
-		internal static void SaveAndCloseDuplicates(Presentation presentation0)
+		internal static void SaveAndCloseDuplicates(PPT.Presentation presentation0)
 		{
 			if (PowerPointHandler.logger.Logger.IsDebugEnabled)
 			{

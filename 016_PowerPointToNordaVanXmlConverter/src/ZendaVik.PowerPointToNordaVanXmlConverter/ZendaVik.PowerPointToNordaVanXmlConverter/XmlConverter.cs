@@ -7,21 +7,16 @@ using ZendaVik.Utils;
 using System.Reflection;
 using Microsoft.Win32;
 using Microsoft.Office.Interop.PowerPoint;
-using System.Web.Helpers;
 using System.Diagnostics;
-using UIAutomationClient;
 using ZendaVik.PowerPointToNordaVanXmlConverter.CustomAnimationXMLReader;
-using ZendaVik.PowerPointToNordaVanXmlConverter.Helper;
-using ZendaVik.PowerPointToNordaVanXmlConverter.QuizEngine;
-using ZendaVik.TelneRex.Animation;
 using ZendaVik.TelneRex.Quiz;
 using System.Web.UI;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Xml.Serialization;
 using log4net;
 using log4net.Config;
-using PresentationProcess;
 using AnimationConversion;
+using SoundInfoManip2007 = ZendaVik.PowerFlashPointSDK.PFPSoundInfoManip2007.SoundInfoManip2007;
 namespace ZendaVik.PowerPointToNordaVanXmlConverter
 {
     public partial class XmlConverter
@@ -314,7 +309,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
         public volatile bool WriteException = false;
         public string WriteExceptionMsg = "";
 
-        private ZendaVik.Utils.SoundInfoManip2007.SoundInfoManip2007 soundInfoManip2007;
+        private SoundInfoManip2007 soundInfoManip2007;
         private ZendaVik.Utils.SoundInfoManip.SoundInfoManip soundInfoManip;
         private TransitionXmlReader transitionReader;
         private CustomAnimationXMLReader.Presentation animationPresentation;
@@ -324,7 +319,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
         private readonly List<string> exportedImageNames = new List<string>();
 
         private List<PresentationDesin> designCache = new List<PresentationDesin>();
-        XmlSourceReader outputWriter;
+        XmlSourceReader outputWriter = new XmlSourceReader(null);
 
         ClipboardDialogWorker automationService = new ClipboardDialogWorker();
         MasterSlideCache layoutCache = new MasterSlideCache();

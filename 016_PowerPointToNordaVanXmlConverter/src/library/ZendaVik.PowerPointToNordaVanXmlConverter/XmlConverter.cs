@@ -81,12 +81,12 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
                         Path.GetDirectoryName(((MediaFile)finalShape.Video).FilePath),
                         $"video_{slideNumbers[(int)slideState.Level]}_{shapeManager.CurrentShape}.mp4");
 
-                    mediaConversionStartHandler?.Invoke(Path.GetFileName(((MediaFile)finalShape.Video).FilePath));
+                    OnMediaConversionStart?.Invoke(Path.GetFileName(((MediaFile)finalShape.Video).FilePath));
 
                     PowerPointVideoExtractor.ExtractVideo(((MediaFile)finalShape.Video).FilePath,
                         outputFolder, slideNumbers[(int)slideState.Level], shapeManager.ID, imagerect, finalShape.Image.FileName, VideoQuality, null);
 
-                    mediaConversionEndHandler?.Invoke();
+                    OnMediaConversionEnd?.Invoke();
             }
             else
             {
@@ -99,7 +99,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
                             Id = finalShape.Id,
                             Type = ShapeType.Image,
                             Name = finalShape.Name + "-FilterImage",
-                            SpecialType = SolvanexSpecialShapeType.IsVideo
+                            SpecialType = SolvanexSpecialShapeType.VideoGroup
                         };
 
                         s.Shapes.Add(imageShape);
@@ -230,10 +230,10 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
             var presentationSlideIndex = slideNumbers[(int)slideState.Level];
             var cAslide = animationPresentation.Slides[presentationSlideIndex - 1];
 
-            if (SolvanexSpecialShapeType.IsChart == finalShape.SpecialType)
+            if (SolvanexSpecialShapeType.Chart == finalShape.SpecialType)
             {
                 var chartSplitType = ChartHandler.GetChartSplitType(finalShape.Id, cAslide);
-                if (ChartSplitType.None != chartSplitType)
+                if (ChartSplitType.Non != chartSplitType)
                 {
                     var shapes = ChartHandler.Split(autoShape, finalShape, chartSplitType,
                     StringTable.ReadEncodedString(12536));
@@ -252,10 +252,10 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
                     s.Shapes.Add(finalShape);
                 }
             }
-            else if (SolvanexSpecialShapeType.IsDiagram == finalShape.SpecialType)
+            else if (SolvanexSpecialShapeType.SmartArt == finalShape.SpecialType)
             {
                 var diagramSplitType = DiagramHandler.GetDiagramSplitType(finalShape.Id, cAslide);
-                if (DiagramSplitType.None != diagramSplitType)
+                if (DiagramSplitType.Non != diagramSplitType)
                 {
                     var shapes = DiagramHandler.Split(autoShape, finalShape, diagramSplitType,
                         StringTable.ReadEncodedString(12541));
@@ -304,7 +304,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
                 }
                 else if (slideState.SourceShape.sldzoom == 2)
                 {
-                    int index = SectionData.FindIndex((x) => x.Id == slideState.SourceShape.zmid);
+                    int index = SectionData.FindIndex((x) => x._sectionId == slideState.SourceShape.zmid);
 
                     if (-1 != index && SectionData[index]._slides.Count > 0)
                     {
@@ -340,7 +340,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
                     {
                         var id = shapeManager.ID.ToString(System.Globalization.CultureInfo.InvariantCulture);
                         finalShape.VectorIndex = "vs_" + slideState.StepType.ToString() + "_"+ id;
-                        finalShape.Type = ShapeType.ShapeVector;
+                        finalShape.Type = ShapeType.Vector;
                         finalShape.Id = id;
                         finalShape.Name = shapeManager.ShapeName; 
                         finalShape.Left = 0;

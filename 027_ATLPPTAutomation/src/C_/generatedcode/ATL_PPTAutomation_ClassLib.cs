@@ -55,6 +55,7 @@ namespace ATL_PPTAutomation
         }
     }
 
+#if !ATL_STANDIN // ComImport coclass: the ATL stand-in's class takes its place
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("A9A3AF94-3F5E-4ACE-9B70-3F587929066F")]
     [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
@@ -68,7 +69,9 @@ namespace ATL_PPTAutomation
         public virtual extern void CalculatePictureFileWidthAndHeight(
                         [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)] string bstrFileNameWithPath_in);
     }
+#endif
 
+#if !ATL_STANDIN // ComImport coclass: the ATL stand-in's class takes its place
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("48FB462C-A4E3-4B9C-B414-C74A079FE790")]
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
@@ -212,4 +215,5 @@ namespace ATL_PPTAutomation
                         [System.Runtime.InteropServices.In()] int slideRangeStart, 
                         [System.Runtime.InteropServices.In()] int slideRangeEnd);
     }
+#endif
 }

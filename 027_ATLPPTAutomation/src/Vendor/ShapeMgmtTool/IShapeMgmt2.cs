@@ -209,5 +209,57 @@ namespace ATL_PPTAutomation
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x45a), SpecialName]
         [return: MarshalAs(UnmanagedType.BStr)]
         string get_TagValue([MarshalAs(UnmanagedType.BStr)] string __MIDL__IShapeMgmt20000);
+        // Properties its callers use (as in IShapeMgmt3).
+        [DispId(1)] short CurrentShape { get; set; }
+        [DispId(3)] short CurrentSlide { get; set; }
+        [DispId(4)] string ShapeName { get; set; }
+        [DispId(12)] int IsCustomAnimationApplied { get; }
+        [DispId(13)] int ID { get; }
+        [DispId(17)] string PathWithNameWhereTheShapeImageIsToBeSaved { get; set; }
+        [DispId(21)] string TextAssociatedWithShape { get; }
+        [DispId(22)] short ParagraphsCount { get; }
+        [DispId(26)] short WordsCount { get; }
+        [DispId(30)] short CharactersCount { get; }
+        [DispId(37)] string CharacterFontName { get; }
+        [DispId(38)] int CharacterFontColor { get; }
+        [DispId(39)] float CharacterFontSize { get; }
+        [DispId(40)] int CharacterFontBoldStatus { get; }
+        [DispId(41)] int CharacterFontItalicStatus { get; }
+        [DispId(42)] int CharacterFontUnderlineStatus { get; }
+        [DispId(50)] int HasText { get; }
+        [DispId(52)] string CustomAnimationEffectsDatabasePath { get; set; }
+        [DispId(62)] int IsAutoShape { get; }
+        [DispId(75)] int BulletLeft { get; }
+        [DispId(80)] float TransparencyPercentage { get; }
+        [DispId(81)] string ShapeType { get; }
+        [DispId(82)] string PlaceHolderType { get; }
+        [DispId(93)] int BulletType { get; }
+        [DispId(94)] string PublishPath { set; }
+        [DispId(97)] float RotationAngle { get; }
+        [DispId(98)] int GroupsCount { get; }
+        [DispId(102)] int ForeColor { get; }
+        [DispId(109)] int FillVisible { get; }
+        [DispId(110)] int LineVisible { get; }
+        [DispId(111)] int AutoShapeType { get; }
+        [DispId(120)] short CurrentCharacter { get; set; }
+        [DispId(121)] short CurrentWord { get; set; }
+        [DispId(122)] short CurrentLine { get; set; }
+        [DispId(123)] short CurrentParagraph { get; set; }
+        [DispId(131)] int GroupedItems { get; }
+        [DispId(132)] string ProgID { get; }
+        [DispId(133)] string FlashMoviePath { get; }
+        [DispId(135)] short EmbeddedFlashMovie { get; }
+        [DispId(142)] int CharacterFontSubScriptStatus { get; }
+        [DispId(143)] int CharacterFontSuperScriptStatus { get; set; }
+        [DispId(503)] string filePath_linkedMedia { get; }
+        [DispId(505)] string alternativeText { get; }
+        [DispId(507)] float LeftAsIMG { get; }
+        [DispId(508)] float TopAsIMG { get; }
+        [DispId(509)] float WidthAsIMG { get; }
+        [DispId(510)] float HeightAsIMG { get; }
+        [DispId(1006)] short TextFrameOrientation { get; }
+        [DispId(1008)] short IsWordWrapText { get; }
+        [DispId(1113)] short CurrentGroupShape { get; set; }
+        [DispId(1115)] int Visible { get; }
     }
 }

@@ -10,6 +10,7 @@ namespace ATL_PPTAutomation {
     public interface SlideMgmt1 : ISlideMgmt1 {
     }
     
+#if !ATL_STANDIN // ComImport coclass: the ATL stand-in's class takes its place
     [ClassInterfaceAttribute(ClassInterfaceType.None)]
     [TypeLibTypeAttribute(TypeLibTypeFlags.FCanCreate)]
     [GuidAttribute("4CB0C2C4-36CF-4302-B12B-65D942CCBEDD")]
@@ -90,6 +91,7 @@ namespace ATL_PPTAutomation {
         [DispIdAttribute(501)]
         public virtual extern string get_SlideTransEffectSoundNameFromIntermediateXML([MarshalAs(UnmanagedType.BStr)] string bstrIntermediateXMLFilePath_in, [MarshalAs(UnmanagedType.BStr)] string bstrSlideIndex);
     }
+#endif
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("tlbimp", "14.0.50727.1")]
     [TypeLibTypeAttribute(TypeLibTypeFlags.FOleAutomation)]
@@ -98,6 +100,7 @@ namespace ATL_PPTAutomation {
     public interface SlideMgmt2 : ISlideMgmt2 {
     }
     
+#if !ATL_STANDIN // ComImport coclass: the ATL stand-in's class takes its place
     [ClassInterfaceAttribute(ClassInterfaceType.None)]
     [TypeLibTypeAttribute(TypeLibTypeFlags.FCanCreate)]
     [GuidAttribute("BD1365B5-3FCB-4E11-9A3C-E2FACDED1536")]
@@ -178,15 +181,16 @@ namespace ATL_PPTAutomation {
         [DispIdAttribute(501)]
         public virtual extern string get_SlideTransEffectSoundNameFromIntermediateXML([MarshalAs(UnmanagedType.BStr)] string bstrIntermediateXMLFilePath_in, [MarshalAs(UnmanagedType.BStr)] string bstrSlideIndex);
     }
+#endif
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("tlbimp", "14.0.50727.1")]
     [TypeLibTypeAttribute(TypeLibTypeFlags.FOleAutomation)]
     [CoClassAttribute(typeof(SlideMgmtClass))]
-    [ComSourceInterfacesAttribute("ATL_PPTAutomation._ISlideMgmtEvents\0\0")]
     [GuidAttribute("382EBA79-75B8-4A51-B948-6D76AB55C081")]
     public interface SlideMgmt : ISlideMgmt, _ISlideMgmtEvents_Event, ISlideMgmt1 {
     }
     
+#if !ATL_STANDIN // ComImport coclass: the ATL stand-in's class takes its place
     [ClassInterfaceAttribute(ClassInterfaceType.None)]
     [ComSourceInterfacesAttribute("ATL_PPTAutomation._ISlideMgmtEvents\0\0")]
     [TypeLibTypeAttribute(TypeLibTypeFlags.FCanCreate)]
@@ -312,4 +316,5 @@ namespace ATL_PPTAutomation {
         [return: MarshalAs(UnmanagedType.BStr)]
         public virtual extern string get_SlideTransEffectSoundNameFromIntermediateXML([MarshalAs(UnmanagedType.BStr)] string bstrIntermediateXMLFilePath_in, [MarshalAs(UnmanagedType.BStr)] string bstrSlideIndex);
     }
+#endif
 }

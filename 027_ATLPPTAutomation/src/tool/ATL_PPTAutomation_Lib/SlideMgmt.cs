@@ -65,6 +65,7 @@ namespace ATL_PPTAutomation
 	        string get_SlideTransEffectSoundNameFromIntermediateXML([System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)] string bstrIntermediateXMLFilePath_in, [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)] string bstrSlideIndex);
 	    }
 	    
+#if !ATL_STANDIN // built once in 016 NativeMethods/SlideMgmt.cs (fuller)
 	    [System.Runtime.InteropServices.ComImportAttribute()]
 	    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
 	    [System.Runtime.InteropServices.GuidAttribute("0A58EE53-0A6E-4392-8095-0893D55AE074")]
@@ -126,7 +127,9 @@ namespace ATL_PPTAutomation
 	        [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)]
 	        string get_SlideTransEffectSoundNameFromIntermediateXML([System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)] string bstrIntermediateXMLFilePath_in, [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)] string bstrSlideIndex);
 	    }
+#endif
 	    
+#if !ATL_STANDIN // built once in 016 NativeMethods/SlideMgmt.cs (fuller)
 	    [System.Runtime.InteropServices.ComImportAttribute()]
 	    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
 	    [System.Runtime.InteropServices.GuidAttribute("1D13207E-5DEC-4A56-B95E-33D6B2F5FFC1")]
@@ -184,4 +187,5 @@ namespace ATL_PPTAutomation
 	        [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)]
 	        string get_TagValue([System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)] string tagName);
 	    }
+#endif
 }

@@ -44,7 +44,16 @@ namespace ZendaVik.TelneRex.Quiz
         PqpWronAnswers,
         PqpYourScore,
         PqpPassedMsg,
-        PqpFailedMsg
+        PqpFailedMsg,
+        PqpShapeType_QuestionTextBox,
+        PqpShapeType_CorrectIndicator,
+        PqpShapeType_AnsTextBox,
+        PqpShapeType_TextToMatch,
+        PqpShapeType_TextToBeMatched,
+        PqpShapeType_PQPCorrectIndicator,
+        PqpShapeType_FeedbackTextBox,
+        PqpShapeType_LabFooter,
+        PqpShapeType_TimeLimitBackGround
     }
 
     public enum PqpSlideType

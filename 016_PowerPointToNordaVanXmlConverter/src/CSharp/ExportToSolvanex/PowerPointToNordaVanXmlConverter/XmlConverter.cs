@@ -8,7 +8,8 @@ using System.Text;
 using ZendaVik.TelneRex;
 using ZendaVik.Log;
 using ZendaVik.Utils.SoundInfoManip;
-using ZendaVik.Utils.SoundInfoManip2007;
+using SoundInfo = ZendaVik.PowerFlashPointSDK.PFPSoundInfoManip.SoundInfo;
+using ZendaVik.PowerFlashPointSDK.PFPSoundInfoManip2007;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.PowerPoint;
 using ICSharpCode.SharpZipLib.Zip;
@@ -26,7 +27,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
             {
                 logHelper.Logger.Debug("XmlConverter::DetermineShapeType");
             }
-            ShapeType solvanexSpecialShapeType = ShapeType.plShapeMediaNormal;
+            ShapeType solvanexSpecialShapeType = ShapeType.Image;
             if (officeVersion >= 12)
             {
                 if (logHelper.Logger.IsDebugEnabled)
@@ -87,7 +88,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 
                         if (TryAssignFlash(shape, path))
                         {
-                            solvanexSpecialShapeType = ShapeType.plShapeMediaFlash;
+                            solvanexSpecialShapeType = ShapeType.Flash;
                         }
                         else
                         {
@@ -95,7 +96,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
                             {
                                 FilePath = path
                             };
-                            solvanexSpecialShapeType = ShapeType.plShapeMediaVideo;
+                            solvanexSpecialShapeType = ShapeType.Video;
                         }
                     }
                     else if (IsLocalFile(shapeFilePath))
@@ -104,7 +105,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
                         {
                             FilePath = path
                         };
-                        solvanexSpecialShapeType = ShapeType.plShapeMediaVideo;
+                        solvanexSpecialShapeType = ShapeType.Video;
                     }
                     else
                     {
@@ -113,12 +114,12 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
                             shape.Flash = new Flash() { FilePath = shapeFilePath };
                             shape.Flash = new Flash() { FilePath = shapeFilePath, };
                             shape.Flash.FilePath = shapeFilePath;
-                            shape.Type = ShapeType.plShapeMediaFlash;
-                            solvanexSpecialShapeType = ShapeType.plShapeMediaFlash;
+                            shape.Type = ShapeType.Flash;
+                            solvanexSpecialShapeType = ShapeType.Flash;
                         }
                         else
                         {
-                            return ShapeType.plShapeMediaNA;
+                            return ShapeType.Image;
                         }
                     }
                 }
@@ -152,7 +153,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
                     {
                         FilePath = shapeManager.VideoFilePath
                     };
-                    solvanexSpecialShapeType = ShapeType.plShapeMediaVideo;
+                    solvanexSpecialShapeType = ShapeType.Video;
                     if (logHelper.Logger.IsDebugEnabled)
                     {
                         logHelper.Logger.Debug("XmlConverter::DetermineShapeType - IsFile returned True. Found Video: Video.FilePath set to = " + shape.Video.FilePath);
@@ -188,7 +189,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
                 shape.Flash = new Flash() { FilePath = path};
                 shape.Flash = new Flash() { FilePath = path, };
                 shape.Flash.FilePath = path;
-                shape.Type = ShapeType.plShapeMediaFlash;
+                shape.Type = ShapeType.Flash;
                 return true;
             }
             return false;
@@ -196,7 +197,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
 
         private void ExportSlideBackground(Slide slide, PresentationSlide pptSlide)
         {
-            var outputPath = Path.Combine(OutputPath, @".PowerPointOut\ProcessedImages\");
+            var outputPath = Path.Combine(OutputPath, ".PowerPointOut", "ProcessedImages");
             string fixedFilename = slideManager.MasterName + slideManager.DesignName + slideManager.designIndex + slideManager.BackgroundColor + PowerPointHandler.GetSlideBackgroundColor(presentation, slideManager.CurrentSlide);
             fixedFilename = ComputeMd5Hex(fixedFilename);
 
@@ -435,7 +436,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
             {
 
                 SolvanexSpecialShapeType specialShapeType = solvanexSlide.Shapes[x.Shape].SpecialType;
-                bool cancelClick = specialShapeType == SolvanexSpecialShapeType.plShapeMediaNormal || specialShapeType == SolvanexSpecialShapeType.plShapeMediaBackgroundImage;
+                bool cancelClick = specialShapeType == SolvanexSpecialShapeType.None || specialShapeType == SolvanexSpecialShapeType.None;
 
                 if (cancelClick == false)
                 {

@@ -48,7 +48,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
         {
             try
             {
-                Microsoft.Office.Interop.PowerPoint.Application pptApp = Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid(StringTable.ReadEncodedString(2750)))) as Microsoft.Office.Interop.PowerPoint.Application;
+                Microsoft.Office.Interop.PowerPoint.Application pptApp = ComServer.Create(StringTable.ReadEncodedString(2750), () => new Microsoft.Office.Interop.PowerPoint.Application()) as Microsoft.Office.Interop.PowerPoint.Application;
                 string copyPath = Path.ChangeExtension($"{request.PresentationPath}", null) + StringTable.ReadEncodedString(2823);
                 File.Copy($"{request.PresentationPath}", copyPath, true);
                 Microsoft.Office.Interop.PowerPoint.Presentation pptPres = pptApp.Presentations.Open(copyPath, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoFalse);
@@ -168,7 +168,7 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
                 if (request.AnimatedImage == null)
                 {
                     Microsoft.Office.Interop.PowerPoint.MediaFormat mediaFormat = shape.MediaFormat;
-                    videoFrameRate = mediaFormat.VideoFrameRate;
+                    videoFrameRate = (int)mediaFormat.VideoFrameRate;
                     if (mediaFormat.SampleWidth > 0)
                     {
                         shapeFrameWidth = (int)(request.ImageRect.Width + mediaFormat.SampleWidth) / 2;

@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 
 namespace Microsoft.Office.Core
 {
-  [TypeIdentifier]
   [DefaultMember("Type")]
   [Guid("000C03D1-0000-0000-C000-000000000046")]
   [ComImport]

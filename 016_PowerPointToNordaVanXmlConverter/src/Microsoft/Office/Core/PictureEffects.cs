@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 
 namespace Microsoft.Office.Core
 {
-  [TypeIdentifier]
   [Guid("000C03D2-0000-0000-C000-000000000046")]
   [ComImport]
   public interface PictureEffects : _IMsoDispObj, IEnumerable

@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 
 namespace Microsoft.Office.Core
 {
-  [TypeIdentifier]
   [Guid("000C03BE-0000-0000-C000-000000000046")]
   [ComImport]
   public interface ReflectionFormat : _IMsoDispObj

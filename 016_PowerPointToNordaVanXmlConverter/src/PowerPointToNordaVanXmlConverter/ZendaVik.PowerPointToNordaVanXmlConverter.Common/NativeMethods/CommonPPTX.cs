@@ -22,6 +22,7 @@ namespace ATL_PPTXAutomation
         void DetachPresentation();
     }
 
+#if !ATL_STANDIN // built once in 022 ATL_PPTXAutomation.cs (fuller)
     [ComImport,
     Guid("884DC20E-9FC9-4137-9CCB-CA06830CCE50"),
     InterfaceType(ComInterfaceType.InterfaceIsDual),
@@ -114,6 +115,7 @@ namespace ATL_PPTXAutomation
             set;
         }
     }
+#endif
 
     [
       ComImport,

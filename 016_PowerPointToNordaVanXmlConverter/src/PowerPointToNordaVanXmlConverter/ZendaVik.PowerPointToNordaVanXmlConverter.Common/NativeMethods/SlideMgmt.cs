@@ -184,6 +184,14 @@ namespace ATL_PPTAutomation
             [DispId(48)]
             get;
         }
+
+        // Also used by its callers (013).
+        string SlideOutlineText { [return: MarshalAs(UnmanagedType.BStr)] get; }
+        string SlideNotes { [return: MarshalAs(UnmanagedType.BStr)] get; }
+        string PublishedPresentationFolderPath { [param: MarshalAs(UnmanagedType.BStr), In] set; }
+        string SlideTransEffectSoundNameFromPublishedHTML { [return: MarshalAs(UnmanagedType.BStr)] get; }
+        int DesignIndex { get; }
+        int OmitBgGraphicsFromMaster { get; }
     }
 
 

@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 
 namespace Microsoft.Office.Interop.PowerPoint
 {
-  [TypeIdentifier]
   [Guid("9149348D-5A91-11CF-8700-00AA0060263B")]
   [ComImport]
   public interface ActionSetting

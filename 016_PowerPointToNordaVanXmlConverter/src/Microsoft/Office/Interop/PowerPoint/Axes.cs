@@ -7,7 +7,6 @@ using System.Runtime.InteropServices;
 
 namespace Microsoft.Office.Interop.PowerPoint
 {
-    [TypeIdentifier]
     [Guid("92D41A52-F07E-4CA4-AF6F-BEF486AA4E6F")]
     [DefaultMember("_Default")]
     [ComImport]

@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 
 namespace Microsoft.Office.Interop.PowerPoint
 {
-    [TypeIdentifier]
     [Guid("92D41A53-F07E-4CA4-AF6F-BEF486AA4E6F")]
     [ComImport]
     public interface Axis

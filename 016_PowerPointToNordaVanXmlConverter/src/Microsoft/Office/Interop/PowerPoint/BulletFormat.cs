@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 
 namespace Microsoft.Office.Interop.PowerPoint
 {
-  [TypeIdentifier]
   [Guid("91493497-5A91-11CF-8700-00AA0060263B")]
   [DefaultMember("Visible")]
   [ComImport]
