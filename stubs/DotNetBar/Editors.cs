@@ -63,6 +63,7 @@ namespace DevComponents.DotNetBar.Controls
         public int LabelWidth { get; set; }
         public eDotNetBarStyle Style { get; set; }
         public bool TrackMarker { get; set; }
+        public Slider() { Maximum = 100; SetStyle(ControlStyles.SupportsTransparentBackColor, true); }
     }
 
     public class ProgressBarX : ProgressBar

@@ -32,7 +32,7 @@ namespace ZendaVik.WelteVo
                         case 1:
                             if (listFontDetails[i + j] != "t")
                                 continue;
-                            Font regularFont = fonts[listFontDetails[i], Decoration.Normal];
+                            ZendaVik.TelneRex.Font regularFont = fonts[listFontDetails[i], Decoration.Normal];
                             if (regularFont == null)
                                 continue;
                             _pathReturnedFromXmlList = regularFont.FilePath;
@@ -43,7 +43,7 @@ namespace ZendaVik.WelteVo
                         case 2:
                             if (listFontDetails[i + j] != "t")
                                 continue;
-                            Font boldFont = fonts[listFontDetails[i], Decoration.Bold];
+                            ZendaVik.TelneRex.Font boldFont = fonts[listFontDetails[i], Decoration.Bold];
                             if (boldFont == null)
                                 continue;
                             _pathReturnedFromXmlList = boldFont.FilePath;
@@ -53,7 +53,7 @@ namespace ZendaVik.WelteVo
                             break;
                         case 3:
                             if (listFontDetails[i + j] != "t") continue;
-                            Font italicFont = fonts[listFontDetails[i], Decoration.Italic];
+                            ZendaVik.TelneRex.Font italicFont = fonts[listFontDetails[i], Decoration.Italic];
                             if (italicFont == null)
                                 continue;
                             _pathReturnedFromXmlList = italicFont.FilePath;
@@ -64,7 +64,7 @@ namespace ZendaVik.WelteVo
                         case 4:
                             if (listFontDetails[i + j] != "t")
                                 continue;                           
-                            Font boldItalicFont = fonts[listFontDetails[i], Decoration.BoldItalic];
+                            ZendaVik.TelneRex.Font boldItalicFont = fonts[listFontDetails[i], Decoration.BoldItalic];
                             if (boldItalicFont == null)
                                 continue;
                             _pathReturnedFromXmlList = boldItalicFont.FilePath;
