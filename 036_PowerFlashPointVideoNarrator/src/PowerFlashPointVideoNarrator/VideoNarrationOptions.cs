@@ -51,7 +51,15 @@ namespace PFPVideoNarrator
             sPath = System.IO.Path.GetTempPath();
             sPath = System.IO.Path.Combine(sPath, "SlideImage.jpg");
 
+            try
+            {
             theObjApp = (Microsoft.Office.Interop.PowerPoint.Application)System.Runtime.InteropServices.Marshal.GetActiveObject("PowerPoint.Application");
+            }
+            catch (NotImplementedException)
+            {
+                // Mono has no GetActiveObject: PowerPoint is single-instance, so a new Application is the running one.
+                theObjApp = new Microsoft.Office.Interop.PowerPoint.Application();
+            }
             thePresentation = theObjApp.ActivePresentation;
             theSlides = (Slides)thePresentation.Slides;
             thePageSetup = thePresentation.PageSetup;

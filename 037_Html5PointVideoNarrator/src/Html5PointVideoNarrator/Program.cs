@@ -1,6 +1,6 @@
 using System;
 using Html5PointVideoNarrator;
-using Html5PointVideoNarrator.DialogXmlWriter;
+using GardaRia.DialogXmlWriter;
 using System.Windows.Forms;
 using System.IO;
 using System.Threading;

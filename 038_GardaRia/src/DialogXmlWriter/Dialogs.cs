@@ -75,9 +75,16 @@ namespace GardaRia.DialogXmlWriter
             string xmlResource = "";
             switch (xmlName)
             {
+#if VIDEONARRATOR
+                // 037's video narrator builds these dialog classes too, with its own dialogs XML.
+                case "MelnevikVideoNarration":
+                    xmlResource = Html5PointVideoNarrator.Properties.Resources.MelnevikVideoNarration;
+                    break;
+#else
                 case "MelnevikAudioNarration":
                     xmlResource = Properties.Resources.GardaRia;
                     break;
+#endif
             }
             return xmlResource;
         }
