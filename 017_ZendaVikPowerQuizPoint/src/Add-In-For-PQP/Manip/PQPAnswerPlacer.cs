@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics.Eventing.Reader;
 using ZendaVik.PowerQuizPoint.Common;
 using ZendaVik.PowerQuizPoint.ImportExportUtility;
+using PqpQuestionType = ZendaVik.TelneRex.Quiz.PqpQuestionType;
 
 namespace ZendaVik.PowerQuizPoint.Manip
 {

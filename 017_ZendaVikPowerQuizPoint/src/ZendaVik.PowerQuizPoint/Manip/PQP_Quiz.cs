@@ -288,18 +288,18 @@ namespace ZendaVik.PowerQuizPoint.Manip
                     {
                         switch (pqpQuestion.Type)
                         {
-                            case ZendaVik.PowerQuizPoint.Common.PqpQuestionType.TrueFalse:
-                            case ZendaVik.PowerQuizPoint.Common.PqpQuestionType.MultipleChoice:
-                            case ZendaVik.PowerQuizPoint.Common.PqpQuestionType.MultipleResponse:
+                            case ZendaVik.TelneRex.Quiz.PqpQuestionType.TrueFalse:
+                            case ZendaVik.TelneRex.Quiz.PqpQuestionType.MultipleChoice:
+                            case ZendaVik.TelneRex.Quiz.PqpQuestionType.MultipleResponse:
                                 ZendaVik.PowerQuizPoint.ImportExportUtility.ObjectiveTypeAnswer answerInfo = new ZendaVik.PowerQuizPoint.ImportExportUtility.ObjectiveTypeAnswer();
                                 answerInfo.Text = pqpQuestion.Answers[iAnswerCounter].Key2;
                                 answerInfo.Correct = pqpQuestion.Answers[iAnswerCounter].Key1.ToLower() == bool.TrueString.ToLower() ? "yes" : null;
                                 question.Options.Add(answerInfo);
                                 break;
-                            case ZendaVik.PowerQuizPoint.Common.PqpQuestionType.Matching:
+                            case ZendaVik.TelneRex.Quiz.PqpQuestionType.Matching:
                                 question.Answers.Add(pqpQuestion.Answers[iAnswerCounter].Key1, pqpQuestion.Answers[iAnswerCounter].Key2);
                                 break;
-                            case ZendaVik.PowerQuizPoint.Common.PqpQuestionType.Sequence:
+                            case ZendaVik.TelneRex.Quiz.PqpQuestionType.Sequence:
                                 question.SequenceInOrder.Add(pqpQuestion.Answers[iAnswerCounter].Key2);
                                 break;
                         } 
@@ -347,9 +347,9 @@ namespace ZendaVik.PowerQuizPoint.Manip
                         }
                         switch (question.Type)
                         {
-                            case ZendaVik.PowerQuizPoint.Common.PqpQuestionType.TrueFalse:
-                            case ZendaVik.PowerQuizPoint.Common.PqpQuestionType.MultipleChoice:
-                            case ZendaVik.PowerQuizPoint.Common.PqpQuestionType.MultipleResponse:
+                            case ZendaVik.TelneRex.Quiz.PqpQuestionType.TrueFalse:
+                            case ZendaVik.TelneRex.Quiz.PqpQuestionType.MultipleChoice:
+                            case ZendaVik.TelneRex.Quiz.PqpQuestionType.MultipleResponse:
                                 for (int iOptionCounter = 0; iOptionCounter < question.Options.Count; iOptionCounter++)
                                 {
                                     PQP_QuizQuestionAnswer pqpAnswerInfo = new PQP_QuizQuestionAnswer();
@@ -370,7 +370,7 @@ namespace ZendaVik.PowerQuizPoint.Manip
                                 }
                                 break;
 
-                            case ZendaVik.PowerQuizPoint.Common.PqpQuestionType.Matching:
+                            case ZendaVik.TelneRex.Quiz.PqpQuestionType.Matching:
                                for(int iMatchCounter=0;iMatchCounter<question.Answers.Count;iMatchCounter++)
                                 {
                                     PQP_QuizQuestionAnswer pqpAnswerInfo = new PQP_QuizQuestionAnswer();                                   
@@ -381,7 +381,7 @@ namespace ZendaVik.PowerQuizPoint.Manip
                                 }
                                 break;                          
 
-                            case ZendaVik.PowerQuizPoint.Common.PqpQuestionType.Sequence:
+                            case ZendaVik.TelneRex.Quiz.PqpQuestionType.Sequence:
                                 for (int iSeqCounter = 0; iSeqCounter < question.SequenceInOrder.Count; iSeqCounter++)
                                 {
                                     PQP_QuizQuestionAnswer pqpAnswerInfo = new PQP_QuizQuestionAnswer();

@@ -1,3 +1,4 @@
+using PqpQuestionType = ZendaVik.TelneRex.Quiz.PqpQuestionType;
 using ZendaVik.PowerQuizPoint.ImportExportUtility;
 
 namespace ZendaVik.PowerQuizPoint.Common

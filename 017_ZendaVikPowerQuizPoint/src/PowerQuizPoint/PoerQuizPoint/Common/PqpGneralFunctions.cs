@@ -37,7 +37,7 @@ namespace ZendaVik.PowerQuizPoint.Common
                 {
                     Directory.CreateDirectory(tempFolder);
                 }
-                string oFileName = tempFolder + "\\" + Path.GetFileNameWithoutExtension(sDATFileName) + PqpConstants.ExtensionPpt;
+                string oFileName = Path.Combine(tempFolder, Path.GetFileNameWithoutExtension(sDATFileName) + PqpConstants.ExtensionPpt);
                 EncryptOrDecript(sDATFileName, oFileName);
             }
             catch

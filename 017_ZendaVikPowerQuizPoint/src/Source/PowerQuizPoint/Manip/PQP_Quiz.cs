@@ -784,7 +784,7 @@ namespace ZendaVik.PowerQuizPoint.Manip {
         
         protected string IdField = System.Guid.NewGuid().ToString();
         
-        protected PowerQuizPoint.Common.PqpQuestionType TypeField = PowerQuizPoint.Common.PqpQuestionType.TrueFalse;
+        protected TelneRex.Quiz.PqpQuestionType TypeField = TelneRex.Quiz.PqpQuestionType.TrueFalse;
         
         protected PowerQuizPoint.Common.PqpQuestionFlag FlagField = PowerQuizPoint.Common.PqpQuestionFlag.New;
 
@@ -865,7 +865,7 @@ namespace ZendaVik.PowerQuizPoint.Manip {
         }
         
         [System.Xml.Serialization.XmlAttributeAttribute()]
-        public PowerQuizPoint.Common.PqpQuestionType Type {
+        public TelneRex.Quiz.PqpQuestionType Type {
             get {
                 return this.TypeField;
             }

@@ -8,6 +8,8 @@ using ZendaVik.PowerQuizPoint.Common;
 using PPT = Microsoft.Office.Interop.PowerPoint;
 using System.Globalization;
 using Microsoft.Win32;
+using PqpQuestionType = ZendaVik.TelneRex.Quiz.PqpQuestionType;
+using PqpQuestionShape = ZendaVik.TelneRex.Quiz.PqpShapeType;
 using System.Threading;
 using System.Collections;
 using System.Text.RegularExpressions;
@@ -91,6 +93,13 @@ namespace ZendaVik.PowerQuizPoint.Manip
         {
         }
 
+        // Mono lacks Marshal.GetActiveObject: PowerPoint is single-instance, so a new Application is the running one.
+        static PPT.Application GetActivePowerPoint()
+        {
+            try { return (PPT.Application)Marshal.GetActiveObject("PowerPoint.Application"); }
+            catch (NotImplementedException) { return new PPT.Application(); }
+        }
+
         private static Microsoft.Office.Interop.PowerPoint.Shape GetShapeFromGroupItem(Microsoft.Office.Interop.PowerPoint.Shape groupedShape, string innerShapeName)
         {
             int iShapeCount;
@@ -121,7 +130,7 @@ namespace ZendaVik.PowerQuizPoint.Manip
             try
             {
                 // Test whether PowerPoint is running.
-                pptApplication = (PPT.Application)Marshal.GetActiveObject("PowerPoint.Application");
+                pptApplication = GetActivePowerPoint();
                 try
                 {
                     pptPresentation = pptApplication.Presentations[QuestionInfo.PresentationName] as PPT.Presentation;
@@ -230,7 +239,7 @@ namespace ZendaVik.PowerQuizPoint.Manip
             try
             {
                 // Test whether PowerPoint is running.
-                pptApplication = (PPT.Application)Marshal.GetActiveObject("PowerPoint.Application");
+                pptApplication = GetActivePowerPoint();
 
                 try
                 {
@@ -265,7 +274,7 @@ namespace ZendaVik.PowerQuizPoint.Manip
             try
             {
                 // Test whether PowerPoint is running.
-                pptApplication = (PPT.Application)Marshal.GetActiveObject("PowerPoint.Application");
+                pptApplication = GetActivePowerPoint();
                 try
                 {
                     pptPresentation = pptApplication.Presentations[sPresentationName] as PPT.Presentation;
@@ -294,7 +303,7 @@ namespace ZendaVik.PowerQuizPoint.Manip
             try
             {
                 // Test whether PowerPoint is running.
-                pptApplication = (PPT.Application)Marshal.GetActiveObject("PowerPoint.Application");
+                pptApplication = GetActivePowerPoint();
 
                 try
                 {
@@ -318,7 +327,7 @@ namespace ZendaVik.PowerQuizPoint.Manip
         {
             try
             {
-                PPT.Application ReffPptApplication = (PPT.Application)Marshal.GetActiveObject("PowerPoint.Application");
+                PPT.Application ReffPptApplication = GetActivePowerPoint();
                 PPT.Presentation ReffPptPresentation;
                 try
                 {
@@ -348,7 +357,7 @@ namespace ZendaVik.PowerQuizPoint.Manip
             try
             {
                 // Test whether PowerPoint is running.
-                pptApplication = (PPT.Application)Marshal.GetActiveObject("PowerPoint.Application");
+                pptApplication = GetActivePowerPoint();
 
                 try
                 {
@@ -438,7 +447,7 @@ namespace ZendaVik.PowerQuizPoint.Manip
             List<string> IdList = new List<string>();
             try
             {
-                ReffPptApplication = (PPT.Application)Marshal.GetActiveObject("PowerPoint.Application");
+                ReffPptApplication = GetActivePowerPoint();
 
                 try
                 {
@@ -871,7 +880,7 @@ OrderShape.NodeIndex + "'; }}; DynamicExecuteCallbackId = setInterval(this, \"Dy
             bool isFilled = false;
             try
             {
-                PPT.Application ReffPptApplication = (PPT.Application)Marshal.GetActiveObject("PowerPoint.Application");
+                PPT.Application ReffPptApplication = GetActivePowerPoint();
                 PPT.Presentation ReffPptPresentation;
                 try
                 {
@@ -1098,7 +1107,7 @@ OrderShape.NodeIndex + "'; }}; DynamicExecuteCallbackId = setInterval(this, \"Dy
 
             try
             {
-                ReffPptApplication = (PPT.Application)Marshal.GetActiveObject("PowerPoint.Application");
+                ReffPptApplication = GetActivePowerPoint();
 
                 try
                 {
@@ -1127,7 +1136,7 @@ OrderShape.NodeIndex + "'; }}; DynamicExecuteCallbackId = setInterval(this, \"Dy
 
             try
             {
-                ReffPptApplication = (PPT.Application)Marshal.GetActiveObject("PowerPoint.Application");
+                ReffPptApplication = GetActivePowerPoint();
 
                 try
                 {
@@ -1159,7 +1168,7 @@ OrderShape.NodeIndex + "'; }}; DynamicExecuteCallbackId = setInterval(this, \"Dy
 
             try
             {
-                ReffPptApplication = (PPT.Application)Marshal.GetActiveObject("PowerPoint.Application");
+                ReffPptApplication = GetActivePowerPoint();
 
                 try
                 {
@@ -1204,7 +1213,7 @@ OrderShape.NodeIndex + "'; }}; DynamicExecuteCallbackId = setInterval(this, \"Dy
             {
                 try
                 {
-                    ReffPptApplication = (PPT.Application)Marshal.GetActiveObject("PowerPoint.Application");
+                    ReffPptApplication = GetActivePowerPoint();
                 }
                 catch
                 {
@@ -1239,7 +1248,7 @@ OrderShape.NodeIndex + "'; }}; DynamicExecuteCallbackId = setInterval(this, \"Dy
             {
                 try
                 {
-                    ReffPptApplication = (PPT.Application)Marshal.GetActiveObject("PowerPoint.Application");
+                    ReffPptApplication = GetActivePowerPoint();
                 }
                 catch
                 {
@@ -1274,7 +1283,7 @@ OrderShape.NodeIndex + "'; }}; DynamicExecuteCallbackId = setInterval(this, \"Dy
             {
                 try
                 {
-                    ReffPptApplication = (PPT.Application)Marshal.GetActiveObject("PowerPoint.Application");
+                    ReffPptApplication = GetActivePowerPoint();
                 }
                 catch
                 {
@@ -1308,7 +1317,7 @@ OrderShape.NodeIndex + "'; }}; DynamicExecuteCallbackId = setInterval(this, \"Dy
 
             try
             {
-                ReffPptApplication = (PPT.Application)Marshal.GetActiveObject("PowerPoint.Application");
+                ReffPptApplication = GetActivePowerPoint();
 
                 if (null != ReffPptApplication)
                 {
@@ -1333,7 +1342,7 @@ OrderShape.NodeIndex + "'; }}; DynamicExecuteCallbackId = setInterval(this, \"Dy
             PPT.Application ReffPptApplication;
             try
             {
-                ReffPptApplication = (PPT.Application)Marshal.GetActiveObject("PowerPoint.Application");
+                ReffPptApplication = GetActivePowerPoint();
                 string sPresentationName = ((PPT.Presentation)ReffPptApplication.ActivePresentation).Name;
                 return sPresentationName;
             }
@@ -1352,7 +1361,7 @@ OrderShape.NodeIndex + "'; }}; DynamicExecuteCallbackId = setInterval(this, \"Dy
             PPT.Presentation ReffPptPresentation = null;
             try
             {
-                ReffPptApplication = (PPT.Application)Marshal.GetActiveObject("PowerPoint.Application");
+                ReffPptApplication = GetActivePowerPoint();
 
                 try
                 {
@@ -1390,7 +1399,7 @@ OrderShape.NodeIndex + "'; }}; DynamicExecuteCallbackId = setInterval(this, \"Dy
         {
             try
             {
-                PPT.Application ReffPptApplication = (PPT.Application)Marshal.GetActiveObject("PowerPoint.Application");
+                PPT.Application ReffPptApplication = GetActivePowerPoint();
                 ((PPT.Slide)((PPT.Presentation)ReffPptApplication.ActivePresentation).Slides[index]).Select();
             }
             catch { }
@@ -1404,7 +1413,7 @@ OrderShape.NodeIndex + "'; }}; DynamicExecuteCallbackId = setInterval(this, \"Dy
             try
             {
                 PPT.Application ObjApplication =
-                    (PPT.Application)Marshal.GetActiveObject("PowerPoint.Application");
+                    GetActivePowerPoint();
 
                 if (null != ObjApplication)
                 {
@@ -1437,9 +1446,9 @@ OrderShape.NodeIndex + "'; }}; DynamicExecuteCallbackId = setInterval(this, \"Dy
             int iTryCount = 0;
             try
             {
-                string sCatch = Path.GetTempPath() + "solvanex.pqp.temp\\" + Path.GetFileNameWithoutExtension(Settings.Template.PQPLayout) + ".PPT";
+                string sCatch = Path.Combine(Path.GetTempPath(), "solvanex.pqp.temp", Path.GetFileNameWithoutExtension(Settings.Template.PQPLayout) + ".PPT");
 
-                PPT.Application ReffPptApplication = (PPT.Application)Marshal.GetActiveObject("PowerPoint.Application");
+                PPT.Application ReffPptApplication = GetActivePowerPoint();
 
                 PPT.Presentation ReffPptPresentation = null;
                 try
@@ -1529,7 +1538,7 @@ OrderShape.NodeIndex + "'; }}; DynamicExecuteCallbackId = setInterval(this, \"Dy
 
             try
             {
-                sFile = Path.GetTempPath() + "solvanex.pqp.temp\\" + Path.GetFileNameWithoutExtension(Settings.Template.PQPLayout) + ".PPT";
+                sFile = Path.Combine(Path.GetTempPath(), "solvanex.pqp.temp", Path.GetFileNameWithoutExtension(Settings.Template.PQPLayout) + ".PPT");
 
                 if (Settings.Quiz.ShowFinalResult)
                 {
@@ -1537,7 +1546,7 @@ OrderShape.NodeIndex + "'; }}; DynamicExecuteCallbackId = setInterval(this, \"Dy
                     iTemplateIndex = 10;
                 }
 
-                ReffPptApplication = (PPT.Application)Marshal.GetActiveObject("PowerPoint.Application");
+                ReffPptApplication = GetActivePowerPoint();
 
                 try
                 {
@@ -1644,10 +1653,10 @@ OrderShape.NodeIndex + "'; }}; DynamicExecuteCallbackId = setInterval(this, \"Dy
             try
             {
                 PQP_QuestionInfo QuestionData = (PQP_QuestionInfo)question;
-                string sFile = Path.GetTempPath() + "solvanex.pqp.temp\\" + Path.GetFileNameWithoutExtension(QuestionData.Settings.Template.PQPLayout) + ".PPT";
+                string sFile = Path.Combine(Path.GetTempPath(), "solvanex.pqp.temp", Path.GetFileNameWithoutExtension(QuestionData.Settings.Template.PQPLayout) + ".PPT");
                 string sQuestionType = PqpConstants.GetQuestionSlideName(QuestionData.Type);
 
-                PPT.Application ReffPptApplication = (PPT.Application)Marshal.GetActiveObject("PowerPoint.Application");
+                PPT.Application ReffPptApplication = GetActivePowerPoint();
                 PPT.Presentation ReffPptPresentation = null;
                 try
                 {
@@ -1834,9 +1843,9 @@ OrderShape.NodeIndex + "'; }}; DynamicExecuteCallbackId = setInterval(this, \"Dy
                                             {
 
                                                 if (QuestionData.Type == PqpQuestionType.MultipleResponse)
-                                                    ShpAnswerGrop.Tags.Add("PQP_SHAPE_TYPE", ((int)PqpQuestionShape.MultipleResponseAnswer).ToString());
+                                                    ShpAnswerGrop.Tags.Add("PQP_SHAPE_TYPE", ((int)PqpQuestionShape.AnsGroupCheckBox).ToString());
                                                 else
-                                                    ShpAnswerGrop.Tags.Add("PQP_SHAPE_TYPE", ((int)PqpQuestionShape.MultipleChoiceAndTFAnswer).ToString());
+                                                    ShpAnswerGrop.Tags.Add("PQP_SHAPE_TYPE", ((int)PqpQuestionShape.AnsGroupRadioButton).ToString());
 
                                                 PPT.Shape ShpAnswer = GetShapeFromGroupItem(ShpAnswerGrop, "AnsText");
                                                 if (null != ShpAnswer) ShpAnswer.TextFrame.TextRange.Text = QuestionData.Answers[indexAnswers].Key2;
@@ -1898,12 +1907,12 @@ OrderShape.NodeIndex + "'; }}; DynamicExecuteCallbackId = setInterval(this, \"Dy
                                                 if (PqpQuestionType.Sequence == QuestionData.Type)
                                                 {
                                                     ShpAnswerLeft.TextFrame.TextRange.Text = (indexAnswers + 1).ToString() + ".";
-                                                    ShpAnswerLeft.Tags.Add("PQP_SHAPE_TYPE", ((int)PqpQuestionShape.SequenceLeft).ToString());
+                                                    ShpAnswerLeft.Tags.Add("PQP_SHAPE_TYPE", ((int)PqpQuestionShape.AnsGroupSequenceLeft).ToString());
                                                 }
                                                 else if (PqpQuestionType.Matching == QuestionData.Type)
                                                 {
                                                     ShpAnswerLeft.TextFrame.TextRange.Text = QuestionData.Answers[indexAnswers].Key1;
-                                                    ShpAnswerLeft.Tags.Add("PQP_SHAPE_TYPE", ((int)PqpQuestionShape.MatchingLeft).ToString());
+                                                    ShpAnswerLeft.Tags.Add("PQP_SHAPE_TYPE", ((int)PqpQuestionShape.AnsGroupMatchingLeft).ToString());
                                                 }
 
                                                 ShpAnswerLeft.Left = AnswerPlacer.Answers[indexAnswers].Left;
@@ -1915,9 +1924,9 @@ OrderShape.NodeIndex + "'; }}; DynamicExecuteCallbackId = setInterval(this, \"Dy
                                             if (null != ShpAnswerRight)
                                             {
                                                 if (PqpQuestionType.Sequence == QuestionData.Type)
-                                                    ShpAnswerRight.Tags.Add("PQP_SHAPE_TYPE", ((int)PqpQuestionShape.SequenceRight).ToString());
+                                                    ShpAnswerRight.Tags.Add("PQP_SHAPE_TYPE", ((int)PqpQuestionShape.AnsGroupSequenceRight).ToString());
                                                 else if (PqpQuestionType.Matching == QuestionData.Type)
-                                                    ShpAnswerRight.Tags.Add("PQP_SHAPE_TYPE", ((int)PqpQuestionShape.MatchingRight).ToString());
+                                                    ShpAnswerRight.Tags.Add("PQP_SHAPE_TYPE", ((int)PqpQuestionShape.AnsGroupMatchingRight).ToString());
 
                                                 ShpAnswerRight.TextFrame.TextRange.Text = QuestionData.Answers[indexAnswers].Key2;
                                                 ShpAnswerRight.Left = AnswerPlacer.Answers[indexAnswers].RightShapeLeft;
@@ -1995,8 +2004,8 @@ OrderShape.NodeIndex + "'; }}; DynamicExecuteCallbackId = setInterval(this, \"Dy
             try
             {
                 PQP_QuestionInfo QuestionData = (PQP_QuestionInfo)question;
-                string sFile = Path.GetTempPath() + "solvanex.pqp.temp\\" + Path.GetFileNameWithoutExtension(QuestionData.Settings.Template.PQPLayout) + ".PPT";
-                PPT.Application ReffPptApplication = (PPT.Application)Marshal.GetActiveObject("PowerPoint.Application");
+                string sFile = Path.Combine(Path.GetTempPath(), "solvanex.pqp.temp", Path.GetFileNameWithoutExtension(QuestionData.Settings.Template.PQPLayout) + ".PPT");
+                PPT.Application ReffPptApplication = GetActivePowerPoint();
                 PPT.Presentation ReffPptPresentation = null;
 
                 try
@@ -2113,8 +2122,8 @@ OrderShape.NodeIndex + "'; }}; DynamicExecuteCallbackId = setInterval(this, \"Dy
             try
             {
                 PQP_QuestionInfo QuestionData = (PQP_QuestionInfo)question;
-                string sFile = Path.GetTempPath() + "solvanex.pqp.temp\\" + Path.GetFileNameWithoutExtension(QuestionData.Settings.Template.PQPLayout) + ".PPT";
-                PPT.Application ReffPptApplication = (PPT.Application)Marshal.GetActiveObject("PowerPoint.Application");
+                string sFile = Path.Combine(Path.GetTempPath(), "solvanex.pqp.temp", Path.GetFileNameWithoutExtension(QuestionData.Settings.Template.PQPLayout) + ".PPT");
+                PPT.Application ReffPptApplication = GetActivePowerPoint();
 
                 PPT.Presentation ReffPptPresentation = null;
                 try

@@ -41,7 +41,7 @@ namespace ZendaVik.PowerQuizPoint.ImportExportUtility
         private MatchTypeAnswers _answersField;
         private SequenceTypeAnswers _sequenceInOrderField;
         private ObjectiveTypeAnswers _optionsField;
-        protected Common.PqpQuestionType TypeField;
+        protected TelneRex.Quiz.PqpQuestionType TypeField;
         private byte _scoreField;
         #endregion
         #region Methods.
@@ -49,19 +49,19 @@ namespace ZendaVik.PowerQuizPoint.ImportExportUtility
         {
             switch (TypeField)
             {
-                case Common.PqpQuestionType.TrueFalse:
-                case Common.PqpQuestionType.MultipleChoice:
-                case Common.PqpQuestionType.MultipleResponse:
+                case TelneRex.Quiz.PqpQuestionType.TrueFalse:
+                case TelneRex.Quiz.PqpQuestionType.MultipleChoice:
+                case TelneRex.Quiz.PqpQuestionType.MultipleResponse:
                     _optionsField = new ObjectiveTypeAnswers();
                     _answersField = null;
                     _sequenceInOrderField = null;
                     break;
-                case Common.PqpQuestionType.Matching:
+                case TelneRex.Quiz.PqpQuestionType.Matching:
                     _optionsField = null;
                     _answersField = new MatchTypeAnswers();
                     _sequenceInOrderField = null;
                     break;
-                case Common.PqpQuestionType.Sequence:
+                case TelneRex.Quiz.PqpQuestionType.Sequence:
                     _optionsField = null;
                     _answersField = null;
                     _sequenceInOrderField = new SequenceTypeAnswers();
@@ -117,7 +117,7 @@ namespace ZendaVik.PowerQuizPoint.ImportExportUtility
         }
 
         [XmlAttributeAttribute]
-        public Common.PqpQuestionType Type
+        public TelneRex.Quiz.PqpQuestionType Type
         {
             get { return TypeField; }
             set

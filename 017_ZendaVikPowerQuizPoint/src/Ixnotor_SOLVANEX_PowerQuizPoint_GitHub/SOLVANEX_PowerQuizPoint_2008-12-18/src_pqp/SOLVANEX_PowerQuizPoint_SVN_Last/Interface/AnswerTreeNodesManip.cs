@@ -16,14 +16,14 @@ namespace ZendaVik.PowerQuizPoint.Interface
         private const string Key2 = "key2";
 
         private AdvTree advTreeAnswers;
-        private Common.PqpQuestionType questionType;
+        private TelneRex.Quiz.PqpQuestionType questionType;
 
         public event AnswerTreeNodesInsertEventHandler AnswerInserted;
         public delegate void AnswerTreeNodesInsertEventHandler();      
       
         #region ctors
         /*******************************************************************/
-        public AnswerTreeNodesManip(Common.PqpQuestionType qType)
+        public AnswerTreeNodesManip(TelneRex.Quiz.PqpQuestionType qType)
         {            
             this.questionType = qType;
         }
@@ -41,7 +41,7 @@ namespace ZendaVik.PowerQuizPoint.Interface
         }
 
         /*******************************************************************/
-        public Common.PqpQuestionType QuestionType
+        public TelneRex.Quiz.PqpQuestionType QuestionType
         {
             set
             {
@@ -270,7 +270,7 @@ namespace ZendaVik.PowerQuizPoint.Interface
 
             switch (this.questionType)
             {
-                case Common.PqpQuestionType.Matching:
+                case TelneRex.Quiz.PqpQuestionType.Matching:
                     answerText1 = this.CreateTextBox(defValue.AnswerKey1Text); // create the textBoxX control
                     answerText2 = this.CreateTextBox(defValue.AnswerKey2Text); // create the textBoxX control
                     this.advTreeAnswers.Parent.Controls.Add(answerText1);
@@ -281,8 +281,8 @@ namespace ZendaVik.PowerQuizPoint.Interface
                     answerNode.Cells.Add(answerText);
                     break;
 
-                case Common.PqpQuestionType.TrueFalse:
-                case Common.PqpQuestionType.MultipleChoice:
+                case TelneRex.Quiz.PqpQuestionType.TrueFalse:
+                case TelneRex.Quiz.PqpQuestionType.MultipleChoice:
                     answerOptBtn = this.CreateOptionButton(defValue.CheckOn);
                     answerOptBtnText = this.CreateTextBox(defValue.AnswerKey2Text); // create the textBoxX control
                     this.advTreeAnswers.Parent.Controls.Add(answerOptBtn);
@@ -293,7 +293,7 @@ namespace ZendaVik.PowerQuizPoint.Interface
                     answerNode.Cells.Add(answerText);
                     break;
 
-                case Common.PqpQuestionType.MultipleResponse:
+                case TelneRex.Quiz.PqpQuestionType.MultipleResponse:
                     answerCheckBox = this.CreateCheckBox(defValue.CheckOn);
                     answerOptBtnText = this.CreateTextBox(defValue.AnswerKey2Text); // create the textBoxX control
                     this.advTreeAnswers.Parent.Controls.Add(answerCheckBox);
@@ -304,7 +304,7 @@ namespace ZendaVik.PowerQuizPoint.Interface
                     answerNode.Cells.Add(answerText);
                     break;
 
-                case Common.PqpQuestionType.Sequence:
+                case TelneRex.Quiz.PqpQuestionType.Sequence:
                     answerSeqText = this.CreateTextBox(defValue.AnswerKey1Text); // create the textBoxX control
                     this.advTreeAnswers.Parent.Controls.Add(answerSeqText);
                     ctrlCell.HostedControl = answerSeqText;                    
@@ -346,7 +346,7 @@ namespace ZendaVik.PowerQuizPoint.Interface
 
             switch (this.questionType)
             {
-                case Common.PqpQuestionType.Matching:
+                case TelneRex.Quiz.PqpQuestionType.Matching:
                     matchTextBoxA = this.CreateTextBox(answer, Key1); // create the textBoxX control
                     matchTextBoxB = this.CreateTextBox(answer, Key2); // create the textBoxX control
                     this.advTreeAnswers.Parent.Controls.Add(matchTextBoxA);
@@ -357,8 +357,8 @@ namespace ZendaVik.PowerQuizPoint.Interface
                     answerNode.Cells.Add(answerText);
                     break;
 
-                case Common.PqpQuestionType.TrueFalse:
-                case Common.PqpQuestionType.MultipleChoice:
+                case TelneRex.Quiz.PqpQuestionType.TrueFalse:
+                case TelneRex.Quiz.PqpQuestionType.MultipleChoice:
                     answerOptButton = this.CreateOptionButton(answer, Key1);
                     answerOptText = this.CreateTextBox(answer, Key2); // create the textBoxX control
                     this.advTreeAnswers.Parent.Controls.Add(answerOptButton);
@@ -369,7 +369,7 @@ namespace ZendaVik.PowerQuizPoint.Interface
                     answerNode.Cells.Add(answerText);
                     break;
 
-                case Common.PqpQuestionType.MultipleResponse:
+                case TelneRex.Quiz.PqpQuestionType.MultipleResponse:
                     answerCheckBox = this.CreateCheckBox(answer, Key1);
                     answerOptText = this.CreateTextBox(answer, Key2); // create the textBoxX control
                     this.advTreeAnswers.Parent.Controls.Add(answerCheckBox);
@@ -380,7 +380,7 @@ namespace ZendaVik.PowerQuizPoint.Interface
                     answerNode.Cells.Add(answerText);
                     break;
 
-                case Common.PqpQuestionType.Sequence:
+                case TelneRex.Quiz.PqpQuestionType.Sequence:
                     seqTextBox = this.CreateTextBox(answer, Key2); // create the textBoxX control
                     this.advTreeAnswers.Parent.Controls.Add(seqTextBox);
                     ctrlCell.HostedControl = seqTextBox;                    
@@ -501,16 +501,16 @@ namespace ZendaVik.PowerQuizPoint.Interface
                 return;
             switch (this.questionType)
             {
-                case Common.PqpQuestionType.MultipleChoice:
-                case Common.PqpQuestionType.MultipleResponse:
+                case TelneRex.Quiz.PqpQuestionType.MultipleChoice:
+                case TelneRex.Quiz.PqpQuestionType.MultipleResponse:
                     this.InsertMultiRespOrMultiChoiceNodeUnderSelectedNode(bSelectAnswerText);
                     break;
 
-                case Common.PqpQuestionType.Matching:
+                case TelneRex.Quiz.PqpQuestionType.Matching:
                     this.InsertMatchingNodeUnderSelectedNode(bSelectAnswerText);
                     break;
 
-                case Common.PqpQuestionType.Sequence:
+                case TelneRex.Quiz.PqpQuestionType.Sequence:
                     this.InsertSequenceNodeUnderSelectedNode(bSelectAnswerText);
                     break;
             }
@@ -649,7 +649,7 @@ namespace ZendaVik.PowerQuizPoint.Interface
 
             switch (this.Question.Type)
             {
-                case Common.PqpQuestionType.Matching:
+                case TelneRex.Quiz.PqpQuestionType.Matching:
                     foreach (Manip.PQP_QuizQuestionAnswer answer in 
                         this.Answers)
                     {
@@ -657,7 +657,7 @@ namespace ZendaVik.PowerQuizPoint.Interface
                     }
                     break;
 
-                case Common.PqpQuestionType.Sequence:
+                case TelneRex.Quiz.PqpQuestionType.Sequence:
                     foreach (Manip.PQP_QuizQuestionAnswer answer in
                         this.Answers)
                     {
@@ -665,8 +665,8 @@ namespace ZendaVik.PowerQuizPoint.Interface
                     }
                     break;
 
-                case Common.PqpQuestionType.TrueFalse:
-                case Common.PqpQuestionType.MultipleChoice:
+                case TelneRex.Quiz.PqpQuestionType.TrueFalse:
+                case TelneRex.Quiz.PqpQuestionType.MultipleChoice:
                     foreach (Manip.PQP_QuizQuestionAnswer answer in
                         this.Answers)
                     {
@@ -674,7 +674,7 @@ namespace ZendaVik.PowerQuizPoint.Interface
                     }
                     break;
 
-                case Common.PqpQuestionType.MultipleResponse:
+                case TelneRex.Quiz.PqpQuestionType.MultipleResponse:
                     foreach (Manip.PQP_QuizQuestionAnswer answer in
                         this.Answers)
                     {
@@ -900,7 +900,7 @@ namespace ZendaVik.PowerQuizPoint.Interface
                 this.advTreeAnswers.SelectedIndex;
             int iNewCheckedIndex = (iRemoveIndex == 0) ? 1 : 0;
 
-            if (this.Question.Type  == Common.PqpQuestionType.MultipleChoice &&
+            if (this.Question.Type  == TelneRex.Quiz.PqpQuestionType.MultipleChoice &&
                 iNewCheckedIndex < this.advTreeAnswers.Nodes.Count &&
                 ((RadioButton)advTreeAnswers.SelectedNode.Cells[iAnswerKey1Index].HostedControl).Checked)
             {
@@ -919,22 +919,22 @@ namespace ZendaVik.PowerQuizPoint.Interface
         {
             switch (this.questionType)
             {
-                case Common.PqpQuestionType.MultipleChoice:
-                case Common.PqpQuestionType.TrueFalse:
+                case TelneRex.Quiz.PqpQuestionType.MultipleChoice:
+                case TelneRex.Quiz.PqpQuestionType.TrueFalse:
                     this.MoveSelectedMultiChoiceAnswerUpOrDown(
                         bMoveQuestionUp);
                     break;
-                case Common.PqpQuestionType.MultipleResponse:
+                case TelneRex.Quiz.PqpQuestionType.MultipleResponse:
                     this.MoveSelectedMultiRespAnswerUpOrDown(
                         bMoveQuestionUp);
                     break;
 
-                case Common.PqpQuestionType.Matching:
+                case TelneRex.Quiz.PqpQuestionType.Matching:
                     this.MoveSelectedMatchingAnswerUpOrDown(
                         bMoveQuestionUp);
                     break;
 
-                case Common.PqpQuestionType.Sequence:
+                case TelneRex.Quiz.PqpQuestionType.Sequence:
                     this.MoveSelectedSequenceAnswerUpOrDown(
                         bMoveQuestionUp);
                     break;
@@ -1025,18 +1025,18 @@ namespace ZendaVik.PowerQuizPoint.Interface
             Manip.PQP_QuizQuestionAnswers answers = null;
             switch (this.questionType)
             {
-                case Common.PqpQuestionType.MultipleResponse:
+                case TelneRex.Quiz.PqpQuestionType.MultipleResponse:
                     answers = this.GetMultiRespAnswers();
                     break;
-                case Common.PqpQuestionType.TrueFalse:
-                case Common.PqpQuestionType.MultipleChoice:
+                case TelneRex.Quiz.PqpQuestionType.TrueFalse:
+                case TelneRex.Quiz.PqpQuestionType.MultipleChoice:
                     answers = this.GetMultiChoiceAnswers();
                     break;
-                case Common.PqpQuestionType.Matching:
+                case TelneRex.Quiz.PqpQuestionType.Matching:
                     answers = this.GetMatchingAnswers();
                     break;
 
-                case Common.PqpQuestionType.Sequence:
+                case TelneRex.Quiz.PqpQuestionType.Sequence:
                     answers = this.GetSequenceAnswers();
                     break;
             }
@@ -1047,7 +1047,7 @@ namespace ZendaVik.PowerQuizPoint.Interface
         /*******************************************************************/
         private void txtAnswer_KeyUp(object sender, KeyEventArgs e)
         {
-            if (this.questionType == Common.PqpQuestionType.TrueFalse)
+            if (this.questionType == TelneRex.Quiz.PqpQuestionType.TrueFalse)
                 return;
             if (e.KeyCode == Keys.Enter)
             {
