@@ -38,9 +38,9 @@ namespace Converter
         /// <param name="inputPath">Path of PowerPoint input file.</param>
         internal int ConvertPresentation(string inputPath, string outputPath, string logPath, string statusLog, Settings.Settings settings, bool dofastConversion, bool disableMultiThread, string warningsPath, int slideStartIndex, int slideEndIndex, string slideRanges, bool killIfDeactivated)
         {
-            _logPath = (System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(logPath))) ? logPath : _logPath;
+            _logPath = (!string.IsNullOrEmpty(logPath) && System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(logPath)))) ? logPath : _logPath;
 
-            _statusLogPath = (System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(statusLog))) ? statusLog : _statusLogPath;
+            _statusLogPath = (!string.IsNullOrEmpty(statusLog) && System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(statusLog)))) ? statusLog : _statusLogPath;
 
             PresentationConverter presentationConverter = new PresentationConverter();
 

@@ -13,8 +13,10 @@ using ZendaVik.TelneRex;
 using ZendaVik.HTML5PointConverter;
 using ZendaVik.Log;
 using ZendaVik.PowerPointToNordaVanXmlConverter;
+using ZendaVik.WelteVo;
+using Activation;
 
-namespace ZendaVik.HTML5PointSDK
+namespace ZendaVik.Html5PointSdk
 {
     /// <summary>
     /// HTML5Point converter class.
@@ -25,9 +27,9 @@ namespace ZendaVik.HTML5PointSDK
     [ProgId("ZendaVik.HTML5Point.PresentationConverter")]
     [ClassInterface(ClassInterfaceType.None)]
     [ComSourceInterfaces(typeof(IHtml5PointEvents))]
-    [ComDefaultInterface(typeof(IHtml5PointSdkInterface))]
+    [ComDefaultInterface(typeof(IPresentationConverter))]
     [ComVisible(true)]
-    public class PresentationConverter : IHtml5PointSdkInterface
+    public class PresentationConverter : IPresentationConverter
     {
         #region Private Fields
 
@@ -116,6 +118,16 @@ namespace ZendaVik.HTML5PointSDK
         /// Background worker to convert powerxml to Html5
         /// </summary>
         private readonly BackgroundWorker _html5ConverterBgWorker;
+
+        /// <summary>
+        /// Product name handed to the XmlConverter (its registry key under SOFTWARE).
+        /// </summary>
+        private const string ProductName = @"ZendaVik\HTML5PointSDK";
+
+        /// <summary>
+        /// Warnings of the conversion.
+        /// </summary>
+        private readonly ZendaVik.Html5PointSdk.Warnings.Warnings _warnings = new ZendaVik.Html5PointSdk.Warnings.Warnings();
         #endregion
 
         #region Public Properties
@@ -126,7 +138,7 @@ namespace ZendaVik.HTML5PointSDK
         /// User can control all the conversion process by just modifying
         /// this object.
         /// </summary>
-        public Settings Settings { get; set; }
+        public ISettings Settings { get; set; }
 
         /// <summary>
         /// The LMS type, input / output LMS type
@@ -216,7 +228,6 @@ namespace ZendaVik.HTML5PointSDK
             _html5ConverterBgWorker.ProgressChanged += Html5ConverterBgWorkerProgressChanged;
 
             // Initialize default values.
-            LmsType = LmsType.None;
             Settings = new Settings();
 
             _slideListQueueLock = new object();
@@ -231,7 +242,7 @@ namespace ZendaVik.HTML5PointSDK
         /// </summary>
         /// <param name="totalNoOfSlides">No of slides to be converted</param>
         /// <param name="fonts">Instance of Fonts</param>
-        private void OnXmlConverterConversionStart(int totalNoOfSlides, Fonts fonts)
+        private void OnXmlConverterConversionStart(int totalNoOfSlides, Fonts fonts, List<KeyValuePair<string, string>> fontSubstitutions)
         {
             _logHelper.Logger.Info("XmlConverter conversion start");
             if (_logHelper.Logger.IsDebugEnabled)
@@ -250,24 +261,26 @@ namespace ZendaVik.HTML5PointSDK
             _totalSliedsToBeconverted = totalNoOfSlides;
 
             // Provide Scorm settings to Html5 converter
-            _html5Converter.Settings.CourseTitle = Settings.Scorm.CourseTitle;
-            _html5Converter.Settings.LessonTitle = Settings.Scorm.LessonTitle;
-            _html5Converter.Settings.Description = Settings.Scorm.Description;
-            _html5Converter.Settings.Keywords = Settings.Scorm.Keywords;
-            _html5Converter.Settings.MasteryScore = Settings.Scorm.MasteryScore;
+            if (Settings.Lms != null)
+            {
+                _html5Converter.Settings.CourseTitle = Settings.Lms.CourseTitle;
+                _html5Converter.Settings.LessonTitle = Settings.Lms.LessonTitle;
+                _html5Converter.Settings.Description = Settings.Lms.Description;
+                _html5Converter.Settings.Keywords = Settings.Lms.Keywords;
+                _html5Converter.Settings.MasteryScore = Settings.Lms.MasteryScore;
+                _html5Converter.Settings.ScormType = (ScormType)Enum.Parse(typeof(ScormType), Settings.Lms.LmsType.ToString());
+            }
 
             // Provide output settings to Html5 converter
-            _html5Converter.Settings.ScormType = Settings.Scorm.LmsType;
-            _html5Converter.Settings.ScormOutput = Settings.ScormOutput;
-            _html5Converter.Settings.EmbedFont = Settings.EmbedFonts;
-            _html5Converter.Settings.FitToWindow = Settings.FitToWindow;
-            _html5Converter.Settings.OutputWindowScale = (float)Settings.OutputWindowScale;
-            _html5Converter.Settings.AdvanceSlideOnMouseClick = Settings.AdvanceSlideOnMouseClick;
-            _html5Converter.Settings.BackgroundColor = Settings.BackgroundColor;
-            _html5Converter.Settings.ImageQuality = Settings.ImageQuality;
-            _html5Converter.Settings.OptimizePng = Settings.OptimizePng;
+            _html5Converter.Settings.ScormOutput = Settings.Lms != null;
+            _html5Converter.Settings.EmbedFont = Settings.Output.EmbedFonts;
+            _html5Converter.Settings.FitToWindow = Settings.Output.FitToWindow;
+            _html5Converter.Settings.OutputWindowScale = (float)Settings.Output.WindowScale;
+            _html5Converter.Settings.AdvanceSlideOnMouseClick = Settings.Output.AdvanceOnMouseClick;
+            _html5Converter.Settings.BackgroundColor = Settings.Output.BackgroundColor;
+            _html5Converter.Settings.ImageQuality = Settings.Output.ImageQuality;
 
-            if (Settings.ScormOutput)
+            if (Settings.Lms != null)
             {
                 _scormOutputFilePath = Path.Combine(_tempFolderPath, Path.GetFileName(_outputFileNameWithPath));
                 _html5Converter.InitializeConversion(_scormOutputFilePath, _totalSliedsToBeconverted, fonts);
@@ -480,7 +493,7 @@ namespace ZendaVik.HTML5PointSDK
         /// <param name="status">Conversion status op the conversion. -Success-0, Failed-1, Cancelled-2</param>
         void OnHtml5ConversionCompletion(Html5Converter.ConversionStatus status)
         {
-            if (Settings.ScormOutput && status == Html5Converter.ConversionStatus.Success)
+            if (Settings.Lms != null && status == Html5Converter.ConversionStatus.Success)
             {
                 _scormOutputFilePath = _scormOutputFilePath.Replace(".html", ".zip");
                 _outputFileNameWithPath = _outputFileNameWithPath.Replace(".html", ".zip");
@@ -712,18 +725,19 @@ namespace ZendaVik.HTML5PointSDK
             }
             try
             {
-                if (Settings.EmbedFonts)
+                if (Settings.Output.EmbedFonts)
                 {
                     _xmlConverter.SavePresentationWithEmbedFont();
                 }
 
                 // Init the conversion.
                 // This should be called before calling "Convert".
-                _xmlConverter.InitConversion();
+                _xmlConverter.InitConversion(ProductName);
 
                 _bConversionCompleated = _bCancelled = false;
 
                 // if initialized by valid user we wont apply any limits to the conversions
+                _bInitialized = _bInitialized || IsActivated;
                 if (_bInitialized)
                 {
                     // -1 is max, no limit for slides to be converted.
@@ -731,8 +745,17 @@ namespace ZendaVik.HTML5PointSDK
                 }
 
 
-                _xmlConverter.FitToWindow = Settings.FitToWindow;
-                _xmlConverter.OutputWindowScale = Settings.OutputWindowScale;
+                else
+                {
+                    // the trial's mark on the slides
+                    string trialImage = Path.Combine(_tempFolderPath, ConverterConstants.TrialImageName);
+                    LogoFileWriter.SaveLogo(trialImage);
+                    using (var mark = System.Drawing.Image.FromFile(trialImage))
+                        _xmlConverter.SetTrialMarkProps(trialImage, 0, 0, mark.Width, mark.Height);
+                }
+
+                _xmlConverter.FitToWindow = Settings.Output.FitToWindow;
+                _xmlConverter.OutputWindowScale = Settings.Output.WindowScale;
 
                 _outputFileNameWithPath = outputFileNameWithPath;
                 // Add .Html Extension if not exist
@@ -749,7 +772,7 @@ namespace ZendaVik.HTML5PointSDK
                 String orgFileNameWithoutExt = Path.GetFileNameWithoutExtension(_tempPptFullNameWithPath);
                 orgFileNameWithoutExt = orgFileNameWithoutExt + Constants.FileExtensionXml;
                 orgFileNameWithoutExt = Path.Combine(_tempPowerXmlFolderPath, orgFileNameWithoutExt);
-                _xmlConverter.Convert(orgFileNameWithoutExt);
+                _xmlConverter.Convert(orgFileNameWithoutExt, Settings.Output.EmbedFonts);
 
                 WaitUntilConversionGetCompleated();
 
@@ -770,6 +793,7 @@ namespace ZendaVik.HTML5PointSDK
                 {
                     DeleteFolder(_tempFolderPath);
                 }
+                LastErrorDescription = ex.Message;
                 throw new COMException(ex.Message, ex);
             }
             if (_logHelper.Logger.IsDebugEnabled)
@@ -826,6 +850,90 @@ namespace ZendaVik.HTML5PointSDK
                 }
             }
         }
+        /// <summary>
+        /// Converts with or without the background writer thread (it is always used here).
+        /// </summary>
+        public void Convert(string outputFilename, bool allowMutithread)
+        {
+            Convert(outputFilename);
+        }
+
+        /// <summary>
+        /// Opens, converts and closes a presentation.
+        /// </summary>
+        public void FastConvert(string sourceFilename, string outputFilename, bool runForWeb = false)
+        {
+            OpenPresentation(sourceFilename);
+            try
+            {
+                Convert(outputFilename);
+            }
+            finally
+            {
+                ClosePresentation();
+            }
+        }
+
+        public string LastErrorDescription { get; private set; }
+
+        public string Version
+        {
+            get { return Assembly.GetExecutingAssembly().GetName().Version.ToString(); }
+        }
+
+        public bool IsActivated
+        {
+            get { return ProductActivationHelper.IsProductActivated(); }
+        }
+
+        public void ActivateLicense(string userName, string emailAdress, string licenseKey)
+        {
+            ProductActivationHelper.ActivateProduct(userName, emailAdress, licenseKey, false);
+        }
+
+        public void DeactivateLicense(string licenseKey)
+        {
+            ProductActivationHelper.DeactivateProduct(licenseKey, false);
+        }
+
+        public string GetLicenseInfo()
+        {
+            var licenseInfo = ProductActivationHelper.GetLicenseInfo();
+            return licenseInfo == null ? string.Empty : licenseInfo.ToXmlStringData();
+        }
+
+        /// <summary>
+        /// Writes the conversion's warnings as XML to filePath and returns them.
+        /// </summary>
+        public string SaveWarningsXml(string filePath)
+        {
+            return _warnings.Save(filePath);
+        }
+
+        public float SlideWidth
+        {
+            get { return _xmlConverter.SlideWidth; }
+        }
+
+        public float SlideHeight
+        {
+            get { return _xmlConverter.SlideHeight; }
+        }
+
+        public int SlideIndexStart
+        {
+            get { return _xmlConverter.SlideIndexStrat; }
+            set { _xmlConverter.SlideIndexStrat = value; }
+        }
+
+        public int SlideIndexEnd
+        {
+            get { return _xmlConverter.SlideIndexEnd; }
+            set { _xmlConverter.SlideIndexEnd = value; }
+        }
+
+        public string SlideRanges { get; set; }
+
         #endregion Html5PointSdkInterface
 
         #region Private Method
@@ -903,7 +1011,7 @@ namespace ZendaVik.HTML5PointSDK
                     break;
 
                 case Html5EventArgs.Html5EventType.ConversionCompletion:
-                    OnConversionEnd(args.ConversionStatus);
+                    OnConversionEnd((int)args.ConversionStatus);
                     _bConversionCompleated = true;
                     break;
             }
@@ -968,7 +1076,7 @@ namespace ZendaVik.HTML5PointSDK
         /// Delegate for the conversion end event.
         /// </summary>
         /// <param name="status">Conversion status</param>
-        public delegate void OnConversionEndEventDelegate(ConversionStatus status);
+        public delegate void OnConversionEndEventDelegate(int status);
 
         /// <summary>
         /// Delegate for the conversion start event.

@@ -1,5 +1,4 @@
 using System;
-using ZendaVik.PowerPointToNordaVanXmlConverter.Html5PointSdk;
 using ZendaVik.Utils;
 using ZendaVik.WelteVo;
 using System.Runtime.InteropServices;

@@ -83,6 +83,20 @@ namespace Html5PointSDKAddin
 		[MethodImpl(MethodImplOptions.InternalCall), DispId(106)]
 		void SetSlideRanges([In] int SlideStartIndex, [In] int SlideEndIndex, [In, MarshalAs(UnmanagedType.BStr)] string SlideRanges);
 	}
+	[ComImport, Guid("E5DCAA1A-1213-47BE-9DDA-6AC1C67D97CB"), CoClass(typeof(PresConverterWrapperClass))]
+	public interface PresConverterWrapper : IPresConverterWrapper, _IPresConverterWraperEvents_Event
+	{
+	}
+	[ComVisible(false)]
+	public interface _IPresConverterWraperEvents_Event
+	{
+		event _IPresConverterWraperEvents_OnPresConversionStartEventHandler OnPresConversionStart;
+		event _IPresConverterWraperEvents_OnPresConversionEndEventHandler OnPresConversionEnd;
+		event _IPresConverterWraperEvents_OnPresConversionReadProgressEventHandler OnPresConversionReadProgress;
+		event _IPresConverterWraperEvents_OnPresConversionWriteProgressEventHandler OnPresConversionWriteProgress;
+		event _IPresConverterWraperEvents_OnMediaProcessingStartEventHandler OnMediaProcessingStart;
+		event _IPresConverterWraperEvents_OnMediaProcessingEndEventHandler OnMediaProcessingEnd;
+	}
 	[ComImport, ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("Html5PointSDKAddin._IPresConverterWraperEvents\0\0"), Guid("A9A776A0-0679-4E84-9373-C8C9ADB57414"), TypeLibType(TypeLibTypeFlags.FCanCreate)]
 	public class PresConverterWrapperClass : IPresConverterWrapper, PresConverterWrapper, _IPresConverterWraperEvents_Event
 	{

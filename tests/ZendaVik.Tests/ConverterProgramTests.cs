@@ -1,0 +1,105 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ZendaVik.Tests
+{
+    public class ConverterProgramTests
+    {
+        [Fact]
+        public void CommandLineConvertsTheDeckToAnHtml5Page()
+        {
+            SetupRegistry();
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            string deck = Path.Combine(dir, "deck.pptx");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "deck.pptx"), deck);
+            string settings = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "settings.xml");
+            string page = Path.Combine(dir, "out", "deck.html");
+            string log = Path.Combine(dir, "conv.log"), status = Path.Combine(dir, "status.log"), warnings = Path.Combine(dir, "warn.xml");
+
+            string output;
+            Assert.Equal(0, Run(out output, "-input", deck, "-output", page, "-xml", settings, "-log", log, "-statusLog", status, "-warnings", warnings));
+            string html = File.ReadAllText(page);
+            Assert.Contains("Slide 1 text", html);
+            Assert.Contains("Slide 2 text", html);
+            Assert.True(Directory.Exists(Path.Combine(dir, "out", "deck")));
+            Assert.Contains("Conversion status Success", File.ReadAllText(log));
+            Assert.Contains("status:\"success\"", File.ReadAllText(status));
+            Assert.True(File.Exists(warnings));
+
+            Assert.Equal(1, Run(out output, "-input", Path.Combine(dir, "none.pptx"), "-output", page));
+            Assert.Contains("input file does not exist", output);
+            Assert.Equal(2, Run(out output, "-input", deck, "-output", Path.Combine(dir, "range", "deck.html"), "-xml", settings,
+                "-slidestartindex", "5", "-slideendindex", "6"));
+        }
+
+        [Fact]
+        public void SettingsWindowSavesTheFileThatXmlReads()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xml");
+            int rc = -1;
+            var thread = new Thread(() => rc = (int)Main.Invoke(null, new object[] { new string[0] }));
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Form form = null;
+            for (int i = 0; i < 300 && form == null; i++)
+            {
+                Thread.Sleep(100);
+                form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "FormCreateXml");
+            }
+            Assert.NotNull(form);
+            form.Invoke((Action)(() =>
+            {
+                form.Controls.Find("textBoxPath", true)[0].Text = path;
+                ((CheckBox)form.Controls.Find("Output.LoopPresentation", true)[0]).Checked = true;
+                form.Controls.Find("Lms.CourseTitle", true)[0].Text = "Course one";
+                ((Button)form.Controls.Find("buttonSave", true)[0]).PerformClick();
+                form.Close();
+            }));
+            Assert.True(thread.Join(30000));
+            Assert.Equal(0, rc);
+
+            var read = new Converter.Settings.Settings().DeserializeObject(path, typeof(Converter.Settings.Settings));
+            Assert.True(read.outputSettings.LoopPresentation);
+            Assert.Equal("Course one", read.lmsSettings.CourseTitle);
+        }
+
+        private static MethodInfo Main
+        {
+            get { return Assembly.Load("Converter").GetType("Converter.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static); }
+        }
+
+        // Converter.exe's Main with args; its console output in output.
+        private static int Run(out string output, params string[] args)
+        {
+            TextWriter console = Console.Out;
+            var writer = new StringWriter();
+            Console.SetOut(writer);
+            try
+            {
+                return (int)Main.Invoke(null, new object[] { args });
+            }
+            finally
+            {
+                Console.SetOut(console);
+                output = writer.ToString();
+            }
+        }
+
+        // The README's setup: the registry keys of the SDK's install folder (install/Html5Point).
+        private static void SetupRegistry()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "install", "setup-registry.sh")))
+                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
+            using (Process setup = Process.Start(new ProcessStartInfo("sh", "\"" + Path.Combine(dir, "install", "setup-registry.sh") + "\"") { UseShellExecute = false }))
+                setup.WaitForExit();
+        }
+    }
+}
