@@ -248,7 +248,8 @@ namespace ZendaVik.PowerPointToNordaVanXmlConverter
                 {
                     if (officeVersion >= 12f)
                     {
-                        Fonts = FontLoader.ReadFontsFromXml(presentationRootFolderPath);
+                        // the copy is unzipped here when PreProcessPresentation (which unzips it too) has not run
+                        Fonts = FontLoader.ReadFontsFromXml(UnzipPresentation(outputFolder));
                     }
                     else
                     {
