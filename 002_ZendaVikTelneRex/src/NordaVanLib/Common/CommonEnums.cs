@@ -1,8 +1,12 @@
+using System.Xml.Serialization;
+
+// Members marked XmlIgnore are other names of a member, kept for the callers that use them; XML keeps the first name.
 namespace ZendaVik.TelneRex
 {
     public enum SolvanexTriState
     {
-        SolvanexNone=-1,SolvanexFalse,SolvanexTrue
+        SolvanexNone=-1,SolvanexFalse,SolvanexTrue,
+        [XmlIgnore] False = SolvanexFalse
     }
     public enum SolvanexTextOrientation
     {
@@ -24,7 +28,13 @@ namespace ZendaVik.TelneRex
         Unicode=5,
         Gif=6,
         VideoGroup=7,
-        SlideNumber=8
+        SlideNumber=8,
+        Empty=9,
+        Title=10,
+        Table=11,
+        TableContainer=12,
+        GroupContainer=13,
+        shape_rotated_chaos_fix=14
     }
     public enum ShapeType
     {
@@ -44,7 +54,8 @@ namespace ZendaVik.TelneRex
         Regular = 0,
         Bold = 1,
         Italic = 2,
-        BoldItalic = 3
+        BoldItalic = 3,
+        [XmlIgnore] Normal = Regular
     }
 
     public enum SolvanexAlignment { None, LeftAlign, CenterAlign, RightAlign, JustifyAlign, DistributedAlign }

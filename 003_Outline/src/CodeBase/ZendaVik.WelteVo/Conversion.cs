@@ -12,6 +12,7 @@ using System.Threading;
 using ZendaVik.TelneRex;
 using ZendaVik.Html5Creator;
 using ZendaVik.Log;
+using ZendaVik.HTML5PointConverter;
 #endregion
 
 namespace ZendaVik.WelteVo
@@ -266,9 +267,9 @@ namespace ZendaVik.WelteVo
                         ProcessShapeTypeAudio(openHtml, shape);
                         break;
                     case ShapeType.ImageWithText:
-                        if (shape.EffectAppliedTo == EffectAppliedTo.Slide || string.IsNullOrEmpty(shape.EffectAppliedTo.ToString()))
+                        if (shape.EffectAppliedTo == EffectAppliedTo.ShapeAndWholeText || string.IsNullOrEmpty(shape.EffectAppliedTo.ToString()))
                             ProcessShapeTypeImageWithText(openHtml, shape);
-                        else if (shape.EffectAppliedTo == EffectAppliedTo.TextAndImage || shape.EffectAppliedTo == EffectAppliedTo.TextBox)
+                        else if (shape.EffectAppliedTo == EffectAppliedTo.Shape || shape.EffectAppliedTo == EffectAppliedTo.WholeText)
                             ProcessShapeTypeImageWithTextEffectOnShapeOrText(openHtml, shape);
                         else if (shape.EffectAppliedTo == EffectAppliedTo.Paragraph)
                             ProcessShapeTypeImageWithTextEffectOnParagraphText(openHtml, shape);
@@ -301,7 +302,7 @@ namespace ZendaVik.WelteVo
 
             if (Settings.ShowNotes)
             {
-                string slideNotes = slide.Notes;
+                string slideNotes = slide.SlideNotes.TextRange.Characters;
                 if (slideNotes.Trim(' ') != "")
                 {
                     _notes = _notes + ",s" + _slideNo + ":\"" + slideNotes.Replace("\n", "\\n").Replace("\"", "\\\"") + "\"";
@@ -611,7 +612,7 @@ namespace ZendaVik.WelteVo
                                                             FilePath = slideNumber
                                                         };
                 Html5Converter.BackgroundFilePath.Add(firstBackPath);
-                CopyImage(backgroundPathReturned, OutputHtmlFolder + "\\sb" + slideNumber + Path.GetExtension(backgroundPathReturned));
+                CopyImage(backgroundPathReturned, Path.Combine(OutputHtmlFolder, "sb" + slideNumber + Path.GetExtension(backgroundPathReturned)));
                 _backgroundImageExtension = Path.GetExtension(backgroundPathReturned);
                 return firstBackPath.FilePath;
             }
@@ -630,7 +631,7 @@ namespace ZendaVik.WelteVo
                                                       FilePath = slideNumber
                                                   };
             Html5Converter.BackgroundFilePath.Add(newBackPath);
-            CopyImage(backgroundPathReturned, OutputHtmlFolder + "\\sb" + slideNumber + Path.GetExtension(backgroundPathReturned));
+            CopyImage(backgroundPathReturned, Path.Combine(OutputHtmlFolder, "sb" + slideNumber + Path.GetExtension(backgroundPathReturned)));
             return newBackPath.FilePath;
         }
 
@@ -704,7 +705,7 @@ namespace ZendaVik.WelteVo
                     {
                         animString = animString + "{i:" + GetTransitionString(transition) +
                                      ",n:1},g:0,a:1,f:0," + ((Settings.ConvertAsQuiz) ? objQuizHandler.StringFromQuestionTag(slide) : "") + "c:{i:" + effectGroupsCount;
-                        if (solvanexSequence.EffectGroups[0].Effects[0].Start == StartType.ClickStart)
+                        if (solvanexSequence.EffectGroups[0].Effects[0].Start == StartType.OnClick)
                         {
                             correctionFactor = 1;
                             animString = animString + ",c0:{i:" +
@@ -717,7 +718,7 @@ namespace ZendaVik.WelteVo
                     }
                     else
                     {
-                        if (solvanexSequence.EffectGroups[0].Effects[0].Start != StartType.ClickStart)
+                        if (solvanexSequence.EffectGroups[0].Effects[0].Start != StartType.OnClick)
                             animString = animString + "{i:" + GetTransitionString(transition) + ",n:1},g:0,a:0,f:0," +
                                          ((Settings.ConvertAsQuiz) ? objQuizHandler.StringFromQuestionTag(slide) : "") + "c:{i:" + effectGroupsCount;
                         else
@@ -731,7 +732,7 @@ namespace ZendaVik.WelteVo
                     {
                         animString = animString + "{i:0,c:0,v:0,n:1},g:0,a:1,f:0," + ((Settings.ConvertAsQuiz) ? objQuizHandler.StringFromQuestionTag(slide) : "") + "c:{i:" +
                                      effectGroupsCount;
-                        if (solvanexSequence.EffectGroups[0].Effects[0].Start == StartType.ClickStart)
+                        if (solvanexSequence.EffectGroups[0].Effects[0].Start == StartType.OnClick)
                         {
                             correctionFactor = 1;
                             animString = animString + ",c0:{i:" +
@@ -744,7 +745,7 @@ namespace ZendaVik.WelteVo
                     }
                     else
                     {
-                        if (solvanexSequence.EffectGroups[0].Effects[0].Start != StartType.ClickStart)
+                        if (solvanexSequence.EffectGroups[0].Effects[0].Start != StartType.OnClick)
                             animString = animString + "{i:0,c:1,v:0,n:1},g:0,a:0,f:0," +
                                          ((Settings.ConvertAsQuiz) ? objQuizHandler.StringFromQuestionTag(slide) : "") + "c:{i:" + effectGroupsCount;
                         else
@@ -794,7 +795,7 @@ namespace ZendaVik.WelteVo
                         Effect effect = effectGroup.Effects[effectIndex];
                         switch (effect.EffectAppliedTo)
                         {
-                            case EffectAppliedTo.Slide:
+                            case EffectAppliedTo.ShapeAndWholeText:
                                 animString = animString + "c0:" +
                                              effect.ShapeId +
                                              ",c1:" + (int)(effect.SolvanexDelay * 1000f) + ",c2:" +
@@ -803,16 +804,16 @@ namespace ZendaVik.WelteVo
                                              ",v:0,e0:3,";
                                 switch (effect.TextAnimation)
                                 {
-                                    case TextAnimation.SingleObject:
+                                    case TextAnimation.AllAtOnce:
                                         animString = animString + "e1:" +
-                                                     ((effect.Shape.TextAnimation == TextAnimation.SingleObject)
+                                                     ((effect.Shape.TextAnimation == TextAnimation.AllAtOnce)
                                                           ? "1"
                                                           : "4") + ",";
                                         break;
-                                    case TextAnimation.Paragraph:
+                                    case TextAnimation.ByWord:
                                         animString = animString + "e1:3,e3:" + GetParagraphId(effect.Shape) + ",";
                                         break;
-                                    case TextAnimation.Letter:
+                                    case TextAnimation.ByLetter:
                                         animString = animString + "e1:2,e3:" + GetParagraphId(effect.Shape) + ",";
                                         break;
                                 }
@@ -830,16 +831,16 @@ namespace ZendaVik.WelteVo
                                                  effect) + ",v:0,e0:2,";
                                 switch (effect.TextAnimation)
                                 {
-                                    case TextAnimation.SingleObject:
+                                    case TextAnimation.AllAtOnce:
                                         animString = animString + "e1:" +
-                                                     ((effect.Shape.TextAnimation == TextAnimation.SingleObject)
+                                                     ((effect.Shape.TextAnimation == TextAnimation.AllAtOnce)
                                                           ? "1"
                                                           : "4") + ",";
                                         break;
-                                    case TextAnimation.Paragraph:
+                                    case TextAnimation.ByWord:
                                         animString = animString + "e1:3,";
                                         break;
-                                    case TextAnimation.Letter:
+                                    case TextAnimation.ByLetter:
                                         animString = animString + "e1:2,";
                                         break;
                                 }
@@ -849,7 +850,7 @@ namespace ZendaVik.WelteVo
                                              effect.ShapeId + "p" + effect.ParagarphIndex + "']";
                                 animString += "},";
                                 break;
-                            case EffectAppliedTo.TextBox:
+                            case EffectAppliedTo.WholeText:
                                 animString = animString + "c0:'" +
                                              effect.ShapeId + "p1',c1:" + (int)(effect.SolvanexDelay * 1000f) +
                                              ",c2:" + (int)(effect.Speed * 1000f) + ",c3:" + effect.RepeatCount +
@@ -857,19 +858,19 @@ namespace ZendaVik.WelteVo
                                              FindEffectName(effect) + ",v:0,e0:4,";
                                 switch (effect.TextAnimation)
                                 {
-                                    case TextAnimation.SingleObject:
+                                    case TextAnimation.AllAtOnce:
                                         animString = animString + "e1:" +
-                                                     ((effect.Shape.TextAnimation == TextAnimation.SingleObject)
+                                                     ((effect.Shape.TextAnimation == TextAnimation.AllAtOnce)
                                                           ? "1"
                                                           : "4") + ",e3:['s" + _slideNo +
                                                      "s" +
                                                      effect.ShapeId + "p1']," +
                                                      "";
                                         break;
-                                    case TextAnimation.Paragraph:
+                                    case TextAnimation.ByWord:
                                         animString = animString + "e1:3,e3:" + GetParagraphId(effect.Shape) + ",";
                                         break;
-                                    case TextAnimation.Letter:
+                                    case TextAnimation.ByLetter:
                                         animString = animString + "e1:2,e3:" + GetParagraphId(effect.Shape) + ",";
                                         break;
                                 }
@@ -877,7 +878,7 @@ namespace ZendaVik.WelteVo
                                              "e2:" + (effect.DelayBetWeenLettersOrWords * 1000f);
                                 animString += "},";
                                 break;
-                            case EffectAppliedTo.TextAndImage:
+                            case EffectAppliedTo.Shape:
                                 animString = animString +
                                              "c0:" +
                                              effect.ShapeId +
@@ -930,7 +931,7 @@ namespace ZendaVik.WelteVo
             string shapeId = effect.ShapeId;
             switch (effect.AnimType)
             {
-                case AnimType.AppearDisappear:
+                case AnimType.Entrance:
                     ret = ret + "1,c5:'" + effect.Name.Replace(" ", string.Empty) + "'";
                     if (!string.IsNullOrEmpty(audioFile) && File.Exists(audioFile))
                     {
@@ -947,7 +948,7 @@ namespace ZendaVik.WelteVo
 
                     break;
 
-                case AnimType.Fade:
+                case AnimType.Emphasis:
 
                     ret = ret + "3,c5:'" + effect.Name.Replace(" ", string.Empty) + "'";
                     if (!string.IsNullOrEmpty(audioFile) && File.Exists(audioFile))
@@ -965,7 +966,7 @@ namespace ZendaVik.WelteVo
                     Color color = Color.FromArgb((int)effect.ExtraInfo.ToColor);
                     ret = ret + ",s1:" + effect.ExtraInfo.By + ",s2:" + effect.ExtraInfo.ByX + ",s3:" + effect.ExtraInfo.ByY + ",s4:[" + color.B + "," + color.G + "," + color.R + "],s5:" + effect.ExtraInfo.To;
                     break;
-                case AnimType.Mask:
+                case AnimType.Exit:
                     ret = ret + "2,c5:'" + effect.Name.Replace(" ", string.Empty) + "'";
                     if (!string.IsNullOrEmpty(audioFile) && File.Exists(audioFile))
                     {
@@ -979,7 +980,7 @@ namespace ZendaVik.WelteVo
                             ? ret + ",s0:" + effect.Direction
                             : ret + ",s0:0";
                     break;
-                case AnimType.Motion:
+                case AnimType.MotionPath:
                     ret += "4,c5:'MotionPath'";
                     if (!string.IsNullOrEmpty(audioFile) && File.Exists(audioFile))
                     {
@@ -1051,16 +1052,16 @@ namespace ZendaVik.WelteVo
             ret = ret + ",c8:";
             switch (effect.AfterAnimation)
             {
-                case AfterAnimation.ColoredTheOnClick:
+                case AfterAnimation.DontDim:
                     ret = ret + 0;
                     break;
-                case AfterAnimation.DontShow:
+                case AfterAnimation.HideAfterAnimation:
                     ret = ret + 1;
                     break;
-                case AfterAnimation.Hide:
+                case AfterAnimation.HideOnNextMouseClick:
                     ret = ret + 2;
                     break;
-                case AfterAnimation.ColoredAfterAnimation:
+                case AfterAnimation.Color:
                     ret = ret + 3;
                     break;
                 default:
@@ -1378,7 +1379,7 @@ namespace ZendaVik.WelteVo
             string htmlString = streamReaderHtmlFile.ReadToEnd();
             streamReaderHtmlFile.Close();
 
-            string tempFilePath = Path.Combine(Path.GetTempPath(),"HTML5Point\\" + FileName + ".html");
+            string tempFilePath = Path.Combine(Path.GetTempPath(), "HTML5Point", FileName + ".html");
 
             StreamWriter streamWriterHtmlFile = new StreamWriter(tempFilePath);
             streamWriterHtmlFile.WriteLine("<!DOCTYPE html>");
@@ -1435,10 +1436,10 @@ namespace ZendaVik.WelteVo
             }
         }
 
-        private static Image RezizeImage(string path, int percent)
+        private static System.Drawing.Image RezizeImage(string path, int percent)
         {
             percent = percent - 1;
-            using (Image im = Image.FromFile(path))
+            using (System.Drawing.Image im = System.Drawing.Image.FromFile(path))
             {
                 int newHeight = im.Height * percent / 100;
                 int newWidth = im.Width * percent / 100;
@@ -1489,7 +1490,7 @@ namespace ZendaVik.WelteVo
                 {
                     img.Src = Address + "/" + shapeDivContainer.Id + extensionName;
                 }
-                CopyImage(shape.Image.FileName, OutputHtmlFolder + "\\" + shapeDivContainer.Id + extensionName);
+                CopyImage(shape.Image.FileName, Path.Combine(OutputHtmlFolder, shapeDivContainer.Id + extensionName));
             }
             else
             {
@@ -1502,11 +1503,11 @@ namespace ZendaVik.WelteVo
             AnimType animType = shape.FirstAnimType;
             switch (animType)
             {
-                case AnimType.Unknown:
+                case AnimType.None:
                     shapeDivContainer.Nodes = shapeDiv.Nodes;
                     break;
                 default:
-                    shapeDiv.Class = (animType == AnimType.AppearDisappear) ? "DC0" : "DC1";
+                    shapeDiv.Class = (animType == AnimType.Entrance) ? "DC0" : "DC1";
                     shapeDivContainer.Nodes.Add(shapeDiv);
                     break;
             }
@@ -1519,7 +1520,7 @@ namespace ZendaVik.WelteVo
             Div shapeDivContainer = (Div)divRepeatedSlideDiv.Nodes[divRepeatedSlideDiv.Nodes.Count - 1]; //get current shape
 
             //Added for video support
-            var vid = new Video {Width = shape.Image.Width.ToString(CultureInfo.InvariantCulture), Height = shape.Image.Height.ToString(CultureInfo.InvariantCulture), Value = string.Concat((char)160)};
+            var vid = new Html5Creator.Video {Width = shape.Image.Width.ToString(CultureInfo.InvariantCulture), Height = shape.Image.Height.ToString(CultureInfo.InvariantCulture), Value = string.Concat((char)160)};
             shapeDivContainer.Onmouseover = "RListener(this)";
             shapeDivContainer.Onmouseout = "AListener(this)";
             shapeDivContainer.Onclick = "video(this,-1)";
@@ -1528,7 +1529,7 @@ namespace ZendaVik.WelteVo
             Div shapeDiv = new Div
                            {
                                Id = shapeDivContainer.Id + "c",
-                               Class = (shape.FirstAnimType == AnimType.AppearDisappear) ? "DC0" : "DC1"
+                               Class = (shape.FirstAnimType == AnimType.Entrance) ? "DC0" : "DC1"
                            };
             Img img = new Img();
             shapeDiv.Nodes.Add(img);
@@ -1537,7 +1538,7 @@ namespace ZendaVik.WelteVo
 
             if (File.Exists(shape.Image.FileName))
             {
-                CopyImage(shape.Image.FileName, OutputHtmlFolder + "\\" + shapeDivContainer.Id + Path.GetExtension(shape.Image.FileName));
+                CopyImage(shape.Image.FileName, Path.Combine(OutputHtmlFolder, shapeDivContainer.Id + Path.GetExtension(shape.Image.FileName)));
             }
             else
             {
@@ -1598,7 +1599,7 @@ namespace ZendaVik.WelteVo
                 {
                     img.Src = Address + "/" + shapeDivContainer.Id + extensionName;
                 }
-                CopyImage(shape.Image.FileName, OutputHtmlFolder + "\\" + shapeDivContainer.Id + extensionName);
+                CopyImage(shape.Image.FileName, Path.Combine(OutputHtmlFolder, shapeDivContainer.Id + extensionName));
             }
             else
             {
@@ -1609,7 +1610,7 @@ namespace ZendaVik.WelteVo
             }
 
             //Added for audio support
-            var sound = new Audio { Value = string.Concat((char)160) };
+            var sound = new Html5Creator.Audio { Value = string.Concat((char)160) };
             try
             {
                 if (shape.Audio.FilePath != string.Empty)
@@ -1674,7 +1675,7 @@ namespace ZendaVik.WelteVo
                 {
                     img.Src = Address + "/" + shapeDivContainer.Id + extensionName;
                 }
-                CopyImage(shape.Image.FileName, OutputHtmlFolder + "\\" + shapeDivContainer.Id + extensionName);
+                CopyImage(shape.Image.FileName, Path.Combine(OutputHtmlFolder, shapeDivContainer.Id + extensionName));
             }
             else
             {
@@ -1687,7 +1688,7 @@ namespace ZendaVik.WelteVo
             //Handle Text
             switch (shape.TextAnimation)
             {
-                case TextAnimation.SingleObject:
+                case TextAnimation.AllAtOnce:
                     for (int i = 0; i < shape.TextFrame.TextRange.Paragraphs.Count; i++)
                     {
                         Paragraph para = shape.TextFrame.TextRange.Paragraphs[i];
@@ -1737,7 +1738,7 @@ namespace ZendaVik.WelteVo
                     }
                     break;
 
-                case TextAnimation.Paragraph:
+                case TextAnimation.ByWord:
                     for (int i = 0; i < shape.TextFrame.TextRange.Paragraphs.Count; i++)
                     {
                         Paragraph para = shape.TextFrame.TextRange.Paragraphs[i];
@@ -1824,7 +1825,7 @@ namespace ZendaVik.WelteVo
 
                     break;
 
-                case TextAnimation.Letter:
+                case TextAnimation.ByLetter:
                     for (int i = 0; i < shape.TextFrame.TextRange.Paragraphs.Count; i++)
                     {
                         Paragraph para = shape.TextFrame.TextRange.Paragraphs[i];
@@ -1906,7 +1907,7 @@ namespace ZendaVik.WelteVo
             AnimType animType = shape.FirstAnimType;
             switch (animType)
             {
-                case AnimType.Unknown:
+                case AnimType.None:
                     shapeDivContainer.Nodes = shapeDiv.Nodes;
 
                     break;
@@ -1935,7 +1936,7 @@ namespace ZendaVik.WelteVo
                 {
                     img.Src = Address + "/" + shapeDivContainer.Id + extensionName;
                 }
-                CopyImage(shape.Image.FileName, OutputHtmlFolder + "\\" + shapeDivContainer.Id + extensionName);
+                CopyImage(shape.Image.FileName, Path.Combine(OutputHtmlFolder, shapeDivContainer.Id + extensionName));
             }
             else
             {
@@ -1964,7 +1965,7 @@ namespace ZendaVik.WelteVo
             //Handle Text
             switch (shape.TextAnimation)
             {
-                case TextAnimation.SingleObject:
+                case TextAnimation.AllAtOnce:
                     for (int i = 0; i < shape.TextFrame.TextRange.Paragraphs.Count; i++)
                     {
                         Paragraph para = shape.TextFrame.TextRange.Paragraphs[i];
@@ -2013,7 +2014,7 @@ namespace ZendaVik.WelteVo
                         }
                     }
                     break;
-                case TextAnimation.Paragraph:
+                case TextAnimation.ByWord:
                     for (int i = 0; i < shape.TextFrame.TextRange.Paragraphs.Count; i++)
                     {
                         Paragraph para = shape.TextFrame.TextRange.Paragraphs[i];
@@ -2092,7 +2093,7 @@ namespace ZendaVik.WelteVo
                         }
                     }
                     break;
-                case TextAnimation.Letter:
+                case TextAnimation.ByLetter:
                     for (int i = 0; i < shape.TextFrame.TextRange.Paragraphs.Count; i++)
                     {
                         Paragraph para = shape.TextFrame.TextRange.Paragraphs[i];
@@ -2196,7 +2197,7 @@ namespace ZendaVik.WelteVo
                 {
                     img.Src = Address + "/" + shapeDivContainer.Id + extensionName;
                 }
-                CopyImage(shape.Image.FileName, OutputHtmlFolder + "\\" + shapeDivContainer.Id + extensionName);
+                CopyImage(shape.Image.FileName, Path.Combine(OutputHtmlFolder, shapeDivContainer.Id + extensionName));
             }
             else
             {
@@ -2209,7 +2210,7 @@ namespace ZendaVik.WelteVo
             AnimType animType = shape.FirstAnimType;
             switch (animType)
             {
-                case AnimType.Unknown:
+                case AnimType.None:
                     shapeDivContainer.Nodes = shapeDiv.Nodes;
                     break;
                 default:
@@ -2221,7 +2222,7 @@ namespace ZendaVik.WelteVo
             //Handle Text
             switch (shape.TextAnimation)
             {
-                case TextAnimation.SingleObject:
+                case TextAnimation.AllAtOnce:
                     for (int i = 0; i < shape.TextFrame.TextRange.Paragraphs.Count; i++)
                     {
                         Paragraph para = shape.TextFrame.TextRange.Paragraphs[i];
@@ -2293,7 +2294,7 @@ namespace ZendaVik.WelteVo
                     }
                     break;
 
-                case TextAnimation.Paragraph:
+                case TextAnimation.ByWord:
                     for (int i = 0; i < shape.TextFrame.TextRange.Paragraphs.Count; i++)
                     {
                         Paragraph para = shape.TextFrame.TextRange.Paragraphs[i];
@@ -2379,7 +2380,7 @@ namespace ZendaVik.WelteVo
 
                     break;
 
-                case TextAnimation.Letter:
+                case TextAnimation.ByLetter:
                     for (int i = 0; i < shape.TextFrame.TextRange.Paragraphs.Count; i++)
                     {
                         Paragraph para = shape.TextFrame.TextRange.Paragraphs[i];

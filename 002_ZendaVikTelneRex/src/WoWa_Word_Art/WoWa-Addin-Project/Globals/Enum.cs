@@ -19,7 +19,8 @@ namespace ZendaVik.TelneRex.Quiz
         /// User has to match predefined shapes by clicking and draging them gradually
         /// </summary>
         Matching = 5,
-        Sequence = 6
+        Sequence = 6,
+        FillInTheBlank = 7
     }
 
     public enum PqpShapeType
@@ -44,7 +45,16 @@ namespace ZendaVik.TelneRex.Quiz
         PqpWronAnswers,
         PqpYourScore,
         PqpPassedMsg,
-        PqpFailedMsg
+        PqpFailedMsg,
+        PqpShapeType_QuestionTextBox,
+        PqpShapeType_CorrectIndicator,
+        PqpShapeType_AnsTextBox,
+        PqpShapeType_TextToMatch,
+        PqpShapeType_TextToBeMatched,
+        PqpShapeType_PQPCorrectIndicator,
+        PqpShapeType_FeedbackTextBox,
+        PqpShapeType_LabFooter,
+        PqpShapeType_TimeLimitBackGround
     }
 
     public enum PqpSlideType
