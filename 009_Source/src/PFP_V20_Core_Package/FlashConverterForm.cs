@@ -173,7 +173,7 @@ namespace ZendaVik.PowerFlashPoint.PowerFlashPointInterface
         {
             try
             {
-                PowerPointApp = RunningPowerPoint.Get();
+                PowerPointApp = AnimationConversion.ComServer.GetActivePowerPoint();
                 _mSSettingsXmlPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "PowerFlashPoint");
                 _mSSettingsXmlPath = Path.Combine(_mSSettingsXmlPath, "Settings.xml");
 

@@ -124,7 +124,7 @@ namespace ZendaVik.PowerFlashPoint.PowerFlashPointInterface
         {
             try
             {
-                var presApplication = RunningPowerPoint.Get();
+                var presApplication = AnimationConversion.ComServer.GetActivePowerPoint();
                 string path;
                 if (Convert.ToDouble(presApplication.Version) < 12d)
                 {
@@ -153,7 +153,7 @@ namespace ZendaVik.PowerFlashPoint.PowerFlashPointInterface
         private int GetHiddenSlidesCount()
         {
             int slideDeletedCount = 0;
-            var presApplication = RunningPowerPoint.Get();
+            var presApplication = AnimationConversion.ComServer.GetActivePowerPoint();
             var slides = presApplication.ActivePresentation.Slides;
 
             _slideTotalCount = slides.Count;

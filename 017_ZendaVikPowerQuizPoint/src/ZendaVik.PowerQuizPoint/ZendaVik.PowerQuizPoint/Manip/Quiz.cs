@@ -93,13 +93,6 @@ namespace ZendaVik.PowerQuizPoint.Manip
         {
         }
 
-        // Mono lacks Marshal.GetActiveObject: PowerPoint is single-instance, so a new Application is the running one.
-        static PPT.Application GetActivePowerPoint()
-        {
-            try { return (PPT.Application)Marshal.GetActiveObject("PowerPoint.Application"); }
-            catch (NotImplementedException) { return new PPT.Application(); }
-        }
-
         private static Microsoft.Office.Interop.PowerPoint.Shape GetShapeFromGroupItem(Microsoft.Office.Interop.PowerPoint.Shape groupedShape, string innerShapeName)
         {
             int iShapeCount;
@@ -130,7 +123,7 @@ namespace ZendaVik.PowerQuizPoint.Manip
             try
             {
                 // Test whether PowerPoint is running.
-                pptApplication = GetActivePowerPoint();
+                pptApplication = AnimationConversion.ComServer.GetActivePowerPoint();
                 try
                 {
                     pptPresentation = pptApplication.Presentations[QuestionInfo.PresentationName] as PPT.Presentation;
@@ -239,7 +232,7 @@ namespace ZendaVik.PowerQuizPoint.Manip
             try
             {
                 // Test whether PowerPoint is running.
-                pptApplication = GetActivePowerPoint();
+                pptApplication = AnimationConversion.ComServer.GetActivePowerPoint();
 
                 try
                 {
@@ -274,7 +267,7 @@ namespace ZendaVik.PowerQuizPoint.Manip
             try
             {
                 // Test whether PowerPoint is running.
-                pptApplication = GetActivePowerPoint();
+                pptApplication = AnimationConversion.ComServer.GetActivePowerPoint();
                 try
                 {
                     pptPresentation = pptApplication.Presentations[sPresentationName] as PPT.Presentation;
@@ -303,7 +296,7 @@ namespace ZendaVik.PowerQuizPoint.Manip
             try
             {
                 // Test whether PowerPoint is running.
-                pptApplication = GetActivePowerPoint();
+                pptApplication = AnimationConversion.ComServer.GetActivePowerPoint();
 
                 try
                 {
@@ -327,7 +320,7 @@ namespace ZendaVik.PowerQuizPoint.Manip
         {
             try
             {
-                PPT.Application ReffPptApplication = GetActivePowerPoint();
+                PPT.Application ReffPptApplication = AnimationConversion.ComServer.GetActivePowerPoint();
                 PPT.Presentation ReffPptPresentation;
                 try
                 {
@@ -357,7 +350,7 @@ namespace ZendaVik.PowerQuizPoint.Manip
             try
             {
                 // Test whether PowerPoint is running.
-                pptApplication = GetActivePowerPoint();
+                pptApplication = AnimationConversion.ComServer.GetActivePowerPoint();
 
                 try
                 {
@@ -447,7 +440,7 @@ namespace ZendaVik.PowerQuizPoint.Manip
             List<string> IdList = new List<string>();
             try
             {
-                ReffPptApplication = GetActivePowerPoint();
+                ReffPptApplication = AnimationConversion.ComServer.GetActivePowerPoint();
 
                 try
                 {
@@ -880,7 +873,7 @@ OrderShape.NodeIndex + "'; }}; DynamicExecuteCallbackId = setInterval(this, \"Dy
             bool isFilled = false;
             try
             {
-                PPT.Application ReffPptApplication = GetActivePowerPoint();
+                PPT.Application ReffPptApplication = AnimationConversion.ComServer.GetActivePowerPoint();
                 PPT.Presentation ReffPptPresentation;
                 try
                 {
@@ -1107,7 +1100,7 @@ OrderShape.NodeIndex + "'; }}; DynamicExecuteCallbackId = setInterval(this, \"Dy
 
             try
             {
-                ReffPptApplication = GetActivePowerPoint();
+                ReffPptApplication = AnimationConversion.ComServer.GetActivePowerPoint();
 
                 try
                 {
@@ -1136,7 +1129,7 @@ OrderShape.NodeIndex + "'; }}; DynamicExecuteCallbackId = setInterval(this, \"Dy
 
             try
             {
-                ReffPptApplication = GetActivePowerPoint();
+                ReffPptApplication = AnimationConversion.ComServer.GetActivePowerPoint();
 
                 try
                 {
@@ -1168,7 +1161,7 @@ OrderShape.NodeIndex + "'; }}; DynamicExecuteCallbackId = setInterval(this, \"Dy
 
             try
             {
-                ReffPptApplication = GetActivePowerPoint();
+                ReffPptApplication = AnimationConversion.ComServer.GetActivePowerPoint();
 
                 try
                 {
@@ -1213,7 +1206,7 @@ OrderShape.NodeIndex + "'; }}; DynamicExecuteCallbackId = setInterval(this, \"Dy
             {
                 try
                 {
-                    ReffPptApplication = GetActivePowerPoint();
+                    ReffPptApplication = AnimationConversion.ComServer.GetActivePowerPoint();
                 }
                 catch
                 {
@@ -1248,7 +1241,7 @@ OrderShape.NodeIndex + "'; }}; DynamicExecuteCallbackId = setInterval(this, \"Dy
             {
                 try
                 {
-                    ReffPptApplication = GetActivePowerPoint();
+                    ReffPptApplication = AnimationConversion.ComServer.GetActivePowerPoint();
                 }
                 catch
                 {
@@ -1283,7 +1276,7 @@ OrderShape.NodeIndex + "'; }}; DynamicExecuteCallbackId = setInterval(this, \"Dy
             {
                 try
                 {
-                    ReffPptApplication = GetActivePowerPoint();
+                    ReffPptApplication = AnimationConversion.ComServer.GetActivePowerPoint();
                 }
                 catch
                 {
@@ -1317,7 +1310,7 @@ OrderShape.NodeIndex + "'; }}; DynamicExecuteCallbackId = setInterval(this, \"Dy
 
             try
             {
-                ReffPptApplication = GetActivePowerPoint();
+                ReffPptApplication = AnimationConversion.ComServer.GetActivePowerPoint();
 
                 if (null != ReffPptApplication)
                 {
@@ -1342,7 +1335,7 @@ OrderShape.NodeIndex + "'; }}; DynamicExecuteCallbackId = setInterval(this, \"Dy
             PPT.Application ReffPptApplication;
             try
             {
-                ReffPptApplication = GetActivePowerPoint();
+                ReffPptApplication = AnimationConversion.ComServer.GetActivePowerPoint();
                 string sPresentationName = ((PPT.Presentation)ReffPptApplication.ActivePresentation).Name;
                 return sPresentationName;
             }
@@ -1361,7 +1354,7 @@ OrderShape.NodeIndex + "'; }}; DynamicExecuteCallbackId = setInterval(this, \"Dy
             PPT.Presentation ReffPptPresentation = null;
             try
             {
-                ReffPptApplication = GetActivePowerPoint();
+                ReffPptApplication = AnimationConversion.ComServer.GetActivePowerPoint();
 
                 try
                 {
@@ -1399,7 +1392,7 @@ OrderShape.NodeIndex + "'; }}; DynamicExecuteCallbackId = setInterval(this, \"Dy
         {
             try
             {
-                PPT.Application ReffPptApplication = GetActivePowerPoint();
+                PPT.Application ReffPptApplication = AnimationConversion.ComServer.GetActivePowerPoint();
                 ((PPT.Slide)((PPT.Presentation)ReffPptApplication.ActivePresentation).Slides[index]).Select();
             }
             catch { }
@@ -1413,7 +1406,7 @@ OrderShape.NodeIndex + "'; }}; DynamicExecuteCallbackId = setInterval(this, \"Dy
             try
             {
                 PPT.Application ObjApplication =
-                    GetActivePowerPoint();
+                    AnimationConversion.ComServer.GetActivePowerPoint();
 
                 if (null != ObjApplication)
                 {
@@ -1448,7 +1441,7 @@ OrderShape.NodeIndex + "'; }}; DynamicExecuteCallbackId = setInterval(this, \"Dy
             {
                 string sCatch = Path.Combine(Path.GetTempPath(), "solvanex.pqp.temp", Path.GetFileNameWithoutExtension(Settings.Template.PQPLayout) + ".PPT");
 
-                PPT.Application ReffPptApplication = GetActivePowerPoint();
+                PPT.Application ReffPptApplication = AnimationConversion.ComServer.GetActivePowerPoint();
 
                 PPT.Presentation ReffPptPresentation = null;
                 try
@@ -1546,7 +1539,7 @@ OrderShape.NodeIndex + "'; }}; DynamicExecuteCallbackId = setInterval(this, \"Dy
                     iTemplateIndex = 10;
                 }
 
-                ReffPptApplication = GetActivePowerPoint();
+                ReffPptApplication = AnimationConversion.ComServer.GetActivePowerPoint();
 
                 try
                 {
@@ -1656,7 +1649,7 @@ OrderShape.NodeIndex + "'; }}; DynamicExecuteCallbackId = setInterval(this, \"Dy
                 string sFile = Path.Combine(Path.GetTempPath(), "solvanex.pqp.temp", Path.GetFileNameWithoutExtension(QuestionData.Settings.Template.PQPLayout) + ".PPT");
                 string sQuestionType = PqpConstants.GetQuestionSlideName(QuestionData.Type);
 
-                PPT.Application ReffPptApplication = GetActivePowerPoint();
+                PPT.Application ReffPptApplication = AnimationConversion.ComServer.GetActivePowerPoint();
                 PPT.Presentation ReffPptPresentation = null;
                 try
                 {
@@ -2005,7 +1998,7 @@ OrderShape.NodeIndex + "'; }}; DynamicExecuteCallbackId = setInterval(this, \"Dy
             {
                 PQP_QuestionInfo QuestionData = (PQP_QuestionInfo)question;
                 string sFile = Path.Combine(Path.GetTempPath(), "solvanex.pqp.temp", Path.GetFileNameWithoutExtension(QuestionData.Settings.Template.PQPLayout) + ".PPT");
-                PPT.Application ReffPptApplication = GetActivePowerPoint();
+                PPT.Application ReffPptApplication = AnimationConversion.ComServer.GetActivePowerPoint();
                 PPT.Presentation ReffPptPresentation = null;
 
                 try
@@ -2123,7 +2116,7 @@ OrderShape.NodeIndex + "'; }}; DynamicExecuteCallbackId = setInterval(this, \"Dy
             {
                 PQP_QuestionInfo QuestionData = (PQP_QuestionInfo)question;
                 string sFile = Path.Combine(Path.GetTempPath(), "solvanex.pqp.temp", Path.GetFileNameWithoutExtension(QuestionData.Settings.Template.PQPLayout) + ".PPT");
-                PPT.Application ReffPptApplication = GetActivePowerPoint();
+                PPT.Application ReffPptApplication = AnimationConversion.ComServer.GetActivePowerPoint();
 
                 PPT.Presentation ReffPptPresentation = null;
                 try
