@@ -175,7 +175,7 @@ namespace ZendaVik.Html5Point.Interface
             var conversionStatus = (Html5PointSdk.ConversionStatus)status;
             switch (conversionStatus)
             {
-                case Html5PointSdk.ConversionStatus.Canceled:
+                case Html5PointSdk.ConversionStatus.Cancelled:
                     DialogResult = DialogResult.Cancel;
                     break;
                 case Html5PointSdk.ConversionStatus.Failed:
@@ -194,7 +194,7 @@ namespace ZendaVik.Html5Point.Interface
             string strPresPath = null;
             string savPresPath = null;
 
-            var ppslide = (Microsoft.Office.Interop.PowerPoint.Application)System.Runtime.InteropServices.Marshal.GetActiveObject("PowerPoint.Application");
+            var ppslide = AnimationConversion.ComServer.GetActivePowerPoint();
             try
             {
                 strPresPath = savPresPath = ppslide.ActivePresentation.FullName;
@@ -245,13 +245,13 @@ namespace ZendaVik.Html5Point.Interface
             switch (HfpSettings.OutputSettings.ShowPlayButton)
             {
                 case 1:
-                    setting.ShowCenterPlayButton = Html5PointSdk.Flags.ShowOnBoth;
+                    setting.ShowCenterPlayButton = Html5PointSdk.Flags.True;
                     break;
                 case 0:
-                    setting.ShowCenterPlayButton = Html5PointSdk.Flags.HideOnBoth;
+                    setting.ShowCenterPlayButton = Html5PointSdk.Flags.False;
                     break;
                 case -1:
-                    setting.ShowCenterPlayButton = Html5PointSdk.Flags.Default;
+                    setting.ShowCenterPlayButton = Html5PointSdk.Flags.Mixed;
                     break;
             }
             if (OutputType != OutPutType.Lms)
@@ -274,16 +274,16 @@ namespace ZendaVik.Html5Point.Interface
             switch (HfpSettings.LmsSettings.CourseType)
             {
                 case 0:
-                    lmsSetting.LmsType = Html5PointSdk.LmsType.NoLms;
+                    lmsSetting.LmsType = Html5PointSdk.LmsType.Scorm1Point2;
                     break;
                 case 1:
-                    lmsSetting.LmsType = Html5PointSdk.LmsType.Scorm1Dot2;
+                    lmsSetting.LmsType = Html5PointSdk.LmsType.Scorm2NdEdition2004;
                     break;
                 case 2:
-                    lmsSetting.LmsType = Html5PointSdk.LmsType.ScormAICC2004;
+                    lmsSetting.LmsType = Html5PointSdk.LmsType.Scorm3RdEdition2004;
                     break;
                 case 3:
-                    lmsSetting.LmsType = Html5PointSdk.LmsType.Aicc;
+                    lmsSetting.LmsType = Html5PointSdk.LmsType.Scorm4ThEdition2004;
                     break;
             }
 

@@ -57,7 +57,7 @@ namespace ZendaVik.Html5Point.Interface
 
         public static bool CopySettingsXml()
         {
-            const string settingsXmlRelativePath = @"HTML5Point\SupportFiles\Settings.xml";
+            var settingsXmlRelativePath = Path.Combine("HTML5Point", "SupportFiles", "Settings.xml");
             var settingXMLSourceFile = Path.Combine(GetProductInstallPath(), settingsXmlRelativePath);
             var settingXMLDestFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
                                                     Constants.ProductName);

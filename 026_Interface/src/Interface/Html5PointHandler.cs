@@ -140,7 +140,7 @@ namespace ZendaVik.Html5Point.Interface
         /// <returns></returns>
         public static string GetSupportFilesPath()
         {
-            return Path.Combine(GetInstallPath(), @"HTML5Point\SupportFiles");
+            return Path.Combine(GetInstallPath(), "HTML5Point", "SupportFiles");
         }
 
         /// <summary>

@@ -86,7 +86,7 @@ namespace ZendaVik.Html5Point.Interface
         /// <param name="controls"></param>
         /// <param name="scaleX"></param>
         /// <param name="scaleY"></param>
-        private void FixControlScaleIssues(ControlCollection controls, float scaleX, float scaleY)
+        private void FixControlScaleIssues(Control.ControlCollection controls, float scaleX, float scaleY)
         {
             foreach (Control childControl in controls)
             {
@@ -117,7 +117,7 @@ namespace ZendaVik.Html5Point.Interface
             _tempFolderPath = Path.Combine(Path.GetTempPath(), "HTML5Point\\");
 
             // Check Trial setting
-            string productPath = Path.Combine(Html5PointHandler.GetInstallPath(), "HTML5Point\\SupportFiles");
+            string productPath = Path.Combine(Html5PointHandler.GetInstallPath(), "HTML5Point", "SupportFiles");
             _demoVersion = !ProductActivator.CheckIsActivated(productPath, ProductName, "1008");
 
             // Creating html5pointsettings object
@@ -126,7 +126,7 @@ namespace ZendaVik.Html5Point.Interface
             // Getting installed folder path
             _productFolder = Path.Combine(Html5PointHandler.GetInstallPath(), "HTML5Point");
 
-            PowerPointApp = (PowerPoint.Application)Marshal.GetActiveObject("PowerPoint.Application");
+            PowerPointApp = AnimationConversion.ComServer.GetActivePowerPoint();
 
             _settingsXmlPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "HTML5Point");
             _settingsXmlPath = Path.Combine(_settingsXmlPath, "Settings.xml");
