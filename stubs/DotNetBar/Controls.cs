@@ -212,6 +212,7 @@ namespace DevComponents.DotNetBar
     /// <summary>Row of tabs: a click on a tab selects it and shows its attached control.</summary>
     public class SuperTabStrip : Control, ISupportInitialize
     {
+        public SuperTabStrip() { SetStyle(ControlStyles.SupportsTransparentBackColor, true); }
         private int selectedTabIndex = -1;
         public event EventHandler ItemClick;
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();

@@ -51,7 +51,7 @@ namespace PFPVideoNarrator
             sPath = System.IO.Path.GetTempPath();
             sPath = System.IO.Path.Combine(sPath, "SlideImage.jpg");
 
-            theObjApp = (Microsoft.Office.Interop.PowerPoint.Application)System.Runtime.InteropServices.Marshal.GetActiveObject("PowerPoint.Application");
+            theObjApp = AnimationConversion.ComServer.GetActivePowerPoint();
             thePresentation = theObjApp.ActivePresentation;
             theSlides = (Slides)thePresentation.Slides;
             thePageSetup = thePresentation.PageSetup;

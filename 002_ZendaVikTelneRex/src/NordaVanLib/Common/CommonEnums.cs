@@ -28,7 +28,13 @@ namespace ZendaVik.TelneRex
         Unicode=5,
         Gif=6,
         VideoGroup=7,
-        SlideNumber=8
+        SlideNumber=8,
+        Empty=9,
+        Title=10,
+        Table=11,
+        TableContainer=12,
+        GroupContainer=13,
+        shape_rotated_chaos_fix=14
     }
     public enum ShapeType
     {
@@ -56,10 +62,7 @@ namespace ZendaVik.TelneRex
 
     public enum TextAnimation
     {
-        AllAtOnce, ByLetter, ByWord,
-        [XmlIgnore] SingleObject = AllAtOnce,
-        [XmlIgnore] Letter = ByLetter,
-        [XmlIgnore] Paragraph = ByWord
+        AllAtOnce, ByLetter, ByWord
     }
 
     public enum StartType
@@ -67,8 +70,7 @@ namespace ZendaVik.TelneRex
         OnClick=1,
         WithPrevious=2,
         AfterPreviouss=3,
-        Trigger=4,
-        [XmlIgnore] ClickStart = OnClick
+        Trigger=4
     }
     public enum AnimType
     {
@@ -83,11 +85,7 @@ namespace ZendaVik.TelneRex
         AudioPlay=17,
         AudioPause=18,
         AudioStop=19,
-        ViewPlayer=20,
-        [XmlIgnore] Unknown = None,
-        [XmlIgnore] AppearDisappear = Entrance,
-        [XmlIgnore] Mask = Exit,
-        [XmlIgnore] Fade = Emphasis
+        ViewPlayer=20
     }
     public enum StartPlaying
     {
@@ -108,10 +106,7 @@ namespace ZendaVik.TelneRex
         Paragraph=10,
         Shape=11,
         ShapeAndWholeText=12,
-        WholeText=13,
-        [XmlIgnore] Slide = ShapeAndWholeText,
-        [XmlIgnore] TextAndImage = Shape,
-        [XmlIgnore] TextBox = WholeText
+        WholeText=13
     }
 
     public enum AfterAnimation
