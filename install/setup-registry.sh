@@ -13,6 +13,8 @@ key() { # key path (lower case, / between names), value name, value
 for NODE in software software/wow6432node; do
   # InstallFolder (Common.GetInstallFolderPath): the folder that holds HTML5Point/SupportFiles
   key "$NODE/zendavik/html5pointsdk" InstallFolder "$FOLDER"
+  # InstallFolder of the add-in (026 GetInstallPath, CopySettingsXml): the same folder
+  key "$NODE/zendavik/html5point" InstallFolder "$FOLDER"
   # CommonApplicationData (ProductActivationHelper.ReadInstallPath): its data folder HTML5Point/SupportFiles is the same
   key "$NODE/microsoft/windows/currentversion" CommonApplicationData "$FOLDER"
 done

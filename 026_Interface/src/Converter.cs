@@ -107,7 +107,10 @@ namespace ZendaVik.Html5Point.Interface
 
                     string[] paths = GetPresPath();
                     _objPresentationConverter.OpenPresentation(paths[1]);
-                    _objPresentationConverter.Convert(OutputFileName);
+                    SynchronizationContext context = SynchronizationContext.Current;
+                    SynchronizationContext.SetSynchronizationContext(new FormContext(this));
+                    try { _objPresentationConverter.Convert(OutputFileName); }
+                    finally { SynchronizationContext.SetSynchronizationContext(context); }
                     if (paths[1] != paths[0])
                     {
                         try
@@ -288,6 +291,14 @@ namespace ZendaVik.Html5Point.Interface
             }
 
             _objPresentationConverter.Settings.Lms = lmsSetting;
+        }
+
+        // Mono's WindowsFormsSynchronizationContext posts to a control of the first window thread: the SDK's progress comes to this window.
+        private class FormContext : SynchronizationContext
+        {
+            private readonly Control _form;
+            public FormContext(Control form) { _form = form; }
+            public override void Post(SendOrPostCallback d, object state) { _form.BeginInvoke(d, new[] { state }); }
         }
 
         private void BtnCancelClick(object sender, EventArgs e)
