@@ -15,6 +15,8 @@ key() { # key path (lower case, / between names), value name, value
 for NODE in software software/wow6432node; do
   # InstallFolder (Common.GetInstallFolderPath): the folder that holds HTML5Point/SupportFiles
   key "$NODE/zendavik/html5pointsdk" InstallFolder "$HTML5"
+  # InstallFolder of the add-in (026 GetInstallPath, CopySettingsXml): the same folder
+  key "$NODE/zendavik/html5point" InstallFolder "$HTML5"
   # CommonApplicationData (ProductActivationHelper.ReadInstallPath): its data folder HTML5Point/SupportFiles is the same
   key "$NODE/microsoft/windows/currentversion" CommonApplicationData "$HTML5"
   # InstallFolder of PowerFlashPoint (013 ProductManagement), its SDK (025 PowerFlashPointGeneralClass, the activation
