@@ -14,7 +14,7 @@ namespace ZendaVik.Tests
         [Fact]
         public void CommandLineConvertsTheDeckToAnHtml5Page()
         {
-            SetupRegistry();
+            TestWindows.SetupRegistry();
             string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
             string deck = Path.Combine(dir, "deck.pptx");
@@ -90,16 +90,6 @@ namespace ZendaVik.Tests
                 Console.SetOut(console);
                 output = writer.ToString();
             }
-        }
-
-        // The README's setup: the registry keys of the SDK's install folder (install/Html5Point).
-        private static void SetupRegistry()
-        {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "install", "setup-registry.sh")))
-                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
-            using (Process setup = Process.Start(new ProcessStartInfo("sh", "\"" + Path.Combine(dir, "install", "setup-registry.sh") + "\"") { UseShellExecute = false }))
-                setup.WaitForExit();
         }
     }
 }

@@ -27,7 +27,7 @@ namespace ZendaVik.Tests
 
         public Html5PointAddinTests()
         {
-            SetupRegistry();
+            TestWindows.SetupRegistry();
             string deck = Path.Combine(_dir, "deck.pptx");
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "deck.pptx"), deck);
             _presentation = new PowerPoint.Application().Presentations.Open(deck);
@@ -43,7 +43,7 @@ namespace ZendaVik.Tests
         {
             string output = Directory.CreateDirectory(Path.Combine(_dir, "out")).FullName;
             Assert.True(Html5PointHandler.CheckAndDoPrePublishProcess());
-            Publish(0, form => Find(form, "TextBoxXOutputPath").Text = output, () => Close(Open<Preview>()));
+            Publish(0, form => TestWindows.Find(form, "TextBoxXOutputPath").Text = output, () => Close(Open<Preview>()));
             string html = File.ReadAllText(Path.Combine(output, "deck.html"));
             Assert.Contains("Slide 1 text", html);
             Assert.Contains("Slide 2 text", html);
@@ -56,8 +56,8 @@ namespace ZendaVik.Tests
             string output = Directory.CreateDirectory(Path.Combine(_dir, "lms")).FullName;
             Publish(1, form =>
             {
-                Find(form, "TextBoxXOutputPath").Text = output;
-                Find(form, "TextBoxXLmsCourseTitle").Text = "Deck course";
+                TestWindows.Find(form, "TextBoxXOutputPath").Text = output;
+                TestWindows.Find(form, "TextBoxXLmsCourseTitle").Text = "Deck course";
             }, () => _shown.Contains(GeneralConstants.MsgConversionSuccess));
             using (var zip = new ICSharpCode.SharpZipLib.Zip.ZipFile(Path.Combine(output, "deck.zip")))
             {
@@ -73,10 +73,10 @@ namespace ZendaVik.Tests
             {
                 Publish(2, form =>
                 {
-                    Find(form, "TextBoxXFtpHostName").Text = "127.0.0.1:" + server.Port;
-                    Find(form, "TextBoxXFtpFolderName").Text = "upload";
-                    Find(form, "TextBoxXFtpUserName").Text = "anonymous";
-                    Find(form, "TextBoxXFtpPassword").Text = "guest";
+                    TestWindows.Find(form, "TextBoxXFtpHostName").Text = "127.0.0.1:" + server.Port;
+                    TestWindows.Find(form, "TextBoxXFtpFolderName").Text = "upload";
+                    TestWindows.Find(form, "TextBoxXFtpUserName").Text = "anonymous";
+                    TestWindows.Find(form, "TextBoxXFtpPassword").Text = "guest";
                 }, () => _shown.Contains("Uploading has been completed successfully."));
                 string uploaded = Path.Combine(server.Root, "upload");
                 Assert.Contains("Slide 1 text", File.ReadAllText(Path.Combine(uploaded, "deck.html")));
@@ -87,7 +87,7 @@ namespace ZendaVik.Tests
         [Fact]
         public void PublishWithoutOutputFolderShowsTheValidationMessage()
         {
-            Publish(0, form => Find(form, "TextBoxXOutputPath").Text = "", () =>
+            Publish(0, form => TestWindows.Find(form, "TextBoxXOutputPath").Text = "", () =>
             {
                 if (!_shown.Contains("Please enter a valid output path.")) return false;
                 Click(Open<Html5PointInterface>(), "ButtonXCancel");
@@ -99,7 +99,7 @@ namespace ZendaVik.Tests
         public void ShowAboutInterfaceOpensTheAboutBox()
         {
             FormAbout about = null;
-            RunWindow(Html5PointHandler.ShowAboutInterface, () => (about = Open<FormAbout>()) != null, () =>
+            TestWindows.Run("HTML5Point", _shown, Html5PointHandler.ShowAboutInterface, () => (about = Open<FormAbout>()) != null, () =>
             {
                 Click(about, "buttonOk");
                 return true;
@@ -111,7 +111,7 @@ namespace ZendaVik.Tests
         public void CheckAndDoActivationShowsTheWizardAndStaysUnactivated()
         {
             bool activated = true;
-            RunWindow(() => activated = Html5PointHandler.CheckAndDoActivation(), () =>
+            TestWindows.Run("HTML5Point", _shown, () => activated = Html5PointHandler.CheckAndDoActivation(), () =>
             {
                 var wizard = Open<ActivationWizardForm>();
                 if (wizard == null) return false;
@@ -131,17 +131,17 @@ namespace ZendaVik.Tests
                 {
                     var form = Open<Html5PointInterface>();
                     if (form == null) return false;
-                    var tabs = (SuperTabStrip)Find(form, "SuperTabStripPublishType");
+                    var tabs = (SuperTabStrip)TestWindows.Find(form, "SuperTabStripPublishType");
                     tabs.SelectedTabIndex = tab;
                     tabs.Tabs[tab].RaiseClick();
-                    Find(form, "TextBoxXOutputFileName").Text = "deck";
+                    TestWindows.Find(form, "TextBoxXOutputFileName").Text = "deck";
                     fill(form);
                     Click(form, "ButtonXPublish");
                     return true;
                 }
             };
             steps.AddRange(after);
-            RunWindow(Html5PointHandler.DoPublish, steps.ToArray());
+            TestWindows.Run("HTML5Point", _shown, Html5PointHandler.DoPublish, steps.ToArray());
         }
 
         private static T Open<T>() where T : Form
@@ -149,14 +149,9 @@ namespace ZendaVik.Tests
             return Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
         }
 
-        private static Control Find(Form form, string name)
-        {
-            return form.Controls.Find(name, true).Single();
-        }
-
         private static void Click(Form form, string button)
         {
-            form.BeginInvoke((Action)((Button)Find(form, button)).PerformClick);
+            form.BeginInvoke((Action)((Button)TestWindows.Find(form, button)).PerformClick);
         }
 
         private static bool Close(Form form)
@@ -164,59 +159,6 @@ namespace ZendaVik.Tests
             if (form == null) return false;
             form.BeginInvoke((Action)form.Close);
             return true;
-        }
-
-        // Shows a window on its own thread; a timer there closes the add-in's message boxes (captioned HTML5Point, or
-        // shown on this thread), keeping their texts, and runs the steps in turn, each until it answers true.
-        private void RunWindow(Action show, params Func<bool>[] steps)
-        {
-            Exception error = null;
-            int next = 0;
-            var thread = new Thread(() =>
-            {
-                using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
-                {
-                    timer.Tick += (s, e) =>
-                    {
-                        try
-                        {
-                            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && (f.Text == "HTML5Point" || !f.InvokeRequired) && f.Visible).ToArray())
-                            {
-                                string text = box.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(f => f.FieldType == typeof(string))
-                                    .Select(f => (string)f.GetValue(box)).FirstOrDefault(t => t != null && t != "HTML5Point");
-                                if (box.Tag == null) lock (_shown) _shown.Add(text);
-                                box.Tag = "closed";
-                                Close(box);
-                            }
-                            if (next < steps.Length && steps[next]()) next++;
-                        }
-                        catch (Exception ex)
-                        {
-                            error = ex;
-                            next = steps.Length;
-                            foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) Close(f);
-                        }
-                    };
-                    timer.Start();
-                    try { show(); }
-                    catch (Exception ex) { error = error ?? ex; }
-                }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(TimeSpan.FromSeconds(180)), "the window did not close; messages: " + string.Join(" | ", _shown));
-            if (error != null) throw error;
-            Assert.True(next == steps.Length, "the window closed before step " + (next + 1) + "; messages: " + string.Join(" | ", _shown));
-        }
-
-        // The README's setup: the registry keys of the install folder (install/Html5Point).
-        private static void SetupRegistry()
-        {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "install", "setup-registry.sh")))
-                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
-            using (Process setup = Process.Start(new ProcessStartInfo("sh", "\"" + Path.Combine(dir, "install", "setup-registry.sh") + "\"") { UseShellExecute = false }))
-                setup.WaitForExit();
         }
     }
 }

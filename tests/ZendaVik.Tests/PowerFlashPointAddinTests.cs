@@ -30,11 +30,7 @@ namespace ZendaVik.Tests
 
         public PowerFlashPointAddinTests()
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "install", "setup-registry.sh")))
-                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
-            using (Process setup = Process.Start(new ProcessStartInfo("sh", "\"" + Path.Combine(dir, "install", "setup-registry.sh") + "\"") { UseShellExecute = false }))
-                setup.WaitForExit();
+            string dir = TestWindows.SetupRegistry();
             _installFolder = Path.Combine(dir, "install", "PowerFlashPoint");
             _settings = (PowerFlashPointSettings)XmlHandler.DeSerializeAndLoadFromXml(Path.Combine(_installFolder, "SupportFiles", "Settings.xml"), typeof(PowerFlashPointSettings));
             string deck = Path.Combine(_dir, "deck.pptx");
@@ -82,10 +78,10 @@ namespace ZendaVik.Tests
             {
                 Publish(4, form =>
                 {
-                    Find(form, "txtFtpHostName").Text = "127.0.0.1:" + server.Port;
-                    Find(form, "txtFtpFolderName").Text = "upload";
-                    Find(form, "txtFtpUserName").Text = "anonymous";
-                    Find(form, "txtFtpPassword").Text = "guest";
+                    TestWindows.Find(form, "txtFtpHostName").Text = "127.0.0.1:" + server.Port;
+                    TestWindows.Find(form, "txtFtpFolderName").Text = "upload";
+                    TestWindows.Find(form, "txtFtpUserName").Text = "anonymous";
+                    TestWindows.Find(form, "txtFtpPassword").Text = "guest";
                 });
                 string uploaded = Path.Combine(server.Root, "upload");
                 Assert.Equal("FWS", Encoding.ASCII.GetString(File.ReadAllBytes(Path.Combine(uploaded, "deck.swf")), 0, 3));
@@ -101,9 +97,9 @@ namespace ZendaVik.Tests
                 _settings.SlideServeSettings.ServiceAddress = slideServe.Address;
                 Publish(3, form =>
                 {
-                    ((RadioButton)Find(form, "rbtnAsMember")).Checked = true;
-                    Find(form, "txtSlideServeUserName").Text = "someone";
-                    Find(form, "txtSlideServePassWord").Text = "secret";
+                    ((RadioButton)TestWindows.Find(form, "rbtnAsMember")).Checked = true;
+                    TestWindows.Find(form, "txtSlideServeUserName").Text = "someone";
+                    TestWindows.Find(form, "txtSlideServePassWord").Text = "secret";
                 }, () => _shown.Contains("Login Failed.") && Click(Open<FlashConverterForm>(), "btnCancel"));
             }
         }
@@ -111,7 +107,7 @@ namespace ZendaVik.Tests
         [Fact]
         public void PublishWithoutOutputFolderShowsTheValidationMessage()
         {
-            Publish(0, form => Find(form, "txtOutputPath").Text = "",
+            Publish(0, form => TestWindows.Find(form, "txtOutputPath").Text = "",
                 () => _shown.Contains("Please enter a valid output path.") && Click(Open<FlashConverterForm>(), "btnCancel"));
         }
 
@@ -129,17 +125,17 @@ namespace ZendaVik.Tests
                 {
                     var form = Open<FlashConverterForm>();
                     if (form == null) return false;
-                    var tabs = (SuperTabStrip)Find(form, "tabCtrlMainButtons");
+                    var tabs = (SuperTabStrip)TestWindows.Find(form, "tabCtrlMainButtons");
                     tabs.SelectedTabIndex = tab;
                     tabs.Tabs[tab].RaiseClick();
-                    Find(form, "txtOutputFileName").Text = "deck";
+                    TestWindows.Find(form, "txtOutputFileName").Text = "deck";
                     fill(form);
                     return true;
                 },
-                () => Find(Open<FlashConverterForm>(), "btnPublish").Enabled && Click(Open<FlashConverterForm>(), "btnPublish")
+                () => TestWindows.Find(Open<FlashConverterForm>(), "btnPublish").Enabled && Click(Open<FlashConverterForm>(), "btnPublish")
             };
             steps.AddRange(after);
-            RunWindow(() =>
+            TestWindows.Run("PowerFlashPoint", _shown, () =>
             {
                 using (var form = new FlashConverterForm { InstallFolder = _installFolder })
                     if (form.ShowDialog() == DialogResult.OK)
@@ -152,58 +148,10 @@ namespace ZendaVik.Tests
             return Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
         }
 
-        private static Control Find(Form form, string name)
-        {
-            return form.Controls.Find(name, true).Single();
-        }
-
         private static bool Click(Form form, string button)
         {
-            form.BeginInvoke((Action)((Button)Find(form, button)).PerformClick);
+            form.BeginInvoke((Action)((Button)TestWindows.Find(form, button)).PerformClick);
             return true;
-        }
-
-        // Shows a window on its own thread; a timer there closes the add-in's message boxes (keeping their texts) and
-        // runs the steps in turn, each until it answers true.
-        private void RunWindow(Action show, params Func<bool>[] steps)
-        {
-            Exception error = null;
-            int next = 0;
-            var thread = new Thread(() =>
-            {
-                using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
-                {
-                    timer.Tick += (s, e) =>
-                    {
-                        try
-                        {
-                            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Text == "PowerFlashPoint" && f.Visible).ToArray())
-                            {
-                                string text = box.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(f => f.FieldType == typeof(string))
-                                    .Select(f => (string)f.GetValue(box)).FirstOrDefault(t => t != null && t != "PowerFlashPoint");
-                                if (box.Tag == null) lock (_shown) _shown.Add(text);
-                                box.Tag = "closed";
-                                box.BeginInvoke((Action)box.Close);
-                            }
-                            if (next < steps.Length && steps[next]()) next++;
-                        }
-                        catch (Exception ex)
-                        {
-                            error = ex;
-                            next = steps.Length;
-                            foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.BeginInvoke((Action)f.Close);
-                        }
-                    };
-                    timer.Start();
-                    try { show(); }
-                    catch (Exception ex) { error = error ?? ex; }
-                }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(TimeSpan.FromSeconds(300)), "the window did not close; messages: " + string.Join(" | ", _shown));
-            if (error != null) throw error;
-            Assert.True(next == steps.Length, "the window closed before step " + (next + 1) + "; messages: " + string.Join(" | ", _shown));
         }
     }
 }
