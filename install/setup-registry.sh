@@ -7,7 +7,8 @@ set -e
 HERE=$(cd "$(dirname "$0")" && pwd)
 HTML5="$HERE/Html5Point"
 PFP="$HERE/PowerFlashPoint"
-if [ -w /etc/mono/registry ] || [ "$(id -u)" = 0 ]; then ROOT=/etc/mono/registry/LocalMachine; else ROOT="$HOME/.mono/registry/LocalMachine"; fi
+if [ -n "${MONO_REGISTRY_PATH:-}" ]; then ROOT="$MONO_REGISTRY_PATH/LocalMachine"
+elif [ -w /etc/mono/registry ] || [ "$(id -u)" = 0 ]; then ROOT=/etc/mono/registry/LocalMachine; else ROOT="$HOME/.mono/registry/LocalMachine"; fi
 key() { # key path (lower case, / between names), value name, value
   mkdir -p "$ROOT/$1"
   printf '<values>\n<value name="%s"\ntype="string">%s</value>\n</values>\n' "$2" "$3" > "$ROOT/$1/values.xml"
