@@ -26,7 +26,8 @@ namespace ATL_PPTAutomation
         internal PP.Presentation P { get { if (Pres == null) AttachActive(); return Pres; } }
         internal PP.Slide Slide(int index) { return P.Slides[index]; }
 
-        internal static int Rgb(int bgr) { return ((bgr & 0xFF) << 16) | (bgr & 0xFF00) | ((bgr >> 16) & 0xFF); }
+        // Colours are answered as PowerPoint's ColorFormat.RGB has them: 0x00BBGGRR.
+        internal static int Rgb(int bgr) { return bgr; }
         internal static int Tri(MsoTriState s) { return s == MsoTriState.msoTrue || s == MsoTriState.msoCTrue ? -1 : 0; }
         internal static string Tag(PP.Tags tags, string name) { return tags[name] ?? ""; }
         internal static PP.Hyperlink Link(PP.ActionSettings a)
@@ -34,13 +35,23 @@ namespace ATL_PPTAutomation
             return a != null && a[PP.PpMouseActivation.ppMouseClick].Action == PP.PpActionType.ppActionHyperlink ? a[PP.PpMouseActivation.ppMouseClick].Hyperlink : null;
         }
 
-        internal static void Export(PP.Shape s, string path, int w, int h)
+        // Without text: a copy of the shape with its texts deleted is exported (and deleted again).
+        internal static void Export(PP.Shape s, string path, int w, int h, bool withoutText = false)
         {
             PP.PpShapeFormat f = path.EndsWith(".jpg", StringComparison.OrdinalIgnoreCase) ? PP.PpShapeFormat.ppShapeFormatJPG
                 : path.EndsWith(".bmp", StringComparison.OrdinalIgnoreCase) ? PP.PpShapeFormat.ppShapeFormatBMP
                 : path.EndsWith(".emf", StringComparison.OrdinalIgnoreCase) ? PP.PpShapeFormat.ppShapeFormatEMF : PP.PpShapeFormat.ppShapeFormatPNG;
             if (w <= 0 || h <= 0) { w = 0; h = 0; }
-            s.Export(path, f, w, h, PP.PpExportMode.ppScaleXY);
+            if (!withoutText) { s.Export(path, f, w, h, PP.PpExportMode.ppScaleXY); return; }
+            PP.Shape c = s.Duplicate()[1];
+            try { DeleteTexts(c); c.Export(path, f, w, h, PP.PpExportMode.ppScaleXY); }
+            finally { c.Delete(); }
+        }
+
+        static void DeleteTexts(PP.Shape s)
+        {
+            if (s.HasTextFrame == MsoTriState.msoTrue) s.TextFrame.DeleteText();
+            if (s.Type == MsoShapeType.msoGroup) foreach (PP.Shape c in s.GroupItems) DeleteTexts(c);
         }
     }
 

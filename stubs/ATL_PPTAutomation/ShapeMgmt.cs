@@ -141,7 +141,7 @@ namespace ATL_PPTAutomation
             imgWidth = (float)(s.Width * c + s.Height * n); imgHeight = (float)(s.Width * n + s.Height * c);
             imgLeft = s.Left + (s.Width - imgWidth) / 2; imgTop = s.Top + (s.Height - imgHeight) / 2;
         }
-        public void SaveShapeAsPNGAndCalcThePNGRectOnSlide(int w, int h, int bWithoutText) { CalculateRectOnSlideForShapeIMG(bWithoutText); SaveShapeAsPNG(w, h); }
+        public void SaveShapeAsPNGAndCalcThePNGRectOnSlide(int w, int h, int bWithoutText) { CalculateRectOnSlideForShapeIMG(bWithoutText); Host.Export(S, Img(".png"), w, h, bWithoutText != 0); }
         public float LeftAsIMG { get { return imgLeft; } }
         public float TopAsIMG { get { return imgTop; } }
         public float WidthAsIMG { get { return imgWidth; } }

@@ -31,7 +31,7 @@ namespace ATL_PPTAutomation
         public int BackgroundColor { get { return Host.Rgb(S.Background.Fill.ForeColor.RGB); } }
         public int FollowMasterBackground { get { return Host.Tri(S.FollowMasterBackground); } }
         public int IsHidden { get { return Host.Tri(Tr.Hidden); } }
-        public float AutomaticAdvanceTime { get { return Tr.AdvanceOnTime == MsoTriState.msoTrue ? Tr.AdvanceTime : 0f; } }
+        public float AutomaticAdvanceTime { get { return Tr.AdvanceOnTime == MsoTriState.msoTrue ? Tr.AdvanceTime : -1f; } } // -1: no automatic timing
         public int AdvanceOnClick { get { return Host.Tri(Tr.AdvanceOnClick); } }
         public string SlideTransitionName { get { return Xml.Name(Tr.EntryEffect.ToString(), "ppEffect"); } }
         public float SlideTransEffefctSpeed { get { return (float)Tr.Speed; } }

@@ -150,7 +150,7 @@ namespace ATL_PPTAutomation
                 master.Add(design);
             }
             var root = new XElement(Ca + "Presentation", master);
-            for (int i = Math.Max(1, first); i <= Math.Min(last, p.Slides.Count); i++)
+            for (int i = 1; i <= p.Slides.Count; i++) // every slide: the readers index it by slide number
             {
                 PP.Slide s = p.Slides[i];
                 var inter = new XElement(Ca + "InteractiveSequence");

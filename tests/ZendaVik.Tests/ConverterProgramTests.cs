@@ -19,6 +19,10 @@ namespace ZendaVik.Tests
             Directory.CreateDirectory(dir);
             string deck = Path.Combine(dir, "deck.pptx");
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "deck.pptx"), deck);
+            var pres = new Microsoft.Office.Interop.PowerPoint.Application().Presentations.Open(deck);
+            pres.Slides[2].Shapes[2].TextFrame.TextRange.Font.Color.RGB = 0x64381F; // 1F3864 in PowerPoint's 0x00BBGGRR
+            pres.Save();
+            pres.Close();
             string settings = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "settings.xml");
             string page = Path.Combine(dir, "out", "deck.html");
             string log = Path.Combine(dir, "conv.log"), status = Path.Combine(dir, "status.log"), warnings = Path.Combine(dir, "warn.xml");
@@ -28,6 +32,8 @@ namespace ZendaVik.Tests
             string html = File.ReadAllText(page);
             Assert.Contains("Slide 1 text", html);
             Assert.Contains("Slide 2 text", html);
+            Assert.Contains("color:#1F3864", html);
+            Assert.DoesNotContain(",a:1,", html); // no slide advances on its own
             Assert.True(Directory.Exists(Path.Combine(dir, "out", "deck")));
             Assert.Contains("Conversion status Success", File.ReadAllText(log));
             Assert.Contains("status:\"success\"", File.ReadAllText(status));
@@ -35,6 +41,10 @@ namespace ZendaVik.Tests
 
             Assert.Equal(1, Run(out output, "-input", Path.Combine(dir, "none.pptx"), "-output", page));
             Assert.Contains("input file does not exist", output);
+            string second = Path.Combine(dir, "second", "deck.html");
+            Assert.Equal(0, Run(out output, "-input", deck, "-output", second, "-xml", settings, "-slidestartindex", "2", "-slideendindex", "2"));
+            Assert.Contains("Slide 2 text", File.ReadAllText(second));
+            Assert.DoesNotContain("Slide 1 text", File.ReadAllText(second));
             Assert.Equal(2, Run(out output, "-input", deck, "-output", Path.Combine(dir, "range", "deck.html"), "-xml", settings,
                 "-slidestartindex", "5", "-slideendindex", "6"));
         }
