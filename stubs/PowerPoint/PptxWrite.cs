@@ -180,13 +180,13 @@ namespace Microsoft.Office.Interop.PowerPoint
                     return new XElement(p + "cxnSp", new XElement(p + "nvCxnSpPr", cNvPr, new XElement(p + "cNvCxnSpPr"), nvPr),
                         new XElement(p + "spPr", Xfrm(s), new XElement(a + "prstGeom", new XAttribute("prst", "line"), new XElement(a + "avLst")), ln));
             }
-            if (s.Image != null)
+            if (s.Image != null || media != null) // media, as PowerPoint writes it: a picture (read back as media)
             {
-                var ip = part is SlidePart sp ? sp.AddImagePart(s.ImageType ?? "image/png") : part is SlideLayoutPart lp ? lp.AddImagePart(s.ImageType ?? "image/png")
+                var ip = s.Image == null ? null : part is SlidePart sp ? sp.AddImagePart(s.ImageType ?? "image/png") : part is SlideLayoutPart lp ? lp.AddImagePart(s.ImageType ?? "image/png")
                     : part is SlideMasterPart mp ? mp.AddImagePart(s.ImageType ?? "image/png") : ((NotesSlidePart)part).AddImagePart(s.ImageType ?? "image/png");
-                using (var ms = new MemoryStream(s.Image)) ip.FeedData(ms);
+                if (ip != null) using (var ms = new MemoryStream(s.Image)) ip.FeedData(ms);
                 return new XElement(p + "pic", new XElement(p + "nvPicPr", cNvPr, new XElement(p + "cNvPicPr", new XElement(a + "picLocks", new XAttribute("noChangeAspect", "1"))), nvPr),
-                    new XElement(p + "blipFill", new XElement(a + "blip", new XAttribute(r + "embed", part.GetIdOfPart(ip))), new XElement(a + "stretch", new XElement(a + "fillRect"))),
+                    new XElement(p + "blipFill", ip == null ? null : new XElement(a + "blip", new XAttribute(r + "embed", part.GetIdOfPart(ip))), new XElement(a + "stretch", new XElement(a + "fillRect"))),
                     new XElement(p + "spPr", Xfrm(s), geometry, s.Fill.Visible == MsoTriState.msoFalse ? null : fill, s.Line.Visible == MsoTriState.msoFalse ? null : ln));
             }
             return new XElement(p + "sp", new XElement(p + "nvSpPr", cNvPr, new XElement(p + "cNvSpPr", s.IsTextBox ? new XAttribute("txBox", "1") : null), nvPr),

@@ -1,66 +1,63 @@
 extern alias video;
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using GardaRia;
-using GardaRia.DialogXmlWriter;
 using Microsoft.Office.Core;
 using PFPVideoNarrator;
 using Xunit;
 using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 using FrmVideoNarration = video::Html5PointVideoNarrator.FrmVideoNarration;
-using VideoDialogs = video::GardaRia.DialogXmlWriter.Dialogs;
 
 namespace ZendaVik.Tests
 {
-    // The narrators write to the one running PowerPoint (the stand-in): these run in its process, one at a time.
+    // The narrators write to the one running PowerPoint (the stand-in): examples/Narrators plays its part in this process.
     [Collection("PowerPoint")]
     public class NarratorTests
     {
-        // A presentation of two slides open in the stand-in, the second one current.
-        static PowerPoint.Presentation TwoSlidesSecondCurrent()
+        // Through the example: it opens a copy of Data/deck.pptx (two slides), selects slide 2, runs the narrator's own
+        // start (its Program.Main) and saves the deck when the narrator closes; the steps drive the narrator's window.
+        static PowerPoint.Presentation Narrate(string narrator, params Func<bool>[] steps)
         {
-            PowerPoint.Presentation pres = new PowerPoint.Application().Presentations.Add(MsoTriState.msoTrue);
-            pres.Slides.Add(1, PowerPoint.PpSlideLayout.ppLayoutBlank);
-            pres.Slides.Add(2, PowerPoint.PpSlideLayout.ppLayoutBlank).Select();
-            return pres;
+            string deck = Path.Combine(Path.GetTempPath(), "narrated" + Guid.NewGuid().ToString("N") + ".pptx");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "deck.pptx"), deck);
+            TestWindows.Run(null, new List<string>(), () => Assembly.Load("Narrators").EntryPoint.Invoke(null, new object[] { new[] { "", narrator, deck, "2" } }),
+                steps.Concat(new Func<bool>[] { () => { Narrator().Close(); return true; } }).ToArray());
+            return new PowerPoint.Application().Presentations.Open(deck);
         }
 
-        static void Click(Form form, string button, int thenWaitMs = 0)
+        static Form Narrator() => System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => (f is FrmAudioNarration || f is FrmVideoNarration) && f.Visible);
+
+        // Clicks the narrator's button once its window shows, then waits.
+        static Func<bool> Click(string button, int thenWaitMs = 0) => () =>
         {
-            ((Button)form.Controls.Find(button, true)[0]).PerformClick();
-            System.Windows.Forms.Application.DoEvents();
+            if (Narrator() == null) return false;
+            ((Button)Narrator().Controls.Find(button, true)[0]).PerformClick();
             Thread.Sleep(thenWaitMs);
-        }
+            return true;
+        };
 
         static double Timing(PowerPoint.Slide slide) => double.Parse(slide.Tags["TIMING"], CultureInfo.InvariantCulture);
 
         [Fact]
         public void AudioNarrationRecordedWithAPauseGoesOnTheCurrentSlideWithItsTiming()
         {
-            PowerPoint.Presentation pres = TwoSlidesSecondCurrent();
             DateTime start = DateTime.UtcNow.AddSeconds(-1);
-            using (var form = new FrmAudioNarration(new Dialogs("MelnevikAudioNarration")["FrmAudioNarration"], ""))
-            {
-                form.Show();
-                for (int take = 0; take < 2; take++)
-                {
-                    Click(form, "BtnRecord", 600);
-                    Click(form, "BtnPause", 500);
-                    Click(form, "BtnPause", 400);
-                    Click(form, "BtnStop");
-                }
-            }
+            Func<bool>[] take = { Click("BtnRecord", 600), Click("BtnPause", 500), Click("BtnPause", 400), Click("BtnStop") };
+            PowerPoint.Presentation pres = Narrate("audio", take.Concat(take).ToArray());
 
             PowerPoint.Slide slide = pres.Slides[2];
-            Assert.Equal(1, slide.Shapes.Count);
-            Assert.Equal("ZENNARRATEDAUDIO" + slide.Shapes[1].Id, slide.Shapes[1].Name);
+            Assert.Equal(3, slide.Shapes.Count);
+            Assert.Equal("ZENNARRATEDAUDIO" + slide.Shapes[3].Id, slide.Shapes[3].Name);
+            Assert.Equal(MsoShapeType.msoMedia, slide.Shapes[3].Type);
             Assert.InRange(Timing(slide), 0.9, 1.6);
-            Assert.Equal(0, pres.Slides[1].Shapes.Count);
+            Assert.Equal(2, pres.Slides[1].Shapes.Count);
             Assert.Equal("", pres.Slides[1].Tags["TIMING"]);
 
             FileInfo[] wavs = new DirectoryInfo(Path.GetTempPath()).GetFiles("ZENNARRATEDAUDIO*.wav").Where(f => f.LastWriteTimeUtc >= start).OrderBy(f => f.LastWriteTimeUtc).ToArray();
@@ -74,51 +71,36 @@ namespace ZendaVik.Tests
             foreach (FileInfo wav in wavs) wav.Delete();
         }
 
-        // Opens the narrator's position dialog and answers it; gives the slide it showed.
-        static int PositionDialog(Form form, string answer)
+        // Position opens 036's dialog (modal: clicked once this step ends); the next step answers it, keeping the slide it showed.
+        static Func<bool>[] Position(string answer, List<int> shown) => new Func<bool>[]
         {
-            int shown = 0;
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
+            () => Narrator() is Form form && form.BeginInvoke((Action)((Button)form.Controls.Find("BtnPosition", true)[0]).PerformClick) != null,
+            () =>
             {
-                VideoNarrationOptions dialog = System.Windows.Forms.Application.OpenForms.OfType<VideoNarrationOptions>().FirstOrDefault();
-                if (dialog == null || !dialog.Visible) return;
-                timer.Stop();
+                VideoNarrationOptions dialog = System.Windows.Forms.Application.OpenForms.OfType<VideoNarrationOptions>().FirstOrDefault(d => d.Visible);
+                if (dialog == null) return false;
                 if (((PictureBox)dialog.Controls.Find("pictureBoxBackGround", true)[0]).Image != null)
-                    shown = dialog.iCurrentSlideIndex;
-                Click(dialog, answer);
-            };
-            timer.Start();
-            Click(form, "BtnPosition");
-            timer.Dispose();
-            return shown;
-        }
+                    shown.Add(dialog.iCurrentSlideIndex);
+                ((Button)dialog.Controls.Find(answer, true)[0]).PerformClick();
+                return true;
+            }
+        };
 
         [Fact]
         public void VideoNarrationAndItsPositionGoOnTheCurrentSlideAndCancelLeavesIt()
         {
-            PowerPoint.Presentation pres = TwoSlidesSecondCurrent();
+            var shown = new List<int>();
+            string afterCancel = null;
+            Func<bool> keep = () => { afterCancel = new PowerPoint.Application().ActivePresentation.Slides[2].Tags["VIDEONARRATIONPOS"]; return true; };
+            PowerPoint.Presentation pres = Narrate("video", Position("buttonCancel", shown).Append(keep).Concat(Position("buttonOK", shown)).Concat(Position("buttonCancel", shown))
+                .Concat(new[] { Click("BtnRecord", 600), Click("BtnPause", 500), Click("BtnPause", 400), Click("BtnStop") }).ToArray());
+
+            Assert.Equal(new[] { 2, 2, 2 }, shown);
+            Assert.Equal("", afterCancel);
             PowerPoint.Slide slide = pres.Slides[2];
-            string position;
-            using (var form = new FrmVideoNarration(new VideoDialogs("MelnevikVideoNarration"), null))
-            {
-                form.Show();
-                Assert.Equal(2, PositionDialog(form, "buttonCancel"));
-                Assert.Equal("", slide.Tags["VIDEONARRATIONPOS"]);
-                Assert.Equal(2, PositionDialog(form, "buttonOK"));
-                position = slide.Tags["VIDEONARRATIONPOS"];
-                Assert.Equal(2, PositionDialog(form, "buttonCancel"));
-
-                Click(form, "BtnRecord", 600);
-                Click(form, "BtnPause", 500);
-                Click(form, "BtnPause", 400);
-                Click(form, "BtnStop");
-            }
-
-            string[] pos = position.Split('|');
+            string[] pos = slide.Tags["VIDEONARRATIONPOS"].Split('|');
             Assert.Equal(6, pos.Length);
             Assert.Equal(new[] { "", "2", "120", "90" }, new[] { pos[0], pos[1], pos[3], pos[4] });
-            Assert.Equal(position, slide.Tags["VIDEONARRATIONPOS"]);
             Assert.InRange(Timing(slide), 0.9, 1.6);
             byte[] avi = File.ReadAllBytes(slide.Tags["ZENNARRATEDVIDEOPATH"]);
             Assert.Equal("RIFFAVI ", Encoding.ASCII.GetString(avi, 0, 4) + Encoding.ASCII.GetString(avi, 8, 4));
