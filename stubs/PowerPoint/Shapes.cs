@@ -40,7 +40,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         internal MsoVerticalAnchor Anchor = MsoVerticalAnchor.msoAnchorTop;
         float left, top, width, height;
 
-        internal Shape(IShapeHost host, MsoShapeType type) { Host = host; Type = type; }
+        internal Shape(IShapeHost host, MsoShapeType type) { Host = host; Type = type; Fill.Picture = type == MsoShapeType.msoPicture; }
 
         internal void Touch() => (Host ?? GroupParent?.Host)?.Pres?.Touch();
         internal Presentation Pres => (Host ?? GroupParent?.Host)?.Pres;
@@ -400,10 +400,11 @@ namespace Microsoft.Office.Interop.PowerPoint
         public ColorFormat ForeColor { get; private set; } = new ColorFormat();
         public ColorFormat BackColor { get; private set; } = new ColorFormat { RGB = 0xFFFFFF };
         public float Transparency { get; set; }
-        public MsoFillType Type => Visible == MsoTriState.msoFalse ? MsoFillType.msoFillBackground : MsoFillType.msoFillSolid;
+        internal bool Picture; // PowerPoint reports a picture's fill as solid, visible or not
+        public MsoFillType Type => Visible == MsoTriState.msoFalse && !Picture ? MsoFillType.msoFillBackground : MsoFillType.msoFillSolid;
         public PictureEffects PictureEffects { get; private set; } = new PictureEffectList();
         public void Solid() => Visible = MsoTriState.msoTrue;
-        internal FillFormat Clone() => new FillFormat { Visible = Visible, ForeColor = ForeColor.Copy(), BackColor = BackColor.Copy(), Transparency = Transparency };
+        internal FillFormat Clone() => new FillFormat { Picture = Picture, Visible = Visible, ForeColor = ForeColor.Copy(), BackColor = BackColor.Copy(), Transparency = Transparency };
     }
 
     public class LineFormat

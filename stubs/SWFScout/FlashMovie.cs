@@ -1,7 +1,7 @@
 // Stand-in for SWFScout (third-party SWF library, a COM server) and its image add-on, written from 004 FlashLib's calls.
 // FlashMovie writes a real SWF from the calls: header, background, shapes, bitmaps, device-font texts, sprites,
-// buttons, sounds (WAV, MP3), FLV video, placements and frames. It compiles no ActionScript and embeds no fonts:
-// those calls (scripts, events, preloader, font characters) are accepted and left out of the file.
+// buttons, sounds (WAV, MP3), FLV video, placements and frames; an external SWF comes in as a sprite. It compiles no
+// ActionScript and embeds no fonts: those calls (scripts, events, preloader, font characters) are accepted and left out of the file.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -167,10 +167,31 @@ namespace SWFScout
         // Sprites, buttons, external movies
         public int AddSprite() => Add(sprite = new Sprite());
         public int AddExternalSWF(string fileName, SWFExtIncludeMode includeMode, bool flag)
-        {   // its frames are kept, as an empty sprite of as many frames; its content is not copied
-            var info = new SWFFileInfoClass(); info.LoadFile(fileName);
-            var s = new Sprite();
-            for (int i = 0; i < info.FramesCount; i++) s.Tl.Show();
+        {   // a sprite of the movie: its definitions join this movie's (character ids renumbered), its control tags make the sprite's frames
+            byte[] d = SwfReader.Inflate(File.ReadAllBytes(fileName));
+            var ids = new Dictionary<int, int>(); var s = new Sprite(); bool open = false;
+            foreach (var t in SwfReader.Tags(d, SwfReader.RectEnd(d, 8) + 4))
+            {
+                int code = t.Key; byte[] b = t.Value;
+                if (SwfReader.Definitions.Contains(code))
+                {
+                    ids[b[0] | b[1] << 8] = chars.Count + 1;
+                    if (code == 39)
+                    {   // a sprite's own control tags
+                        var w = new W(); w.Bytes(b.Take(4).ToArray());
+                        foreach (var n in SwfReader.Tags(b, 4)) { SwfReader.Renumber(n.Key, n.Value, ids); w.Tag(n.Key, n.Value); }
+                        b = w.Done();
+                    }
+                    else SwfReader.Renumber(code, b, ids);
+                    Add(new Raw { Code = code, Body = b.Skip(2).ToArray() });
+                }
+                else if (code == 56)
+                    for (int p = 2, n = b[0] | b[1] << 8, id; n > 0; n--, p = Array.IndexOf(b, (byte)0, p + 2) + 1)
+                        exports.Add(new KeyValuePair<int, string>(ids.TryGetValue(id = b[p] | b[p + 1] << 8, out int v) ? v : id, Encoding.UTF8.GetString(b, p + 2, Array.IndexOf(b, (byte)0, p + 2) - p - 2)));
+                else if (code == 1) { s.Tl.Show(); open = false; }
+                else if (SwfReader.Controls.Contains(code)) { SwfReader.Renumber(code, b, ids); s.Tl.Add(w => w.Tag(code, b)); open = true; }
+            }
+            if (open) s.Tl.Show(); // the frame that the movie's end closes
             return Add(s);
         }
         public void ExportAssets(string name, int objectID) { exports.Add(new KeyValuePair<int, string>(objectID, name)); }

@@ -205,6 +205,77 @@ namespace SWFScout
         }
     }
 
+    // Reads an external movie's tags: where its records end, and the character ids they name.
+    static class SwfReader
+    {
+        public static readonly int[] Definitions = { 2, 6, 7, 10, 11, 14, 20, 21, 22, 32, 33, 34, 35, 36, 37, 39, 46, 48, 60, 75, 83, 84, 90 };
+        public static readonly int[] Controls = { 4, 5, 12, 15, 18, 19, 26, 28, 43, 45, 61, 70 };
+
+        public static byte[] Inflate(byte[] swf)
+        {
+            if (swf[0] != 'C') return swf;
+            var m = new MemoryStream(); m.Write(swf, 0, 8);
+            using (var z = new DeflateStream(new MemoryStream(swf, 10, swf.Length - 10), CompressionMode.Decompress)) z.CopyTo(m);
+            return m.ToArray();
+        }
+
+        public static IEnumerable<KeyValuePair<int, byte[]>> Tags(byte[] d, int p)
+        {
+            while (p + 2 <= d.Length)
+            {
+                int h = d[p] | d[p + 1] << 8, len = h & 63; p += 2;
+                if (len == 63) { len = BitConverter.ToInt32(d, p); p += 4; }
+                var b = new byte[len]; Array.Copy(d, p, b, 0, len); p += len;
+                yield return new KeyValuePair<int, byte[]>(h >> 6, b);
+                if (h >> 6 == 0) yield break;
+            }
+        }
+
+        static int U(byte[] b, ref int bit, int n) { int v = 0; for (int i = 0; i < n; i++, bit++) v = v << 1 | b[bit >> 3] >> (7 - (bit & 7)) & 1; return v; }
+        public static int RectEnd(byte[] b, int p) { int bit = p * 8, n = U(b, ref bit, 5); return (bit + 4 * n + 7) / 8; }
+        static int MatrixEnd(byte[] b, int p)
+        {
+            int bit = p * 8;
+            for (int k = 0; k < 2; k++) if (U(b, ref bit, 1) == 1) bit += 2 * U(b, ref bit, 5);
+            bit += 2 * U(b, ref bit, 5);
+            return (bit + 7) / 8;
+        }
+        static int CxformEnd(byte[] b, int p) { int bit = p * 8, add = U(b, ref bit, 1), mult = U(b, ref bit, 1); bit += (add + mult) * 4 * U(b, ref bit, 4); return (bit + 7) / 8; }
+
+        // The character ids that a tag names (placements, fonts, bitmap fills, button states ...), renumbered in place.
+        public static void Renumber(int code, byte[] b, Dictionary<int, int> ids)
+        {
+            Action<int> at = p => { if (p >= 0 && p + 2 <= b.Length && ids.TryGetValue(b[p] | b[p + 1] << 8, out int v)) { b[p] = (byte)v; b[p + 1] = (byte)(v >> 8); } };
+            int q;
+            switch (code)
+            {
+                case 4: case 5: case 15: case 61: at(0); break;
+                case 26: if ((b[0] & 2) != 0) at(3); break;
+                case 70: if ((b[0] & 2) != 0) at((b[1] & 0x18) != 0 ? Array.IndexOf(b, (byte)0, 4) + 1 : 4); break;
+                case 37: q = RectEnd(b, 2); if ((b[q] & 1) != 0) at(q + 2); break;
+                case 34:
+                    for (q = 5; q < b.Length && b[q] != 0;)
+                    {
+                        int f = b[q]; at(q + 1); q = CxformEnd(b, MatrixEnd(b, q + 5));
+                        if ((f & 0x10) != 0) break; // filters: the rest is not read
+                        if ((f & 0x20) != 0) q++;
+                    }
+                    break;
+                case 2: case 22: case 32: case 83:
+                    q = RectEnd(b, 2); if (code == 83) q = RectEnd(b, q) + 1;
+                    int n = b[q++]; if (n == 0xFF && code != 2) { n = b[q] | b[q + 1] << 8; q += 2; }
+                    for (int i = 0; i < n; i++)
+                    {
+                        int t = b[q++];
+                        if (t == 0) q += code >= 32 ? 4 : 3;
+                        else if (t >= 0x40) { at(q); q = MatrixEnd(b, q + 2); }
+                        else { q = MatrixEnd(b, q); q += 1 + (b[q] & 15) * (code >= 32 ? 5 : 4) + (t == 0x13 ? 2 : 0); }
+                    }
+                    break;
+            }
+        }
+    }
+
     public class SWFFileInfo
     {
         public int Version, FramesCount, XMin, XMax, YMin, YMax; public float FPS; public SWFSystemCoord SystemCoord;

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.IO.Compression;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -42,8 +43,20 @@ namespace ZendaVik.Tests
 
             Assert.Equal(DialogResult.OK, result);
             Assert.Equal("FWS", Encoding.ASCII.GetString(File.ReadAllBytes(output), 0, 3));
-            string slides = Path.Combine(Path.GetTempPath(), "PowerFlashPoint", "Output", "Slides");
-            Assert.True(File.Exists(Path.Combine(slides, "Slide1.swf")) && File.Exists(Path.Combine(slides, "Slide2.swf")));
+            string slides = Path.Combine(Path.GetTempPath(), "PowerFlashPoint", "Output", "Slides"), pres = SwfText(Path.Combine(folder, "out", "Pres.swf"));
+            Assert.Contains("Slide 1 title", pres);
+            Assert.Contains("Slide 2 text", pres);
+            Assert.Contains("Slide 2 text", SwfText(Path.Combine(slides, "Slide2.swf")));
+            // the demo's trial mark
+            Assert.Contains("FreeLogoID", File.ReadAllText(Path.Combine(Path.GetTempPath(), "PowerFlashPoint", "Temp", "Slides", "Slide1.xml")));
+        }
+
+        static string SwfText(string file)
+        {
+            byte[] d = File.ReadAllBytes(file);
+            var m = new MemoryStream();
+            if (d[0] == 'C') using (var z = new DeflateStream(new MemoryStream(d, 10, d.Length - 10), CompressionMode.Decompress)) z.CopyTo(m);
+            return Encoding.UTF8.GetString(d[0] == 'C' ? m.ToArray() : d);
         }
     }
 }

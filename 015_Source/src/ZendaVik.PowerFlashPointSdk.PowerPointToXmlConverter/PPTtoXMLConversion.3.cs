@@ -16,6 +16,7 @@ namespace ZendaVik.PowerFlashPointSDK.PowerPointToXMLConverter
         public void SetFreeLogoInfo(string sFreeLogoSwfPath, int left, int top)
         {
             demoSWFFile = sFreeLogoSwfPath;
+            demoVersion = true;
             freeLogoSwfLeft = left;
             freeLogoSwfTop = top;
         }

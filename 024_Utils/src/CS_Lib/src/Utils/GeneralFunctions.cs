@@ -129,7 +129,7 @@ namespace ZendaVik.Utils.GeneralFunctions
 		public static string GetFileNameOnly( string fileNameWithPath )
 		{
 			string fileNameOnly;
-			int start = fileNameWithPath.LastIndexOf( "\\" );
+			int start = fileNameWithPath.LastIndexOfAny( new char[] { '\\', '/' } );
 			fileNameOnly = fileNameWithPath.Substring( start + 1 );	
 			return fileNameOnly;			
 		}
