@@ -1,8 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
 using Xunit;
@@ -26,91 +25,53 @@ namespace ZendaVik.Tests
         [Fact]
         public void ActivationReachesTheLicenceServerAndIsRefused()
         {
-            using (var server = new LicenseServerStandIn())
+            using (new LicenseServerStandIn())
             {
                 var error = Assert.Throws<Exception>(() => ProductActivator.DoActivation(folder, "Html5Point", "1020", "User", "user@example.com", "KEY-1", ""));
                 Assert.Equal(Refusal, error.Message);
-                Assert.Contains(server.Requests, r => r.Contains("encrypted_data="));
             }
             Assert.False(ProductActivator.CheckIsActivated(folder, "Html5Point", "1020"));
         }
 
+        // The wizard's trial and Cancel close it; "Activate the product" leads to the key form, which refuses an empty key
+        // and a key alike. The product stays unactivated.
         [Fact]
-        public void ActivationWizardReturnsTheChoiceMade()
+        public void ActivationWizardsChoiceIsFollowed()
         {
-            var choices = new[] { Tuple.Create("checkBoxContinueActivated", "buttonNext", DialogResult.Yes), Tuple.Create("checkBoxSelectTrial", "buttonNext", DialogResult.OK), Tuple.Create((string)null, "buttonCancel", DialogResult.Cancel) };
-            foreach (var choice in choices)
+            foreach (string choice in new[] { "checkBoxSelectTrial", null, "checkBoxContinueActivated" })
             {
-                ActivationWizardForm wizard = null;
+                var shown = new List<string>();
+                DeActivationForm keyForm = null;
                 bool activated = true;
-                RunWindow(() => activated = ProductActivator.DoActivationWithWindow(folder, "Html5Point", "1020", null, null),
-                    () => (wizard = Application.OpenForms.OfType<ActivationWizardForm>().FirstOrDefault()) != null,
+                Func<string, bool> ok = key =>
+                {
+                    if ((keyForm = Application.OpenForms.OfType<DeActivationForm>().FirstOrDefault(f => f.Visible)) == null) return false;
+                    TestWindows.Find(keyForm, "TxtLicenseFile").Text = key;
+                    keyForm.BeginInvoke((Action)((Button)TestWindows.Find(keyForm, "Btnok")).PerformClick);
+                    return true;
+                };
+                var steps = new List<Func<bool>>
+                {
                     () =>
                     {
-                        if (choice.Item1 != null) ((CheckBoxX)Find(wizard, choice.Item1)).Checked = true;
-                        ((Button)Find(wizard, choice.Item2)).PerformClick();
+                        var wizard = Application.OpenForms.OfType<ActivationWizardForm>().FirstOrDefault(f => f.Visible);
+                        if (wizard == null) return false;
+                        if (choice != null) ((CheckBoxX)TestWindows.Find(wizard, choice)).Checked = true;
+                        ((Button)TestWindows.Find(wizard, choice == null ? "buttonCancel" : "buttonNext")).PerformClick();
                         return true;
-                    });
-                Assert.Equal(choice.Item3, wizard.DialogResult);
+                    }
+                };
+                if (choice == "checkBoxContinueActivated")
+                    steps.AddRange(new Func<bool>[] { () => ok(""), () => shown.Count == 1 && ok("KEY-1"), () => shown.Count == 2, () =>
+                    {
+                        Assert.Equal("Html5Point 激活码申请", keyForm.Text);
+                        keyForm.Close();
+                        return true;
+                    } });
+                TestWindows.Run("Html5Point", shown, () => activated = ProductActivator.DoActivationWithWindow(folder, "Html5Point", "1020", null, null), steps.ToArray());
+                Assert.Equal(choice == "checkBoxContinueActivated" ? new[] { "激活码不能为空！", Refusal } : new string[0], shown);
                 Assert.False(activated);
             }
-        }
-
-        [Fact]
-        public void DeActivationFormOkReachesVerifyLicenseKey()
-        {
-            string[] shown = null;
-            using (var form = new DeActivationForm("Html5Point") { ProductId = "1020", ActivatonPath = folder })
-            {
-                RunWindow(() => form.ShowDialog(),
-                    () => form.Visible,
-                    () =>
-                    {
-                        Find(form, "TxtLicenseFile").Text = "KEY-1";
-                        form.BeginInvoke((Action)((Button)Find(form, "Btnok")).PerformClick);
-                        return true;
-                    },
-                    () =>
-                    {
-                        Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-                        if (box == null) return false;
-                        shown = box.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Select(f => f.GetValue(box)).OfType<string>().ToArray();
-                        box.Close();
-                        return true;
-                    },
-                    () => { form.Close(); return true; });
-            }
-            Assert.Contains(Refusal, shown);
-        }
-
-        private static Control Find(Form form, string name)
-        {
-            return form.Controls.Find(name, true).Single();
-        }
-
-        // Shows a window on its own thread; a timer there runs the steps in turn, each until it answers true.
-        private static void RunWindow(Action show, params Func<bool>[] steps)
-        {
-            Exception error = null;
-            var thread = new Thread(() =>
-            {
-                int next = 0;
-                using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
-                {
-                    timer.Tick += (s, e) =>
-                    {
-                        try { if (next < steps.Length && steps[next]()) next++; }
-                        catch (Exception ex) { error = ex; next = steps.Length; foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Close(); }
-                    };
-                    timer.Start();
-                    try { show(); }
-                    catch (Exception ex) { error = error ?? ex; }
-                }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(TimeSpan.FromSeconds(60)), "the window did not close");
-            if (error != null) throw error;
         }
     }
 }

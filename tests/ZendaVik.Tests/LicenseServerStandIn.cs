@@ -1,43 +1,23 @@
-// Stands in for the activation (licence) server at the address of the activation's string table,
-// http://127.0.0.1:8731/: it answers every request with 0 (InvalidLicenseKeyError), that is, it always refuses.
+// Starts the licence server stand-in, stubs/LicenseServer (mono LicenseServer.exe, which refuses every key), and ends it.
 using System;
-using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Text;
 
 namespace ZendaVik.Tests
 {
     public sealed class LicenseServerStandIn : IDisposable
     {
-        private readonly HttpListener listener = new HttpListener();
-        public List<string> Requests { get; } = new List<string>();
+        private readonly Process process = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LicenseServer.exe") + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
 
         public LicenseServerStandIn()
         {
-            listener.Prefixes.Add("http://127.0.0.1:8731/");
-            listener.Start();
-            listener.BeginGetContext(OnRequest, null);
-        }
-
-        private void OnRequest(IAsyncResult result)
-        {
-            HttpListenerContext context;
-            try { context = listener.EndGetContext(result); }
-            catch (Exception) { return; } // stopped
-            listener.BeginGetContext(OnRequest, null);
-            using (var reader = new StreamReader(context.Request.InputStream))
-            {
-                lock (Requests) Requests.Add(context.Request.Url.PathAndQuery + " " + reader.ReadToEnd());
-            }
-            byte[] refusal = Encoding.ASCII.GetBytes("0");
-            context.Response.OutputStream.Write(refusal, 0, refusal.Length);
-            context.Response.Close();
+            process.StandardOutput.ReadLine(); // "listening on ..."
         }
 
         public void Dispose()
         {
-            listener.Close();
+            process.Kill();
+            process.WaitForExit();
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -10,50 +9,33 @@ namespace ZendaVik.Tests
     [Collection("Windows")]
     public class PfpSdkActivatorTests
     {
-        // Fills the window, clicks Activate, answers the text of the message box that follows.
-        private static string[] Activate(string email)
-        {
-            string[] shown = null;
-            var thread = new Thread(() =>
-            {
-                var form = new PfpSdkActivator.ActivationForm("PowerFlashPoint SDK");
-                var timer = new System.Windows.Forms.Timer { Interval = 100 };
-                timer.Tick += (s, e) =>
-                {
-                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-                    if (box != null)
-                    {
-                        shown = box.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Select(f => f.GetValue(box)).OfType<string>().ToArray();
-                        box.Close();
-                        form.Close();
-                    }
-                    else if (shown == null && form.Visible && timer.Tag == null)
-                    {
-                        timer.Tag = form;
-                        form.Controls.Find("textBoxName", true).Single().Text = "User Name";
-                        form.Controls.Find("textBoxEmail", true).Single().Text = email;
-                        form.Controls.Find("textBoxlicenseKey", true).Single().Text = "KEY-1";
-                        form.BeginInvoke((Action)((Button)form.Controls.Find("buttonActivate", true).Single()).PerformClick);
-                    }
-                };
-                timer.Start();
-                form.ShowDialog();
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(TimeSpan.FromSeconds(60)), "the window did not close");
-            return shown;
-        }
-
+        // PfpSdkActivator.exe's start: Activate checks the email, then the licence server refuses the key.
         [Fact]
         public void ActivateChecksTheEmailThenIsRefusedByTheLicenceServer()
         {
-            Assert.Contains("Please enter a valid email address.", Activate(""));
-            using (var server = new LicenseServerStandIn())
+            var shown = new List<string>();
+            Form form = null;
+            Func<string, bool> activate = email =>
             {
-                Assert.Contains("The license key you have entered is not a valid one.", Activate("user@example.com"));
-                Assert.Contains(server.Requests, r => r.Contains("encrypted_data="));
+                form.Controls.Find("textBoxName", true).Single().Text = "User Name";
+                form.Controls.Find("textBoxEmail", true).Single().Text = email;
+                form.Controls.Find("textBoxlicenseKey", true).Single().Text = "KEY-1";
+                form.BeginInvoke((Action)((Button)form.Controls.Find("buttonActivate", true).Single()).PerformClick);
+                return true;
+            };
+            using (new LicenseServerStandIn())
+            {
+                TestWindows.Run("PowerFlashPointSDK", shown, () => typeof(PfpSdkActivator.ActivationForm).Assembly.EntryPoint.Invoke(null, null),
+                    () => (form = Application.OpenForms.OfType<PfpSdkActivator.ActivationForm>().FirstOrDefault(f => f.Visible)) != null && activate(""),
+                    () => shown.Count == 1 && activate("user@example.com"),
+                    () => shown.Count == 2,
+                    () =>
+                    {
+                        form.Close();
+                        return true;
+                    });
             }
+            Assert.Equal(new[] { "Please enter a valid email address.", "The license key you have entered is not a valid one." }, shown);
         }
     }
 }

@@ -38,13 +38,22 @@ namespace ZendaVik.Utils.ProductActivator
             return LicenseManager.VerifyLicenseKey(activationPath, productName, productId, licenseKey);
         }
 
-        /// <summary>Shows the activation wizard; answers whether the product is activated afterwards.</summary>
+        /// <summary>Shows the activation wizard, on "Activate the product" the key form; answers whether the product is activated afterwards.</summary>
         public static bool DoActivationWithWindow(string activationPath, string productName, string productId, string headImage, string buyUrl)
         {
+            bool activate;
             using (var wizard = new ActivationWizardForm(productName) { ProductId = productId, ActivatonPath = activationPath })
             {
                 wizard.CustomizeInterface(headImage, string.Format(Constants.NotActivatedYetFormatString, productName));
-                wizard.ShowDialog();
+                activate = wizard.ShowDialog() == System.Windows.Forms.DialogResult.Yes;
+            }
+            if (activate)
+            {
+                using (var keyForm = new DeActivationForm(productName) { ProductId = productId, ActivatonPath = activationPath })
+                {
+                    keyForm.CustomizeInterface(headImage);
+                    keyForm.ShowDialog();
+                }
             }
             return CheckIsActivated(activationPath, productName, productId);
         }
@@ -85,8 +94,8 @@ namespace ZendaVik.Utils.ProductActivator
         }
     }
 
-    /// <summary>Encryption of the licence files and the e-mail check.</summary>
-    internal static class Common
+    /// <summary>Encryption of the licence files and the e-mail check (034's window calls it).</summary>
+    public static class Common
     {
         private static readonly byte[] Key = Encoding.ASCII.GetBytes("ZendaVik.ProductActivator.Key.v1");
         private static readonly byte[] IV = Encoding.ASCII.GetBytes("ZendaVik.License");
@@ -109,7 +118,7 @@ namespace ZendaVik.Utils.ProductActivator
             }
         }
 
-        internal static bool IsItValidEmail(string email)
+        public static bool IsItValidEmail(string email)
         {
             return Regex.IsMatch(email, @"^[^@\s]+@[^@\s]+\.[^@\s]+$");
         }
