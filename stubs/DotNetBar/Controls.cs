@@ -82,7 +82,8 @@ namespace DevComponents.DotNetBar
         public ItemStyle StyleMouseDown { get; } = new ItemStyle();
     }
 
-    /// <summary>Panel with a title bar; a click on the title folds it to the title's height or unfolds it.</summary>
+    /// <summary>Panel with a title bar; a click on the title folds it to the title's height or unfolds it. Folding hides its
+    /// controls, unfolding shows them all.</summary>
     public class ExpandablePanel : PanelEx
     {
         private bool expanded = true;
@@ -100,13 +101,24 @@ namespace DevComponents.DotNetBar
                 if (expanded == value) return;
                 expanded = value;
                 if (!expanded) ExpandedBounds = Bounds;
+                foreach (Control control in Controls) control.Visible = expanded;
                 Height = expanded ? ExpandedBounds.Height : TitleHeight;
+                Invalidate();
             }
         }
         protected override void OnMouseClick(MouseEventArgs e)
         {
             base.OnMouseClick(e);
             if (ExpandOnTitleClick && e.Y < TitleHeight) Expanded = !Expanded;
+        }
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            var title = new Rectangle(0, 0, Width - 1, TitleHeight - 1);
+            e.Graphics.FillRectangle(SystemBrushes.ControlLight, title);
+            e.Graphics.DrawRectangle(SystemPens.ControlDark, title);
+            e.Graphics.DrawRectangle(SystemPens.ControlDark, 0, 0, Width - 1, Height - 1);
+            TextRenderer.DrawText(e.Graphics, TitleText, Font, title, ForeColor);
         }
     }
 

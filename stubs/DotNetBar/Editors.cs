@@ -39,10 +39,17 @@ namespace DevComponents.DotNetBar.Controls
         public string WatermarkText { get; set; }
     }
 
+    /// <summary>Combo box that draws its items itself (the forms set DrawMode to owner-drawn).</summary>
     public class ComboBoxEx : ComboBox
     {
         public bool FocusCuesEnabled { get; set; }
         public eDotNetBarStyle Style { get; set; }
+        protected override void OnDrawItem(DrawItemEventArgs e)
+        {
+            e.DrawBackground();
+            if (e.Index >= 0) TextRenderer.DrawText(e.Graphics, GetItemText(Items[e.Index]), e.Font, e.Bounds, e.ForeColor, TextFormatFlags.Left);
+            base.OnDrawItem(e);
+        }
     }
 
     public class GroupPanel : GroupBox

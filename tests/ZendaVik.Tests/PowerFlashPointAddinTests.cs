@@ -63,10 +63,11 @@ namespace ZendaVik.Tests
         [Fact]
         public void PublishToLmsWritesTheScormZip()
         {
+            _settings.LmsSupport.LessonDuration = true; // with the saved time allowed, 00:30:00; the LMS panel stays folded
             Publish(2, form => { });
             using (var zip = new ICSharpCode.SharpZipLib.Zip.ZipFile(Path.Combine(_dir, "deck.zip")))
             {
-                Assert.NotNull(zip.GetEntry("imsmanifest.xml"));
+                Assert.Contains("<adlcp:maxtimeallowed>00:30:00</adlcp:maxtimeallowed>", new StreamReader(zip.GetInputStream(zip.GetEntry("imsmanifest.xml"))).ReadToEnd());
                 Assert.NotNull(zip.GetEntry("pres.swf"));
             }
         }
@@ -76,13 +77,11 @@ namespace ZendaVik.Tests
         {
             using (var server = new LocalFtpServer())
             {
-                Publish(4, form =>
-                {
-                    TestWindows.Find(form, "txtFtpHostName").Text = "127.0.0.1:" + server.Port;
-                    TestWindows.Find(form, "txtFtpFolderName").Text = "upload";
-                    TestWindows.Find(form, "txtFtpUserName").Text = "anonymous";
-                    TestWindows.Find(form, "txtFtpPassword").Text = "guest";
-                });
+                // Publish with the FTP details empty: the message unfolds the FTP panel, where they are typed; Publish again.
+                Publish(4, form => { }, () => _shown.Contains("Please complete the FTP details.")
+                    && ((ExpandablePanel)TestWindows.Find(Open<FlashConverterForm>(), "expandFTPSettings")).Expanded
+                    && Type("txtFtpHostName", "127.0.0.1:" + server.Port) && Type("txtFtpFolderName", "upload")
+                    && Type("txtFtpUserName", "anonymous") && Type("txtFtpPassword", "guest") && Click(Open<FlashConverterForm>(), "btnPublish"));
                 string uploaded = Path.Combine(server.Root, "upload");
                 Assert.Equal("FWS", Encoding.ASCII.GetString(File.ReadAllBytes(Path.Combine(uploaded, "deck.swf")), 0, 3));
                 Assert.True(File.Exists(Path.Combine(uploaded, "deck.html")));
@@ -146,6 +145,15 @@ namespace ZendaVik.Tests
         private static T Open<T>() where T : Form
         {
             return Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+        }
+
+        // Types into a box the user sees.
+        private static bool Type(string box, string text)
+        {
+            Control control = TestWindows.Find(Open<FlashConverterForm>(), box);
+            Assert.True(control.Visible && control.Enabled, box + " is out of the user's reach");
+            control.Text = text;
+            return true;
         }
 
         private static bool Click(Form form, string button)

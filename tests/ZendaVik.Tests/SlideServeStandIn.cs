@@ -1,15 +1,15 @@
-// Stands in for SlideServe's web service (www.slideserve.com) on 127.0.0.1: it lists one category and refuses every sign-in;
-// any other request is not found.
 using System;
+using System.Diagnostics;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Text;
 
 namespace ZendaVik.Tests
 {
+    /// <summary>SlideServe's stand-in (stubs/SlideServe, built beside the tests) on a free port of 127.0.0.1; stopped on Dispose.</summary>
     internal sealed class SlideServeStandIn : IDisposable
     {
-        private readonly HttpListener _listener = new HttpListener();
+        private readonly Process _process;
 
         public string Address { get; }
 
@@ -19,32 +19,15 @@ namespace ZendaVik.Tests
             port.Start();
             Address = "http://127.0.0.1:" + ((IPEndPoint)port.LocalEndpoint).Port + "/";
             port.Stop();
-            _listener.Prefixes.Add(Address);
-            _listener.Start();
-            _listener.BeginGetContext(OnRequest, null);
-        }
-
-        private void OnRequest(IAsyncResult result)
-        {
-            HttpListenerContext context;
-            try { context = _listener.EndGetContext(result); }
-            catch (Exception) { return; } // stopped
-            _listener.BeginGetContext(OnRequest, null);
-            string answer = null;
-            switch (context.Request.Url.AbsolutePath)
-            {
-                case "/PFPGetCategories.php": answer = "Education*education,"; break;
-                case "/PFPlogin.php": answer = "failure"; break;
-                default: context.Response.StatusCode = 404; break;
-            }
-            byte[] body = Encoding.ASCII.GetBytes(answer ?? "");
-            context.Response.OutputStream.Write(body, 0, body.Length);
-            context.Response.Close();
+            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SlideServe.exe");
+            _process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + Address) { UseShellExecute = false, RedirectStandardOutput = true });
+            _process.StandardOutput.ReadLine(); // it says where it serves once it listens
         }
 
         public void Dispose()
         {
-            _listener.Close();
+            _process.Kill();
+            _process.WaitForExit();
         }
     }
 }

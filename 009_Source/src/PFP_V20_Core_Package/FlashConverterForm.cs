@@ -161,7 +161,7 @@ namespace ZendaVik.PowerFlashPoint.PowerFlashPointInterface
 
         ~FlashConverterForm()
         {
-            if (PowerPointApp != null)
+            if (PowerPointApp != null && Marshal.IsComObject(PowerPointApp))
             {
                 Marshal.ReleaseComObject(PowerPointApp);
             }
@@ -502,6 +502,7 @@ namespace ZendaVik.PowerFlashPoint.PowerFlashPointInterface
                             }
                         }
                     }
+                    myResp.Close();
                 if (cmbSlideServeCategory.InvokeRequired)
                 {
                     var enableSlideServeControl = new EnableSlideServeCtrls(EnableSlideServeControls);

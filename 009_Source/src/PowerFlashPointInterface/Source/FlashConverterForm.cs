@@ -105,7 +105,7 @@ namespace ZendaVik.PowerFlashPoint.PowerFlashPointInterface
             _pfpSettings.LmsSupport.Description = txtCourseDescription.Text;
 			_pfpSettings.LmsSupport.CourseCreator = txtCourseCreator.Text;
 			_pfpSettings.LmsSupport.LessonDuration = cbxLessonDuration.Checked;
-			_pfpSettings.LmsSupport.TimeAllowed = timeDuration.Text;
+			_pfpSettings.LmsSupport.TimeAllowed = timeDuration.Value.ToString(timeDuration.CustomFormat);
 
 			// Save all the settings to the settings XML file.
 			XmlHandler.SerializeAndSaveAsXml(_mSSettingsXmlPath, _pfpSettings.GetType(), _pfpSettings);

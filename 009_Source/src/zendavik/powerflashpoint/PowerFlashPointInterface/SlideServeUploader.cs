@@ -476,6 +476,7 @@ namespace ZendaVik.PowerFlashPoint.PowerFlashPointInterface
 
                 string sTemp = reader.ReadToEnd(); //"success"
                 reader.Close();
+                webResponse.Close();
 
                 bool isFlag = sTemp == "success";
 
