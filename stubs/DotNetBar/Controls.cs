@@ -236,13 +236,19 @@ namespace DevComponents.DotNetBar
             get { return selectedTabIndex; }
             set
             {
-                if (selectedTabIndex == value) return;
+                // as the real control: an index that names no tab (yet) is ignored
+                if (selectedTabIndex == value || value < 0 || value >= Tabs.Count) return;
                 selectedTabIndex = value;
                 ShowSelectedTab();
             }
         }
         public void BeginInit() { }
-        public void EndInit() { ShowSelectedTab(); }
+        public void EndInit()
+        {
+            // as the real control: tabs added with none selected select the first
+            if (selectedTabIndex < 0 && Tabs.Count > 0) selectedTabIndex = 0;
+            ShowSelectedTab();
+        }
 
         private void ShowSelectedTab()
         {

@@ -58,10 +58,11 @@ namespace ZendaVik.Tests
             {
                 TestWindows.Find(form, "TextBoxXOutputPath").Text = output;
                 TestWindows.Find(form, "TextBoxXLmsCourseTitle").Text = "Deck course";
+                TestWindows.Find(form, "TextBoxXLmsKeyword").Text = "deckwords";
             }, () => _shown.Contains(GeneralConstants.MsgConversionSuccess));
             using (var zip = new ICSharpCode.SharpZipLib.Zip.ZipFile(Path.Combine(output, "deck.zip")))
             {
-                Assert.NotNull(zip.GetEntry("imsmanifest.xml"));
+                Assert.Contains("deckwords", new StreamReader(zip.GetInputStream(zip.GetEntry("imsmanifest.xml"))).ReadToEnd());
                 Assert.Contains(zip.Cast<ICSharpCode.SharpZipLib.Zip.ZipEntry>(), e => e.Name.EndsWith(".html"));
             }
         }
@@ -78,6 +79,7 @@ namespace ZendaVik.Tests
                     TestWindows.Find(form, "TextBoxXFtpUserName").Text = "anonymous";
                     TestWindows.Find(form, "TextBoxXFtpPassword").Text = "guest";
                 }, () => _shown.Contains("Uploading has been completed successfully."));
+                Assert.DoesNotContain(_shown, m => m.StartsWith("The remote folder already contains a folder"));
                 string uploaded = Path.Combine(server.Root, "upload");
                 Assert.Contains("Slide 1 text", File.ReadAllText(Path.Combine(uploaded, "deck.html")));
                 Assert.NotEmpty(Directory.GetFiles(Path.Combine(uploaded, "deck"), "*", SearchOption.AllDirectories));
@@ -121,8 +123,8 @@ namespace ZendaVik.Tests
             Assert.False(activated);
         }
 
-        // DoPublish: on the settings window, choose the tab (0 My Computer, 1 LMS, 2 FTP), name the output "deck",
-        // fill in the rest and press Publish; then the steps that follow.
+        // DoPublish: on the settings window, choose the tab (1 LMS, 2 FTP; 0 keeps the one it opens on, My Computer),
+        // name the output "deck", fill in the rest and press Publish; then the steps that follow.
         private void Publish(int tab, Action<Html5PointInterface> fill, params Func<bool>[] after)
         {
             var steps = new List<Func<bool>>
@@ -132,8 +134,11 @@ namespace ZendaVik.Tests
                     var form = Open<Html5PointInterface>();
                     if (form == null) return false;
                     var tabs = (SuperTabStrip)TestWindows.Find(form, "SuperTabStripPublishType");
-                    tabs.SelectedTabIndex = tab;
-                    tabs.Tabs[tab].RaiseClick();
+                    if (tab > 0)
+                    {
+                        tabs.SelectedTabIndex = tab;
+                        tabs.Tabs[tab].RaiseClick();
+                    }
                     TestWindows.Find(form, "TextBoxXOutputFileName").Text = "deck";
                     fill(form);
                     Click(form, "ButtonXPublish");

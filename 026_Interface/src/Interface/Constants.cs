@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 
 namespace ZendaVik.Html5Point.Interface
 {
@@ -31,7 +32,7 @@ namespace ZendaVik.Html5Point.Interface
         public const string ProductRegistryPath32Bit = @"SOFTWARE\ZendaVik\HTML5Point";
         public const string ProductRegistryPath64Bit = @"SOFTWARE\Wow6432Node\ZendaVik\HTML5Point";
 
-        public const string FileBuyNowUrlWithPath = @"HTML5Point\SupportFiles\BuyNow.url";
+        public static readonly string FileBuyNowUrlWithPath = Path.Combine("HTML5Point", "SupportFiles", "BuyNow.url");
         public const string FileHeadImgForActvateWindowWithPath = @"HTML5Point\SupportFiles\head.bmp";
         
         public const string TextTrialVersion = " (Trial version)";

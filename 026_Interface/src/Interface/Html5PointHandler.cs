@@ -61,8 +61,7 @@ namespace ZendaVik.Html5Point.Interface
         /// </summary>
         public static void ShowHtml5PointWebHelp()
         {
-            var getUrl = new Process { StartInfo = { FileName = Constants.Html5PointHelpUrl }};
-            getUrl.Start();
+            OpenWithShell(Constants.Html5PointHelpUrl);
         }
 
         /// <summary>
@@ -71,8 +70,24 @@ namespace ZendaVik.Html5Point.Interface
         public static void ShowHtml5PointWebBuyNow()
         {
             var buyNowWithPath = Path.Combine(GetInstallPath(), Constants.FileBuyNowUrlWithPath);
-            var getUrl = new Process { StartInfo = { FileName = buyNowWithPath } };
-            getUrl.Start();
+            OpenWithShell(buyNowWithPath);
+        }
+
+        /// <summary>
+        /// Hands a file or address to the desktop's opener (Mono's shell start does not reach xdg-open); a failing opener is let be.
+        /// </summary>
+        public static void OpenWithShell(string fileOrUrl)
+        {
+            try
+            {
+                if (Type.GetType("Mono.Runtime") != null)
+                    Process.Start(new ProcessStartInfo("xdg-open", "\"" + fileOrUrl + "\"") { UseShellExecute = false });
+                else
+                    Process.Start(fileOrUrl);
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+            }
         }
 
         /// <summary>

@@ -1,4 +1,3 @@
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -23,7 +22,7 @@ namespace ZendaVik.Html5Point.Interface
             StartPosition = FormStartPosition.CenterScreen;
             var buttonView = new ButtonX { Name = "ButtonXView", Text = "View", Location = new Point(192, 64), Size = new Size(75, 25) };
             var buttonClose = new ButtonX { Name = "ButtonXClose", Text = "Close", DialogResult = DialogResult.OK, Location = new Point(273, 64), Size = new Size(75, 25) };
-            buttonView.Click += (sender, e) => Process.Start(_htmlFile);
+            buttonView.Click += (sender, e) => Html5PointHandler.OpenWithShell(_htmlFile);
             Controls.Add(new LabelX { Text = GeneralConstants.MsgConversionSuccess, Location = new Point(12, 15), Size = new Size(336, 36) });
             Controls.Add(buttonView);
             Controls.Add(buttonClose);

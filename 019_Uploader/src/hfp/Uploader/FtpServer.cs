@@ -99,11 +99,13 @@ namespace ZendaVik.Utils.Uploader
         /// <returns>True if directory exists</returns>
         public bool IsDirectoryExistInFtp(string directoryName)
         {
-            Uri uri = new Uri("ftp://" + _serverHostAddress + "/" + directoryName);
+            // the trailing slash has the listing change into the folder, which fails where it is missing (PWD never does)
+            Uri uri = new Uri("ftp://" + _serverHostAddress + "/" + directoryName + "/");
             FtpWebRequest ftp = (FtpWebRequest)WebRequest.Create(uri);
             ftp.Credentials = new NetworkCredential(_serverUsername, _serverPassword);
-            ftp.Method = WebRequestMethods.Ftp.PrintWorkingDirectory;
+            ftp.Method = WebRequestMethods.Ftp.ListDirectory;
             ftp.GetResponse();
+            ftp.Abort();
 
             return true;
         }

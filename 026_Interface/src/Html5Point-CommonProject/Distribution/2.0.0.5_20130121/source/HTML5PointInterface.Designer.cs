@@ -527,9 +527,9 @@ namespace ZendaVik.Html5Point.Interface
             this.ExpandablePanelLMSSettings.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.ExpandablePanelLMSSettings.Controls.Add(this.LabelXLmsCourseIdentifier);
             this.ExpandablePanelLMSSettings.Controls.Add(this.TextBoxXLmsCourseIdentifier);
-            this.ExpandablePanelLMSSettings.Controls.Add(this.TextBoxXLmsCourseCreator);
-            this.ExpandablePanelLMSSettings.Controls.Add(this.TextBoxXLmsLessonTitle);
             this.ExpandablePanelLMSSettings.Controls.Add(this.TextBoxXLmsKeyword);
+            this.ExpandablePanelLMSSettings.Controls.Add(this.TextBoxXLmsLessonTitle);
+            this.ExpandablePanelLMSSettings.Controls.Add(this.TextBoxXLmsCourseCreator);
             this.ExpandablePanelLMSSettings.Controls.Add(this.TextBoxXLmsCourseDescription);
             this.ExpandablePanelLMSSettings.Controls.Add(this.TextBoxXLmsCourseTitle);
             this.ExpandablePanelLMSSettings.Controls.Add(this.LabelXLmsDescription);

@@ -303,6 +303,7 @@ namespace ZendaVik.Html5Point.Interface
             _hfpSettings.LmsSettings.LessonTitle = TextBoxXLmsLessonTitle.Text;
             _hfpSettings.LmsSettings.Description = TextBoxXLmsCourseDescription.Text;
             _hfpSettings.LmsSettings.CourseCreator = TextBoxXLmsCourseCreator.Text;
+            _hfpSettings.LmsSettings.Keywords = TextBoxXLmsKeyword.Text;
 
             _hfpSettings.PlayerSettings.ShowNotes = CheckBoxXSlideNotes.Checked;
 
@@ -406,9 +407,7 @@ namespace ZendaVik.Html5Point.Interface
                                 MessageBox.Show(GeneralConstants.MsgConversionSuccess, "HTML5Point", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 if (_outPutFileName != null)
                                 {
-                                    Process process = new Process();
-                                    process.StartInfo.FileName = _outPutFileName;
-                                    process.Start();
+                                    Html5PointHandler.OpenWithShell(_outPutFileName);
 
                                 }
                                 break;
