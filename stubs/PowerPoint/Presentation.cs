@@ -18,6 +18,8 @@ namespace Microsoft.Office.Interop.PowerPoint
         internal static object Clipboard;
         internal static Selection Chosen;
         static readonly COMAddIns addIns = new AddInList();
+        // PowerPoint (a COM STA server) takes its callers' calls one at a time: the members that read or change the slide and shape lists take this lock.
+        internal static readonly object Calls = new object();
 
         public string Version => "16.0";
         public string Name => "Microsoft PowerPoint";

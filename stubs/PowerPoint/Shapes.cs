@@ -122,7 +122,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 
         public void Delete()
         {
-            Siblings.Remove(this);
+            lock (Application.Calls) Siblings.Remove(this);
             var h = Host ?? GroupParent?.Host;
             if (h != null) { h.Main.RemoveShape(this); foreach (var q in h.Interactive) q.RemoveShape(this); }
             Touch();
@@ -130,14 +130,17 @@ namespace Microsoft.Office.Interop.PowerPoint
 
         public ShapeRange Duplicate()
         {
-            var host = Host ?? GroupParent.Host;
-            var c = Clone(host);
-            c.Id = Shapes.NextId(host);
-            c.Name = Name;
-            Siblings.Add(c);
-            if (GroupParent != null) c.GroupParent = GroupParent;
-            Touch();
-            return new ShapeRange(new List<Shape> { c });
+            lock (Application.Calls)
+            {
+                var host = Host ?? GroupParent.Host;
+                var c = Clone(host);
+                c.Id = Shapes.NextId(host);
+                c.Name = Name;
+                Siblings.Add(c);
+                if (GroupParent != null) c.GroupParent = GroupParent;
+                Touch();
+                return new ShapeRange(new List<Shape> { c });
+            }
         }
 
         // A deep copy, kept out of any list.
@@ -208,9 +211,9 @@ namespace Microsoft.Office.Interop.PowerPoint
         }
 
         public int Count => Host.Items.Count;
-        public Shape this[object Index] => Find(Host.Items, Index);
+        public Shape this[object Index] { get { lock (Application.Calls) return Find(Host.Items, Index); } }
         public ShapeRange Range(object Index = null) => new ShapeRange(Pick(Host.Items, Index));
-        public IEnumerator GetEnumerator() => Host.Items.ToList().GetEnumerator();
+        public IEnumerator GetEnumerator() { lock (Application.Calls) return Host.Items.ToList().GetEnumerator(); }
         public object Parent => Host;
 
         Shape Add(Shape s, string kind, float left, float top, float width, float height)
@@ -265,9 +268,12 @@ namespace Microsoft.Office.Interop.PowerPoint
         public ShapeRange Paste()
         {
             if (!(Application.Clipboard is List<Shape> l)) throw new System.Runtime.InteropServices.COMException("Shapes.Paste : Invalid request.  Clipboard is empty or contains data which may not be pasted here.");
-            var added = l.Select(s => Add(s.Clone(Host), "", s.Left, s.Top, s.Width, s.Height)).ToList();
-            for (int i = 0; i < l.Count; i++) added[i].Name = l[i].Name;
-            return new ShapeRange(added);
+            lock (Application.Calls)
+            {
+                var added = l.Select(s => Add(s.Clone(Host), "", s.Left, s.Top, s.Width, s.Height)).ToList();
+                for (int i = 0; i < l.Count; i++) added[i].Name = l[i].Name;
+                return new ShapeRange(added);
+            }
         }
 
         // Pastes what the clipboard holds; the data type and icon options do not change the shapes.

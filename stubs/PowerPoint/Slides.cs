@@ -30,7 +30,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 
         public int SlideID { get; internal set; }
         public string Name { get; set; }
-        public int SlideIndex => P.SlideList.IndexOf(this) + 1;
+        public int SlideIndex { get { lock (Application.Calls) return P.SlideList.IndexOf(this) + 1; } }
         public int SlideNumber => SlideIndex + P.PageSetup.FirstSlideNumber - 1;
         public Shapes Shapes => new Shapes(this);
         public Tags Tags { get; internal set; } = new Tags();
@@ -91,22 +91,28 @@ namespace Microsoft.Office.Interop.PowerPoint
         public void Export(string FileName, string FilterName, int ScaleWidth = 0, int ScaleHeight = 0)
             => Render.ExportSlide(this, FileName, FilterName, ScaleWidth, ScaleHeight);
 
-        public void Delete() { P.SlideList.Remove(this); P.Touch(); }
+        public void Delete() { lock (Application.Calls) P.SlideList.Remove(this); P.Touch(); }
         public void Select() => Application.Select(this);
         public void Copy() => Application.Clipboard = new List<Slide> { Clone(P) };
 
         public void MoveTo(int toPos)
         {
-            if (toPos < 1 || toPos > P.SlideList.Count) throw new ArgumentException("Slide.MoveTo : Integer out of range.");
-            P.SlideList.Remove(this); P.SlideList.Insert(toPos - 1, this); P.Touch();
+            lock (Application.Calls)
+            {
+                if (toPos < 1 || toPos > P.SlideList.Count) throw new ArgumentException("Slide.MoveTo : Integer out of range.");
+                P.SlideList.Remove(this); P.SlideList.Insert(toPos - 1, this); P.Touch();
+            }
         }
 
         public SlideRange Duplicate()
         {
-            var c = Clone(P);
-            P.SlideList.Insert(SlideIndex, c);
-            P.Touch();
-            return new SlideRange(new List<Slide> { c });
+            lock (Application.Calls)
+            {
+                var c = Clone(P);
+                P.SlideList.Insert(SlideIndex, c);
+                P.Touch();
+                return new SlideRange(new List<Slide> { c });
+            }
         }
 
         // A deep copy for presentation p, with a new slide id, kept out of its list.
@@ -145,9 +151,9 @@ namespace Microsoft.Office.Interop.PowerPoint
         }
 
         public int Count => L.Count;
-        public Slide this[object Index] => Find(L, Index);
+        public Slide this[object Index] { get { lock (Application.Calls) return Find(L, Index); } }
         public Slide _Index(int Index) => this[Index];
-        public IEnumerator GetEnumerator() => L.ToList().GetEnumerator();
+        public IEnumerator GetEnumerator() { lock (Application.Calls) return L.ToList().GetEnumerator(); }
         public object Parent => p;
 
         public Slide FindBySlideID(int SlideID) => L.FirstOrDefault(s => s.SlideID == SlideID) ?? throw new ArgumentException("Item " + SlideID + " not found in the Slides collection.");
@@ -185,10 +191,13 @@ namespace Microsoft.Office.Interop.PowerPoint
         {
             var src = Pptx.Read(FileName, true);
             if (SlideEnd == -1) SlideEnd = src.SlideList.Count;
-            var add = src.SlideList.Skip(SlideStart - 1).Take(SlideEnd - SlideStart + 1).Select(s => s.Clone(p)).ToList();
-            L.InsertRange(Index, add);
-            p.Touch();
-            return add.Count;
+            lock (Application.Calls)
+            {
+                var add = src.SlideList.Skip(SlideStart - 1).Take(SlideEnd - SlideStart + 1).Select(s => s.Clone(p)).ToList();
+                L.InsertRange(Index, add);
+                p.Touch();
+                return add.Count;
+            }
         }
 
         public SlideRange Paste(int Index = -1)

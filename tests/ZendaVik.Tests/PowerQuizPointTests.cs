@@ -13,7 +13,7 @@ using PPT = Microsoft.Office.Interop.PowerPoint;
 
 namespace ZendaVik.Tests
 {
-    // PowerPoint's stand-in is one running instance, and PQP closes it after a SaveAs: PowerPoint tests run one at a time.
+    // PowerPoint's stand-in is one running instance: PowerPoint tests run one at a time.
     [Collection("PowerPoint")]
     public class PowerQuizPointTests
     {
@@ -42,35 +42,43 @@ namespace ZendaVik.Tests
             var quiz = new PQP_Quiz();
             quiz.Settings.Template.PQPLayout = Path.Combine(install, "General.dat");
             quiz.Settings.Template.Design = Path.Combine(install, "General.pot");
-            Add(quiz, PqpQuestionType.TrueFalse, "The sun is a star.", "True", "True", "False", "False");
-            Add(quiz, PqpQuestionType.MultipleChoice, "Which is prime?", "False", "4", "True", "7", "False", "9");
-            Add(quiz, PqpQuestionType.Matching, "Match the capitals.", "France", "Paris", "Italy", "Rome");
-            Add(quiz, PqpQuestionType.Sequence, "Order them.", "1", "one", "2", "two", "3", "three");
+            // Enough questions, with their correct and wrong slides, that one lost by PQP's pool threads shows.
+            for (int i = 0; i < 2; i++)
+            {
+                Add(quiz, PqpQuestionType.TrueFalse, "The sun is a star.", "True", "True", "False", "False");
+                Add(quiz, PqpQuestionType.MultipleChoice, "Which is prime?", "False", "4", "True", "7", "False", "9");
+                Add(quiz, PqpQuestionType.Matching, "Match the capitals.", "France", "Paris", "Italy", "Rome");
+                Add(quiz, PqpQuestionType.Sequence, "Order them.", "1", "one", "2", "two", "3", "three");
+            }
 
             using (var settings = new FrmGeneralSettings { Quiz = quiz })
             {
                 settings.Show();
-                settings.Controls["txtQuizDescription"].Text = "Four questions.";
+                settings.Controls["txtQuizDescription"].Text = "Eight questions.";
                 ((CheckBox)settings.Controls["chkShowQuestionIndex"]).Checked = true;
+                ((CheckBox)settings.Controls["chkShowQuestionResult"]).Checked = true;
                 settings.UpdateSettingsFromForm();
             }
             int converted = 0;
             quiz.OnQuestionConverted += id => Interlocked.Increment(ref converted);
             Application.Run(new FrmQuizApplyProgress { PQPQuiz = quiz, InterfaceSettings = new PQPInterfaceSettings() });
 
-            Assert.Equal(4, converted);
+            Assert.Equal(8, converted);
             var slides = app.Presentations["quiz.pptx"].Slides.Cast<PPT.Slide>().ToList();
-            Assert.Equal(new[] { "SlideStart", "QSlide", "QSlide", "QSlide", "QSlide", "SlideFinish" }, slides.Select(s => s.Name.EndsWith("QSlide") ? "QSlide" : s.Name));
-            Assert.Equal("Four questions.", slides[0].Shapes["Description"].TextFrame.TextRange.Text);
+            Assert.Equal(new[] { "SlideStart" }.Concat(quiz.Questions.Cast<PQP_QuizQuestion>().SelectMany(q => new[] { q.Id + "QSlide", q.Id + "CSlide", q.Id + "WSlide" }))
+                .Concat(new[] { "SlideFinish" }), slides.Select(s => s.Name));
+            Assert.Equal("Eight questions.", slides[0].Shapes["Description"].TextFrame.TextRange.Text);
+            var questions = slides.Where(s => s.Name.EndsWith("QSlide")).Take(4).ToList();
             Assert.Equal(new[] { PqpQuestionType.TrueFalse, PqpQuestionType.MultipleChoice, PqpQuestionType.Matching, PqpQuestionType.Sequence },
-                slides.Skip(1).Take(4).Select(s => (PqpQuestionType)Enum.Parse(typeof(PqpQuestionType), s.Tags["PQP_QUESTIONTYPE"])).ToArray());
-            Assert.Equal(new[] { 2, 3, 4, 6 }, slides.Skip(1).Take(4).Select(s => s.Shapes.Cast<PPT.Shape>().Count(x => x.Tags["PQP_ANSGROUP"] == "True")));
-            Assert.Equal("4", slides[3].Shapes.Cast<PPT.Shape>().First(x => x.Name.StartsWith("AnsGroupRight")).Tags["PQP_SHAPE_TYPE"]);
+                questions.Select(s => (PqpQuestionType)Enum.Parse(typeof(PqpQuestionType), s.Tags["PQP_QUESTIONTYPE"])).ToArray());
+            Assert.Equal(new[] { 2, 3, 4, 6 }, questions.Select(s => s.Shapes.Cast<PPT.Shape>().Count(x => x.Tags["PQP_ANSGROUP"] == "True")));
+            Assert.Equal("4", questions[2].Shapes.Cast<PPT.Shape>().First(x => x.Name.StartsWith("AnsGroupRight")).Tags["PQP_SHAPE_TYPE"]);
 
             var done = new ManualResetEvent(false);
             quiz.OnQuestionConversionEnd += () => done.Set();
             Assert.True(quiz.SaveAs(Path.Combine(dir, "saved.pptx"), PqpFileType.Pptx));
             Assert.True(done.WaitOne(TimeSpan.FromMinutes(2)));
+            Assert.Equal(deck, app.Presentations["quiz.pptx"].FullName);
             var loaded = new PQP_Quiz();
             Assert.True(loaded.Load(Path.Combine(dir, "saved.pptx")));
             var expected = quiz.Questions.Cast<PQP_QuizQuestion>().Select(Describe).ToList();

@@ -87,7 +87,7 @@ namespace ZendaVik.PowerQuizPoint.Manip
                
                     bClosePowerPntApp = !PQP_Presentation.IsThereExistActivePowerPntApp();
 
-                    bClosePowerPntApp = PQP_Presentation.CreatePQPPresentation(sPresentationName);
+                    PQP_Presentation.CreatePQPPresentation(sPresentationName);
                 
             }
             PQP_QuizSettings settings = _pqpQuiz.Settings;
